@@ -1,0 +1,7 @@
+namespace study.Admin
+{
+    public partial class top
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl bgShowNames;
+    }
+}

@@ -1,0 +1,13 @@
+namespace study.Analyze
+{
+	public partial class Oneself
+	{
+		protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+		protected global::System.Web.UI.HtmlControls.HtmlGenericControl titles;
+		protected global::System.Web.UI.HtmlControls.HtmlGenericControl imageShow;
+		protected global::System.Web.UI.HtmlControls.HtmlInputText bgText_Scan;
+		protected global::System.Web.UI.HtmlControls.HtmlInputButton Button1;
+		protected global::studyWeb.Control.Page pages;
+		protected global::System.Web.UI.HtmlControls.HtmlInputHidden bgMsgs;
+	}
+}

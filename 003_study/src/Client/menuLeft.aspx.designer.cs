@@ -1,0 +1,8 @@
+namespace study.Client
+{
+    public partial class menuLeft
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::study.Control.menuLeft MenuLeft1;
+    }
+}

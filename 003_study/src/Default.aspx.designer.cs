@@ -1,0 +1,7 @@
+namespace study {
+    
+    
+    public partial class _Default {
+        protected System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+
+namespace study.SysAdmin
+{
+    public partial class isCreateDir : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!string.IsNullOrEmpty(Request.QueryString["type"]))
+            {
+                if (Request.QueryString["type"].ToString() == "createDir")
+                {
+                    string rarDir = Request.QueryString["fileRarPath"].ToString();
+                    string docDir = Request.QueryString["fileDocPath"].ToString();
+                    if (rarDir.EndsWith("\\") == false)
+                    {
+                        rarDir = rarDir + "\\";
+                    }
+                    if (docDir.EndsWith("\\") == false)
+                    {
+                        docDir = docDir + "\\";
+                    }
+
+                    if (!Directory.Exists(rarDir) && !Directory.Exists(docDir))
+                    {
+                        Response.Write("1" + "|" + rarDir + "," + docDir);
+                        Response.Flush();
+                        Response.End();
+                    }
+                    else
+                    {
+                        if (!Directory.Exists(rarDir))
+                        {
+                            Response.Write("1" + "|" + rarDir);
+                            Response.Flush();
+                            Response.End();
+                        }
+                        else
+                        {
+                            if (!Directory.Exists(docDir))
+                            {
+                                Response.Write("1" + "|" + docDir);
+                                Response.Flush();
+                                Response.End();
+                            }
+                        }
+                    }
+                }
+
+                if (Request.QueryString["type"].ToString() == "create")
+                {
+                    string rarPath = Request.QueryString["rarPath"].ToString();
+                    string docPath = Request.QueryString["docPath"].ToString();
+
+                    if (!Directory.Exists(rarPath))
+                    {
+                        Directory.CreateDirectory(rarPath);
+                    }
+                    if (!Directory.Exists(docPath))
+                    {
+                        Directory.CreateDirectory(docPath);
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace study.keep
+{
+    public partial class Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::studyWeb.Control.Page pages;
+        protected global::System.Web.UI.HtmlControls.HtmlInputHidden bgMsgs;
+    }
+}

@@ -1,0 +1,14 @@
+namespace study.studyRecord
+{
+	public partial class viewRecord
+	{
+		protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+		protected global::System.Web.UI.HtmlControls.HtmlGenericControl titles;
+		protected global::System.Web.UI.HtmlControls.HtmlGenericControl imageShow;
+		protected global::System.Web.UI.HtmlControls.HtmlInputText bgText_Scan;
+		protected global::System.Web.UI.HtmlControls.HtmlInputButton Button1;
+		protected global::studyWeb.Control.Page pages;
+		protected global::System.Web.UI.HtmlControls.HtmlInputHidden bgMsgs;
+		protected global::System.Web.UI.HtmlControls.HtmlInputHidden bgVSid;
+	}
+}
