@@ -1,0 +1,145 @@
+-- The study site's database (SQLite). The site runs this file when App_Data/study.db is absent.
+-- Dates are stored as text "yyyy-MM-dd HH:mm:ss".
+
+-- 运营商 (system operators)
+create table z_sysadmin (
+  sId integer primary key autoincrement,
+  sName text not null unique,
+  sPwd text not null,
+  sRealName text,
+  sType integer,
+  sPhone text,
+  sEmail text,
+  sAddress text
+);
+
+-- 公司
+create table z_compayinfo (
+  cId integer primary key autoincrement,
+  cName text,
+  cEmail text,
+  cPhone text,
+  cAddress text,
+  cLinkMan text,
+  cRigeTeach integer default 0,
+  cRigeStudent integer default 0,
+  cRegisterCode text,
+  cDateTime datetime
+);
+
+-- 角色: 1 学生, 2 教师, 3 管理员 (company administrator), 4 领导, 5 运营商
+create table z_Role (
+  rId integer primary key,
+  rName text
+);
+insert into z_Role values (1, '学生'), (2, '教师'), (3, '管理员'), (4, '领导'), (5, '运营商');
+
+-- 用户 (with the details of Install/Default.aspx); cId company, rId role, sId/sName department
+create table z_userinfo (
+  uId integer primary key autoincrement,
+  uName text not null unique,
+  uPwd text not null,
+  uRealName text,
+  uSex text,
+  uAge text,
+  uPhone text,
+  uEmail text,
+  cId integer,
+  rId integer,
+  sId integer default 0,
+  sName text,
+  uDateTime datetime,
+  uImgMax text default 'public/max.jpg',
+  uImgMin text default 'public/min.jpg',
+  uMood text,
+  uLoginTime text,
+  udEmail text,
+  udAddress text,
+  udLocation text,
+  udSchool text,
+  udQQ text,
+  udHobby text,
+  udHotto text,
+  udAssess text
+);
+
+-- 菜单组 and 菜单项; mUrl is relative to Client/menuLeft.aspx
+create table z_menusMain (
+  mmId integer primary key,
+  mmTitle text
+);
+create table z_menus (
+  mId integer primary key,
+  mmId integer,
+  mTitle text,
+  mUrl text
+);
+-- 公司的菜单 and 角色的菜单: a user sees the items that both sets hold
+create table z_menusCompany (
+  cId integer,
+  mmId integer,
+  mId integer
+);
+create table z_menusRole (
+  rId integer,
+  mmId integer,
+  mId integer
+);
+
+insert into z_menusMain values (1, '个人办公'), (2, '课程学习'), (3, '在线答疑'), (4, '公司办公'), (5, '学习统计'), (6, '人员管理');
+insert into z_menus values
+  (101, 1, '我的首页', '../Initial/myHome.aspx'),
+  (102, 1, '短消息', '../Message/Default.aspx'),
+  (103, 1, '写消息', '../Message/mWriter.aspx'),
+  (104, 1, '发件箱', '../Message/mSendBox.aspx'),
+  (105, 1, '好友请求', '../Message/mFellowView.aspx'),
+  (106, 1, '我的好友', '../Friend/Default.aspx'),
+  (107, 1, '查找好友', '../Friend/Seek.aspx'),
+  (108, 1, '好友分组', '../Friend/fType.aspx'),
+  (109, 1, '通讯录', '../Contact/Default.aspx'),
+  (110, 1, '通讯录分组', '../Contact/cType.aspx'),
+  (111, 1, '网络收藏', '../keep/Default.aspx'),
+  (112, 1, '我的资料', '../User/uMain.aspx'),
+  (113, 1, '个人设置', '../Install/Default.aspx'),
+  (114, 1, '修改头像', '../Install/iLogo.aspx'),
+  (115, 1, '我的心情', '../User/uMood.aspx'),
+  (116, 1, '我的老师/学生', '../Assist/Default.aspx'),
+  (201, 2, '我的课程', '../Course/cList.aspx'),
+  (202, 2, '推荐课程', '../Course/cRecomList.aspx'),
+  (203, 2, '课程管理', '../Course/cCourseManger.aspx'),
+  (204, 2, '添加课程', '../Course/cAddCourse.aspx'),
+  (205, 2, '课件管理', '../Course/wareList.aspx'),
+  (206, 2, '推荐管理', '../Course/cRecommend.aspx'),
+  (207, 2, '课程申请审批', '../Course/cApplyEndo.aspx'),
+  (301, 3, '答疑室', '../Answer/Default.aspx'),
+  (302, 3, '答疑室管理', '../Answer/manAnswer.aspx'),
+  (303, 3, '添加答疑室', '../Answer/addAnswer.aspx'),
+  (401, 4, '公告', '../Notify/nNotifyMana.aspx'),
+  (402, 4, '发布公告', '../Notify/nNotify.aspx'),
+  (403, 4, '培训计划', '../Program/manPlan.aspx'),
+  (404, 4, '添加培训计划', '../Program/add_plan.aspx'),
+  (405, 4, '培训需求', '../Require/manRequire.aspx'),
+  (406, 4, '添加培训需求', '../Require/addRequire.aspx'),
+  (407, 4, '资料共享', '../Share/Default.aspx'),
+  (408, 4, '上传资料', '../Share/sCreateShare.aspx'),
+  (409, 4, '投票', '../Vote/Default.aspx'),
+  (410, 4, '发起投票', '../Vote/vAdd_Vote.aspx'),
+  (501, 5, '学习记录', '../studyRecord/studyRecord.aspx'),
+  (502, 5, '考试记录', '../studyRecord/examRecord.aspx'),
+  (503, 5, '个人统计', '../Analyze/viewOneself.aspx'),
+  (504, 5, '人员统计', '../Analyze/Oneself.aspx'),
+  (505, 5, '系统统计', '../Analyze/SysAnalyze.aspx'),
+  (601, 6, '部门管理', '../Department/manSection.aspx'),
+  (602, 6, '添加部门', '../Department/addSection.aspx'),
+  (603, 6, '教师管理', '../User/uUserManagement.aspx'),
+  (604, 6, '注册教师', '../User/uRegister_Teacher.aspx'),
+  (605, 6, '学生管理', '../TeachingManagement/uUserManagement_student.aspx'),
+  (606, 6, '注册学生', '../SysAdmin/aStudentRegister.aspx'),
+  (607, 6, '导入学生', '../User/uRegister_student.aspx'),
+  (608, 6, '师生关系', '../keep/showAllTeacher.aspx');
+
+-- the menus each role sees on a fresh site (the operator may change them)
+insert into z_menusRole select 1, mmId, mId from z_menus where mId in (101,102,103,104,105,106,107,108,109,110,111,112,113,114,115,116,201,202,301,401,403,405,407,409,501,503);
+insert into z_menusRole select 2, mmId, mId from z_menus where mId in (101,102,103,104,105,106,107,108,109,110,111,112,113,114,115,116,201,202,203,204,205,206,207,301,302,303,401,403,405,407,409,501,503);
+insert into z_menusRole select 3, mmId, mId from z_menus;
+insert into z_menusRole select 4, mmId, mId from z_menus where mmId in (1, 2, 4, 5) and mId not in (203, 204, 205, 206, 207);

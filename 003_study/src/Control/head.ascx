@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="study.Control.sysHead" %>
+<span id="bgShowName" runat="server"></span> <span id="bgHelp" runat="server"></span>
