@@ -143,3 +143,37 @@ insert into z_menusRole select 1, mmId, mId from z_menus where mId in (101,102,1
 insert into z_menusRole select 2, mmId, mId from z_menus where mId in (101,102,103,104,105,106,107,108,109,110,111,112,113,114,115,116,201,202,203,204,205,206,207,301,302,303,401,403,405,407,409,501,503);
 insert into z_menusRole select 3, mmId, mId from z_menus;
 insert into z_menusRole select 4, mmId, mId from z_menus where mmId in (1, 2, 4, 5) and mId not in (203, 204, 205, 206, 207);
+
+-- 短消息: the message, and one inbox row per receiver
+create table z_message (
+  mId text primary key,
+  cId integer,
+  send_uId integer,
+  send_uReal text,
+  mTitle text,
+  mContent text,
+  receive_uIds text,
+  receive_uReals text,
+  mType integer,
+  mDateTime datetime
+);
+create table z_message_receive (
+  rId integer primary key autoincrement,
+  mId text,
+  receive_uId integer,
+  receive_uReal text
+);
+
+-- 学习记录: stType is the course's kind (3 exam); stCount the visits
+create table z_studyRecord (
+  stId integer primary key autoincrement,
+  cId integer,
+  cName text,
+  stType integer,
+  uId integer,
+  uReal text,
+  rId integer,
+  companyId integer,
+  stTime datetime,
+  stCount integer default 1
+);
