@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using studyBLL.command;
 using studyDAT;
 
 namespace studyBLL
@@ -19,6 +20,24 @@ namespace studyBLL
         public static int setLoginTime(int uId, string time)
         {
             return DbHelper.Execute("update z_userinfo set uLoginTime=@1 where uId=@0", uId, time);
+        }
+
+        /// <summary>用户名是否已存在</summary>
+        public static bool SelectcName(string name)
+        {
+            return DbHelper.ScalarInt("select count(*) from z_userinfo where uName=@0", name) > 0;
+        }
+
+        /// <summary>the id of the user with this name and (plain) password, as text; "" when there is none.</summary>
+        public static string getUserId(string name, string pwd)
+        {
+            return DbHelper.ScalarInt("select uId from z_userinfo where uName=@0 and uPwd=@1", name, util.MD5Encrypt(pwd, pageWeb.SystemKeys)).ToString();
+        }
+
+        /// <summary>删除用户</summary>
+        public static int DeleteRec(int uId)
+        {
+            return DbHelper.Execute("delete from z_userinfo where uId=@0", uId);
         }
     }
 }

@@ -177,3 +177,21 @@ create table z_studyRecord (
   stTime datetime,
   stCount integer default 1
 );
+
+-- FTP账户 (studyBLL.ServU): one per teacher or company administrator
+create table z_ftp (
+  uId integer primary key,
+  fName text,
+  fPwd text,
+  fDisable integer,
+  fHomeDir text,
+  fRelPaths integer,
+  fExpire text,
+  fGroup text,
+  fMaxUsers integer,
+  fMaxUpload integer,
+  fMaxDownload integer,
+  fWritable integer,
+  fQuota integer,
+  fListable integer
+);
