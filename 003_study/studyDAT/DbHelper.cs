@@ -84,7 +84,6 @@ namespace studyDAT
         public static DataTable Page(string sql, string orderBy, int index, int size, out int rows, params object[] values)
         {
             rows = ScalarInt("select count(*) from (" + sql + ")", values);
-            if (index < 0) index = 0;
             return Table(sql + " order by " + orderBy + " limit " + size + " offset " + (index * size), values);
         }
     }
