@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Installs what is missing (Debian's mono, fastcgi-mono-server4, nginx, libgdiplus), builds everything and
+# Installs what is missing (Debian's mono, fastcgi-mono-server4, nginx, libgdiplus, libsqlite3), builds everything and
 # runs all tests; ends with the line "N passed, N failed".
 set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
@@ -9,6 +9,7 @@ command -v mono >/dev/null || need+=(mono-complete)
 command -v fastcgi-mono-server4 >/dev/null || need+=(mono-fastcgi-server4)
 command -v nginx >/dev/null || need+=(nginx-light)
 ls /usr/lib/libgdiplus.so* >/dev/null 2>&1 || need+=(libgdiplus)
+ldconfig -p | grep -q libsqlite3.so.0 || need+=(libsqlite3-0)
 if [ ${#need[@]} -gt 0 ]; then
     apt-get update -qq
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
