@@ -155,7 +155,8 @@ create table z_message (
   receive_uIds text,
   receive_uReals text,
   mType integer,
-  mDateTime datetime
+  mDateTime datetime,
+  send_del integer default 0
 );
 create table z_message_receive (
   rId integer primary key autoincrement,
@@ -194,4 +195,74 @@ create table z_ftp (
   fWritable integer,
   fQuota integer,
   fListable integer
+);
+
+-- issue 5: messages, friends, contacts and bookmarks
+-- a message is known to the pages by its rowid (mView.aspx?mId=, mSendBox.aspx?mId=); send_del above marks it
+-- deleted from the sender's outbox only. 短消息回复:
+create table z_message_back (
+  bId integer primary key autoincrement,
+  mNo integer,
+  cId integer,
+  uId integer,
+  uReal text,
+  bContent text,
+  bDateTime datetime
+);
+-- 好友分组: group 1 is the public group every user has
+create table z_friendType (
+  ftId integer primary key autoincrement,
+  uId integer,
+  ftName text
+);
+insert into z_friendType (ftId, uId, ftName) values (1, 0, '我的好友');
+-- 好友: fuId is a friend of uId, in uId's group ftId
+create table z_friend (
+  fId integer primary key autoincrement,
+  uId integer,
+  ftId integer,
+  fuId integer,
+  fuName text,
+  fDateTime datetime
+);
+-- 好友请求: uId asks fuId
+create table z_friendInvite (
+  iId integer primary key autoincrement,
+  uId integer,
+  uName text,
+  fuId integer,
+  fuName text,
+  uContent text,
+  iDateTime datetime
+);
+-- 通讯录分组 and 联系人
+create table z_contactType (
+  ctId integer primary key autoincrement,
+  uId integer,
+  ctName text
+);
+create table z_contact (
+  cId integer primary key autoincrement,
+  ctId integer,
+  ctName text,
+  uId integer,
+  cName text,
+  cRealName text,
+  cMobile text,
+  cPhone text,
+  cFacsimile text,
+  cQQ text,
+  cEmail text,
+  cAddress text,
+  cSummary text
+);
+-- 网络收藏: kType 0 精彩网页, 1 视频, 2 音乐, 3 站点, 4 相片, 5 我的秘密收藏
+create table z_keep (
+  kId integer primary key autoincrement,
+  kTitle text,
+  kUrl text,
+  kType integer,
+  uId integer,
+  uReal text,
+  kDate datetime
 );

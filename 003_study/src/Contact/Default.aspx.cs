@@ -113,7 +113,7 @@ namespace study.Contact
             strHead = sb.ToString();
             if (rows > pageSize)
             {
-                pages.showPage(rows, pageIndex, pageSize, "cMain.aspx",parameter);
+                pages.showPage(rows, pageIndex, pageSize, "Default.aspx",parameter);
             }
         }
 

@@ -104,7 +104,7 @@ namespace study.Message
                     foreach (Match item in mc)
                     {
                         Match nmn = nb.Match(item.Value);
-                        str = str.Replace(item.Value, "<img src=''../images/expression/" + nmn.Value + ".gif''/>");
+                        str = str.Replace(item.Value, "<img src='../images/expression/" + nmn.Value + ".gif'/>");
                     }
                 }
                 int result = z_message.addMessageBack(UserCompanyId, mId, UId, UserRealName, str, sendTime);

@@ -70,7 +70,7 @@ namespace study.Message
                     foreach (System.Text.RegularExpressions.Match m in mc)
                     {
                         System.Text.RegularExpressions.Match mi = rs.Match(m.Value);
-                        content = content.Replace(m.Value, "<img src=''../images/expression/" + mi.Value + ".gif''/>");
+                        content = content.Replace(m.Value, "<img src='../images/expression/" + mi.Value + ".gif'/>");
                     }
                 }               
 

@@ -1,0 +1,203 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Text.RegularExpressions;
+using studyBLL;
+using studyDAT;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Messages, friends, contacts and bookmarks (issue 5).</summary>
+    [Collection("site")]
+    public class Issue5Tests
+    {
+        private readonly SiteFixture site;
+
+        public Issue5Tests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        private static Dictionary<string, string> F(params string[] kv)
+        {
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+            return d;
+        }
+
+        private static Response post(Browser b, string path, params string[] fields)
+        {
+            return b.Post(path, b.Get(path).Body, F(fields));
+        }
+
+        private static string first(string pattern, string text)
+        {
+            Match m = Regex.Match(text, pattern);
+            Assert.True(m.Success, pattern + " not in the page");
+            return m.Groups[1].Value;
+        }
+
+        [Fact]
+        public void MessageGoesToTwoReceiversIsRepliedToAndDeleted()
+        {
+            int sender = site.AddUser("i5_msg_a", 1, 5), r1 = site.AddUser("i5_msg_b", 1, 5), r2 = site.AddUser("i5_msg_c", 1, 5);
+            z_friend.addFriend(sender, 1, "i5_msg_a的名字", r1, "i5_msg_b的名字", "2024-01-01 08:00:00");
+            Browser a = site.SignIn(sender), b = site.SignIn(r1), c = site.SignIn(r2);
+            Assert.Contains("selFriend(" + r1 + ",'i5_msg_b的名字')", a.Get("/Message/mWriter.aspx").Body);
+
+            Response sent = post(a, "/Message/mWriter.aspx", "txt_userids", r1 + "," + r2, "bgFriend", "i5_msg_b的名字,i5_msg_c的名字",
+                "bgTitle", "i5周会", "bgContent", "明天开会", "bgSubmit", "发送");
+            Assert.Contains("value=\"消息发送成功\"", sent.Body);
+            Response none = post(a, "/Message/mWriter.aspx", "txt_userids", "", "bgFriend", "", "bgTitle", "i5无人", "bgContent", "x", "bgSubmit", "发送");
+            Assert.DoesNotContain("消息发送成功", none.Body);
+            Assert.Equal(0, DbHelper.ScalarInt("select count(*) from z_message where mTitle='i5无人'"));
+
+            string outbox = a.Get("/Message/mSendBox.aspx").Body;
+            Assert.Contains("i5_msg_b的名字,i5_msg_c的名字", outbox);
+            string inbox = b.Get("/Message/Default.aspx").Body;
+            string mNo = first("mView.aspx\\?mId=(\\d+)&type=1'>i5周会", inbox);
+            Assert.Contains("'>i5周会</a>", c.Get("/Message/Default.aspx").Body);
+
+            string view = "/Message/mView.aspx?mId=" + mNo + "&type=1";
+            Assert.Contains("明天开会", b.Get(view).Body);
+            Response replied = post(b, view, "bgComments", "收到 [em:3:]", "bgSubmit", "回复");
+            Assert.Contains("value=\"消息回复成功\"", replied.Body);
+            Assert.Contains("收到 <img src='../images/expression/3.gif'/>", a.Get("/Message/mView.aspx?mId=" + mNo + "&type=2").Body);
+
+            // the receiver's inbox row goes; the sender's outbox entry goes; the other receiver keeps it
+            string rId = first("<a href='Default.aspx\\?mId=(\\d+)'", inbox);
+            Assert.Contains("value=\"消息删除成功\"", b.Get("/Message/Default.aspx?mId=" + rId).Body);
+            Assert.DoesNotContain("i5周会", b.Get("/Message/Default.aspx").Body);
+            Assert.Contains("value=\"消息删除成功\"", a.Get("/Message/mSendBox.aspx?mId=" + mNo).Body);
+            Assert.DoesNotContain("i5周会", a.Get("/Message/mSendBox.aspx").Body);
+            Assert.Contains("i5周会", c.Get("/Message/Default.aspx").Body);
+        }
+
+        [Fact]
+        public void FriendsAreFoundAskedAcceptedOrRefusedGroupedAndDeleted()
+        {
+            int asker = site.AddUser("i5_fr_a", 1, 5), yes = site.AddUser("i5_fr_b", 1, 5), no = site.AddUser("i5_fr_c", 1, 5);
+            Browser a = site.SignIn(asker), b = site.SignIn(yes), c = site.SignIn(no);
+            Assert.Contains("addFellow(" + yes + ",", post(a, "/Friend/Seek.aspx", "bgName", "i5_fr_b的", "bgAccount", "", "Button2", "查找").Body);
+            Assert.Contains("addFellow(" + no + ",", post(a, "/Friend/Seek.aspx", "bgName", "", "bgAccount", "i5_fr_c", "Button2", "查找").Body);
+            foreach (int u in new[] { yes, no })
+            {
+                string path = "/Friend/fAddFellow.aspx?uId=" + u + "&uName=" + WebUtility.UrlEncode("名字" + u);
+                Assert.Contains("<script>breset();</script>", post(a, path, "bgCont", "我是i5_fr_a", "bgSubmit", "发送请求").Body);
+            }
+
+            string iid = first("setFellow\\('[^']*'," + asker + ",1,(\\d+)\\)", b.Get("/Message/mFellowView.aspx").Body);
+            string accept = "/Message/setFellow.aspx?uName=" + WebUtility.UrlEncode("i5_fr_a的名字") + "&uId=" + asker + "&type=1&iid=" + iid;
+            Assert.Contains("您同意将 i5_fr_a的名字", b.Get(accept).Body);
+            Assert.Contains("<script>showPass();</script>", post(b, accept, "Button1", "确定").Body);
+            Assert.Contains("暂无请求", b.Get("/Message/mFellowView.aspx").Body);
+            iid = first("setFellow\\('[^']*'," + asker + ",2,(\\d+)\\)", c.Get("/Message/mFellowView.aspx").Body);
+            post(c, "/Message/setFellow.aspx?uName=x&uId=" + asker + "&type=2&iid=" + iid, "Button1", "确定");
+            string inbox = a.Get("/Message/Default.aspx").Body;
+            Assert.Contains("i5_fr_b的名字已通过您的好友请求", inbox);
+            Assert.Contains("i5_fr_c的名字拒绝了您的好友请求", inbox);
+            Assert.Contains(">i5_fr_a的名字</a>", b.Get("/Friend/Default.aspx").Body);
+            Assert.DoesNotContain("i5_fr_a的名字", c.Get("/Friend/Default.aspx").Body);
+
+            // groups: an empty name is refused; add, move the friend there, rename, delete
+            Assert.Contains("分组名称不能为空", post(a, "/Friend/fType.aspx", "strType", "", "Button1", "增加").Body);
+            string ftId = first("setUpdates\\(\\d+,(\\d+)\\)", post(a, "/Friend/fType.aspx", "strType", "i5同学", "Button1", "增加").Body);
+            string list = a.Get("/Friend/Default.aspx").Body;
+            string fId = first("uptateFellow\\((\\d+),'i5_fr_b的名字',1\\)", list);
+            string prop = "/Friend/fProperty.aspx?fId=" + fId + "&tid=1&uname=x";
+            Assert.Contains("<script>showPass();</script>", post(a, prop, "bgType", ftId, "bgSubmit", "确定").Body);
+            Assert.Contains("i5_fr_b的名字", a.Get("/Friend/Default.aspx?ftId=" + ftId).Body);
+            Assert.Contains("value=i5老同学 ", a.Get("/Friend/fType.aspx?type=1&strName=i5老同学&strId=" + ftId).Body);
+            Assert.Contains("暂无好友分组", a.Get("/Friend/fType.aspx?type=2&strId=" + ftId).Body);
+            Assert.Contains("value=\"好友删除成功\"", a.Get("/Friend/Default.aspx?fId=" + fId).Body);
+            Assert.Contains("该分组下暂无好友", a.Get("/Friend/Default.aspx").Body);
+        }
+
+        [Fact]
+        public void ContactsAreGroupedAddedEditedPagedFoundViewedAndDeleted()
+        {
+            Browser b = site.SignIn(site.AddUser("i5_ct_a", 1, 5));
+            Assert.Equal("/Contact/cType.aspx?n=1", b.Get("/Contact/cAddContact.aspx").Location);
+            Assert.Contains("value=\"增加成功\"", post(b, "/Contact/cType.aspx", "strType", "同事", "Button1", "增加").Body);
+            post(b, "/Contact/cType.aspx", "strType", "家人", "Button1", "增加");
+            string types = b.Get("/Contact/cType.aspx").Body;
+            const string row = " maxlength='8' /></td><td[^>]*><a href='javascript:setUpdates\\(\\d+,(\\d+)\\)";
+            string work = first("value=同事" + row, types), home = first("value=家人" + row, types);
+            Assert.Contains("value=老同事 ", b.Get("/Contact/cType.aspx?type=1&strName=老同事&strId=" + work).Body);
+
+            for (int i = 1; i <= 11; i++)
+                Assert.Contains("value=\"增加成功\"", post(b, "/Contact/cAddContact.aspx", "bgName", "i5联系" + i, "bgType", work, "bgMobile", "1380" + i, "bgSubmit", "增加").Body);
+            string page1 = b.Get("/Contact/Default.aspx").Body;
+            Assert.Contains("<a href='Default.aspx?page=1&ctId=0'", page1);
+            string page2 = b.Get("/Contact/Default.aspx?page=1&ctId=0").Body;
+            Assert.Contains(">i5联系11</a>", page2);
+            Assert.DoesNotContain(">i5联系1</a>", page2);
+
+            string cId = first("openView\\((\\d+)\\)' >i5联系1</a>", page1);
+            Assert.Contains("value=\"修改\"", b.Get("/Contact/cAddContact.aspx?cId=" + cId).Body);
+            Assert.Contains("value=\"修改成功\"", post(b, "/Contact/cAddContact.aspx?cId=" + cId, "bgName", "i5赵六", "bgType", home, "bgQQ", "12345", "bgSubmit", "修改").Body);
+            Assert.Contains(">i5赵六</a>", b.Get("/Contact/Default.aspx?ctId=" + home).Body);
+            Assert.Contains(">i5赵六</a></dd>", post(b, "/Contact/Default.aspx", "bgScerh", "赵六", "Button1", "搜索").Body);
+            Assert.Contains("未查到相符的联系人", post(b, "/Contact/Default.aspx", "bgScerh", "无此人", "Button1", "搜索").Body);
+            string view = b.Get("/Contact/cView.aspx?v=1&cId=" + cId).Body;
+            Assert.Contains("类别： 家人", view);
+            Assert.Contains("QQ：12345", view);
+            Assert.Contains("value=\"删除成功\"", b.Get("/Contact/Default.aspx?d=1&cId=" + cId).Body);
+            Assert.DoesNotContain("i5赵六", b.Get("/Contact/Default.aspx").Body);
+        }
+
+        [Fact]
+        public void BookmarksAreAddedEditedListedByKindAndDeleted()
+        {
+            Browser b = site.SignIn(site.AddUser("i5_kp_a", 1, 5));
+            Assert.Contains("<script>showPass();</script>", post(b, "/keep/kAddWeb.aspx", "bgTitle", "i5新闻", "bgWeb", "http://news.example/", "DropDownList1", "0", "bgSubmit", "添加").Body);
+            Assert.DoesNotContain("<script>showPass();", post(b, "/keep/kAddWeb.aspx", "bgTitle", "", "bgWeb", "http://x.example/", "DropDownList1", "0", "bgSubmit", "添加").Body);
+            string web = b.Get("/keep/Default.aspx?ktId=0").Body;
+            Assert.Contains("<a href='http://news.example/' target='_blank'>i5新闻</a>", web);
+            Assert.Contains("该分类下暂无收藏", b.Get("/keep/Default.aspx?ktId=2").Body);
+
+            string kId = first("updatekeep\\((\\d+)\\)", web);
+            Assert.Contains("value=\"i5新闻\"", b.Get("/keep/kAddWeb.aspx?kId=" + kId).Body);
+            post(b, "/keep/kAddWeb.aspx?kId=" + kId, "bgTitle", "i5音乐", "bgWeb", "http://music.example/", "DropDownList1", "2", "bgSubmit", "修改");
+            Assert.Contains(">i5音乐</a>", b.Get("/keep/Default.aspx?ktId=2").Body);
+            Assert.Contains("value=\"删除成功\"", b.Get("/keep/Default.aspx?ktId=2&kId=" + kId).Body);
+            Assert.Contains("该分类下暂无收藏", b.Get("/keep/Default.aspx?ktId=2").Body);
+        }
+
+        [Fact]
+        public void ThePublicFriendGroupIsEveryonesAndTakesBackTheFriendsOfADeletedGroup()
+        {
+            int a = site.AddUser("i5_grp_a", 1, 5), b = site.AddUser("i5_grp_b", 1, 5);
+            Assert.Equal(2, z_friend.addFriend(a, 1, "A", b, "B", "2024-01-01 08:00:00"));
+            Assert.Equal(0, z_friend.addFriend(a, 1, "A", b, "B", "2024-01-01 08:00:00"));   // friends once only
+            z_friend.addFriendType(a, "i5组");
+            int ftId = DbHelper.ScalarInt("select ftId from z_friendType where uId=@0", a);
+            int fId = DbHelper.ScalarInt("select fId from z_friend where uId=@0", a);
+            z_friend.updateByFid(fId, ftId);
+
+            Assert.Equal(2, z_friend.getFriendType(a).Tables[0].Rows.Count);
+            Assert.Equal(1, z_friend.getFriendTypeNoPublic(a).Tables[0].Rows.Count);
+            Assert.Equal("1", z_friend.getFriendType(b).Tables[0].Rows[0]["ftId"].ToString());
+            z_friend.deleteFriendType(ftId);
+            Assert.Equal(1, DbHelper.ScalarInt("select ftId from z_friend where fId=@0", fId));
+            Assert.Equal(0, z_friend.deleteFriendType(1) + z_friend.updateFriendType(1, "x"));
+            Assert.Equal(1, z_friend.getFriendType(b).Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void ContactGroupsCarryTheirContactsAndOnlyTheOwnerDeletesOne()
+        {
+            int a = site.AddUser("i5_cg_a", 1, 5), other = site.AddUser("i5_cg_b", 1, 5);
+            z_contact.addCType(a, "i5旧");
+            int ctId = DbHelper.ScalarInt("select ctId from z_contactType where uId=@0", a);
+            z_contact.addContact(ctId, "i5旧", a, "i5甲", "", "", "", "", "", "", "", "");
+            int cId = DbHelper.ScalarInt("select cId from z_contact where uId=@0", a);
+
+            z_contact.updateCType(ctId, "i5新");
+            Assert.Equal("i5新", z_contact.getContactById(cId).Tables[0].Rows[0]["ctName"]);
+            Assert.Equal(0, z_contact.daleteContact(cId, other, "cId"));
+            z_contact.deleteCType(ctId);
+            Assert.Equal(0, z_contact.getContactById(cId).Tables[0].Rows.Count);
+        }
+    }
+}
