@@ -42,10 +42,10 @@ namespace studyBLL
             return ds;
         }
 
-        /// <summary>按姓名查找: <paramref name="name"/> comes quoted for SQL (util.protectString).</summary>
+        /// <summary>按姓名查找</summary>
         public static DataSet getContactByName(string name, int uId)
         {
-            return DbHelper.Query("select * from z_contact where uId=@0 and cName like '%" + name + "%' order by cId", uId);
+            return DbHelper.Query("select * from z_contact where uId=@0 and cName like '%' || @1 || '%' order by cId", uId, name);
         }
 
         public static DataSet getContactById(int cId)

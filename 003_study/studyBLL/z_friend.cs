@@ -79,16 +79,16 @@ namespace studyBLL
             return DbHelper.Execute("update z_friend set ftId=@1 where fId=@0", fId, ftId);
         }
 
-        /// <summary>按姓名查找: <paramref name="name"/> comes quoted for SQL (util.protectString).</summary>
+        /// <summary>按姓名查找</summary>
         public static DataSet getUserByName(string name)
         {
-            return DbHelper.Query("select uId, uName, uRealName, uSex, uImgMin from z_userinfo where uRealName like '%" + name + "%' order by uId");
+            return DbHelper.Query("select uId, uName, uRealName, uSex, uImgMin from z_userinfo where uRealName like '%' || @0 || '%' order by uId", name);
         }
 
-        /// <summary>按账号查找: <paramref name="account"/> comes quoted for SQL (util.protectString).</summary>
+        /// <summary>按账号查找</summary>
         public static DataSet getUserByAccount(string account)
         {
-            return DbHelper.Query("select uId, uName, uRealName, uSex, uImgMin from z_userinfo where uName='" + account + "'");
+            return DbHelper.Query("select uId, uName, uRealName, uSex, uImgMin from z_userinfo where uName=@0", account);
         }
 
         /// <summary>好友分组: the public group, then the user's own (ftId, ftName).</summary>
