@@ -39,5 +39,28 @@ namespace studyBLL
         {
             return DbHelper.Execute("delete from z_userinfo where uId=@0", uId);
         }
+
+        /// <summary>
+        /// 添加用户 of the role <paramref name="rId"/>: <paramref name="pwd"/> comes encrypted, <paramref name="date"/> is the
+        /// registration time as text; false when the name is taken.
+        /// </summary>
+        public static bool Insert(int rId, string name, string pwd, string realName, string sex, string age, string phone, string email, int cId, string date)
+        {
+            return DbHelper.Execute("insert or ignore into z_userinfo (rId, uName, uPwd, uRealName, uSex, uAge, uPhone, uEmail, cId, uDateTime) values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9)",
+                rId, name, pwd, realName, sex, age, phone, email, cId, DateTime.Parse(date)) > 0;
+        }
+
+        /// <summary>the user's row.</summary>
+        public static DataTable GetRec(int uId)
+        {
+            return DbHelper.Table("select * from z_userinfo where uId=@0", uId);
+        }
+
+        /// <summary>修改用户: <paramref name="pwd"/> comes encrypted.</summary>
+        public static int updateUserInfo(string name, string pwd, string realName, string sex, string age, string phone, int uId)
+        {
+            return DbHelper.Execute("update z_userinfo set uName=@0, uPwd=@1, uRealName=@2, uSex=@3, uAge=@4, uPhone=@5 where uId=@6",
+                name, pwd, realName, sex, age, phone, uId);
+        }
     }
 }

@@ -24,7 +24,7 @@ create table z_compayinfo (
   cRigeTeach integer default 0,
   cRigeStudent integer default 0,
   cRegisterCode text,
-  cDateTime datetime
+  cDateTime datetime default (datetime('now', 'localtime'))
 );
 
 -- 角色: 1 学生, 2 教师, 3 管理员 (company administrator), 4 领导, 5 运营商
