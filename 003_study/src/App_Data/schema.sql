@@ -195,3 +195,37 @@ create table z_ftp (
   fQuota integer,
   fListable integer
 );
+
+-- issue 8: 答疑室 (question rooms): the room (aType 0 open, else locked), its messages (amType 0 public,
+-- 1 private: only the sender and the receiver see it) and the users in it (auOnline 1 while in the room;
+-- auLastAmId the last message the user has been sent)
+create table z_answers (
+  aId integer primary key autoincrement,
+  aName text,
+  uId integer,
+  uReal text,
+  companyId integer,
+  aStartTime datetime,
+  aEndTime datetime,
+  aType integer default 0,
+  aDateTime datetime
+);
+create table z_answers_msg (
+  amId integer primary key autoincrement,
+  aId integer,
+  send_uId integer,
+  send_uReal text,
+  receive_uId integer,
+  receive_uReal text,
+  amComment text,
+  amType integer,
+  amDateTime datetime
+);
+create table z_answers_user (
+  aId integer,
+  uId integer,
+  uReal text,
+  companyId integer,
+  auOnline integer,
+  auLastAmId integer default 0
+);

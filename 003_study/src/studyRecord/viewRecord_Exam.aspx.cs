@@ -57,8 +57,8 @@ namespace study.studyRecord
         //浏览记录
         private void getRecord(int index, int size, out int rows, int companyId, string where, int uId)
         {
-            
-            DataTable dt = z_studyRecord.getStudyRecode(index, size, out rows, companyId, where);
+            rows = 0;
+            DataTable dt = z_studyRecord.getStudyRecode(index, size, ref rows, companyId, where);
             StringBuilder sb = new StringBuilder();
             if (dt.Rows.Count > 0) {
                 int i = 1;
@@ -85,7 +85,7 @@ namespace study.studyRecord
             }
             strText = sb.ToString();
 
-            if (rows > size) pages.showPage(rows, index, size, "viewRecord.aspx", "&t=1&u=" + uId);
+            if (rows > size) pages.showPage(rows, index, size, "viewRecord_Exam.aspx", "&t=1&u=" + uId);
         }
 
         //搜索

@@ -1,0 +1,193 @@
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using studyBLL;
+using studyBLL.command;
+using studyDAT;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("site")]
+    public class Issue8Tests
+    {
+        private readonly SiteFixture site;
+
+        public Issue8Tests(SiteFixture site)
+        {
+            this.site = site;
+        }
+
+        private static int company(string name)
+        {
+            return DbHelper.Insert("insert into z_compayinfo (cName) values (@0)", name);
+        }
+
+        private static Dictionary<string, string> fields(params string[] kv)
+        {
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
+            return d;
+        }
+
+        /// <summary>the room's key in the list's "参加答疑" link (the only open room of the company).</summary>
+        private static string joinKey(Browser b)
+        {
+            return Regex.Match(b.Get("/Answer/Default.aspx").Body, @"joinAnswer_ById\('([0-9A-F]+)'\)").Groups[1].Value;
+        }
+
+        private static string say(Browser b, string key, int type, string toUser, string text)
+        {
+            return b.Post("/Answer/joinAnswer.aspx", "", fields("sendAId", key, "type", type.ToString(), "toUser", toUser, "context", text)).Body;
+        }
+
+        private static string refresh(Browser b, string key)
+        {
+            return b.Get("/Answer/joinAnswer.aspx?strAid=" + key).Body;
+        }
+
+        [Fact]
+        public void TeacherOpensARoomStudentJoinsTheyTalkTheRoomIsLockedAndLeft()
+        {
+            int c = company("answers8");
+            int tId = site.AddUser("a8_teacher", (int)Role.Teacher, c), sId = site.AddUser("a8_student", (int)Role.Student, c);
+            Browser teacher = site.SignIn(tId), student = site.SignIn(sId);
+
+            string add = teacher.Get("/Answer/addAnswer.aspx").Body;
+            Assert.Contains("value=\"增加成功\"", teacher.Post("/Answer/addAnswer.aspx", add,
+                fields("bgCName", "物理答疑", "bgStart", "2025-03-01", "bgEnd", "2025-03-31", "bgSubmit", "添加")).Body);
+            int aId = DbHelper.ScalarInt("select aId from z_answers where companyId=@0", c);
+            string edit = teacher.Get("/Answer/addAnswer.aspx?aid=" + aId).Body;
+            Assert.Contains("value=\"物理答疑\"", edit);
+            Assert.Contains("value=\"修改\"", edit);
+            Assert.Contains("value=\"修改成功\"", teacher.Post("/Answer/addAnswer.aspx?aid=" + aId, edit,
+                fields("bgCName", "物理答疑二", "bgStart", "2025-03-02", "bgEnd", "2025-04-30", "bgSubmit", "修改")).Body);
+            string list = teacher.Get("/Answer/manAnswer.aspx").Body;
+            Assert.Contains("物理答疑二", list);
+            Assert.Contains(System.DateTime.Parse("2025-04-30").ToString("d"), list);
+
+            string key = joinKey(student);
+            Assert.Contains("lockAnswer(1)", teacher.Get("/Answer/joinAnswer.aspx?a=" + key).Body);
+            Assert.DoesNotContain("lockAnswer(1)", student.Get("/Answer/joinAnswer.aspx?a=" + key).Body);
+            Assert.Equal(sId + ",a8_student的名字;" + tId + ",a8_teacher的名字;#", refresh(teacher, key));
+
+            Assert.Equal("ok", say(teacher, key, 0, "0|所有人", "大家好"));
+            Assert.Equal("ok", say(student, key, 1, tId + "|a8_teacher的名字", "老师，请问第二题"));
+            string heard = refresh(student, key) + refresh(student, key);
+            Assert.Contains("#a8_teacher的名字|所有人|大家好|0|", heard);
+            Assert.Contains("#a8_student的名字|a8_teacher的名字|老师，请问第二题|1|", heard);
+            Assert.Contains("#a8_student的名字|a8_teacher的名字|老师，请问第二题|1|", refresh(teacher, key) + refresh(teacher, key));
+
+            Assert.Equal("答疑室锁定成功", teacher.Get("/Answer/joinAnswer.aspx?isLock=1&lockAid=" + key).Body);
+            Assert.Contains("joinAnswer_ById_no()", student.Get("/Answer/Default.aspx").Body);
+            Assert.Equal("解锁成功", teacher.Get("/Answer/joinAnswer.aspx?isLock=0&lockAid=" + key).Body);
+            Assert.Equal(key, joinKey(student));
+
+            student.Get("/Answer/joinAnswer.aspx?exits=" + key);
+            Assert.Equal(tId + ",a8_teacher的名字;#", refresh(teacher, key));
+
+            Assert.Contains("value=\"删除成功\"", teacher.Get("/Answer/manAnswer.aspx?aId=" + aId).Body);
+            Assert.Contains("没有找到可用的答疑室", student.Get("/Answer/Default.aspx").Body);
+        }
+
+        [Fact]
+        public void RoomsAreTheCompanysAndANamelessOneIsNotMade()
+        {
+            int c = company("answers8b"), other = company("answers8c");
+            int tId = site.AddUser("a8b_teacher", (int)Role.Teacher, c), oId = site.AddUser("a8b_other", (int)Role.Teacher, other);
+            Browser teacher = site.SignIn(tId), outsider = site.SignIn(oId);
+            string add = teacher.Get("/Answer/addAnswer.aspx").Body;
+            Assert.DoesNotContain("增加成功", teacher.Post("/Answer/addAnswer.aspx", add, fields("bgCName", "  ", "bgSubmit", "添加")).Body);
+            teacher.Post("/Answer/addAnswer.aspx", add, fields("bgCName", "化学答疑", "bgStart", "", "bgEnd", "", "bgSubmit", "添加"));
+            int aId = DbHelper.ScalarInt("select aId from z_answers where companyId=@0", c);
+            Assert.Equal(1, DbHelper.ScalarInt("select count(*) from z_answers where companyId=@0", c));
+
+            string key = util.MD5Encrypt(aId.ToString(), site.Keys);
+            Assert.Equal("no", outsider.Get("/Answer/joinAnswer.aspx?isLock=1&lockAid=" + key).Body);
+            Assert.DoesNotContain("化学答疑", outsider.Get("/Answer/Default.aspx").Body);
+            Assert.DoesNotContain("删除成功", outsider.Get("/Answer/manAnswer.aspx?aId=" + aId).Body);
+            Assert.Contains("化学答疑", teacher.Get("/Answer/manAnswer.aspx").Body);
+        }
+
+        [Fact]
+        public void PrivateWordsReachOnlyTheirTwoAndLateComersHearFromTheirArrivalOn()
+        {
+            int c = company("answers8d");
+            int tId = site.AddUser("a8d_teacher", (int)Role.Teacher, c), s1 = site.AddUser("a8d_s1", (int)Role.Student, c), s2 = site.AddUser("a8d_s2", (int)Role.Student, c);
+            z_answers.addAnswers("生物答疑", tId, "a8d_teacher的名字", c, "", "");
+            Browser teacher = site.SignIn(tId), one = site.SignIn(s1), two = site.SignIn(s2);
+            string key = joinKey(teacher);
+            teacher.Get("/Answer/joinAnswer.aspx?a=" + key);
+            one.Get("/Answer/joinAnswer.aspx?a=" + key);
+            say(teacher, key, 0, "0|所有人", "开始前");
+            two.Get("/Answer/joinAnswer.aspx?a=" + key);
+
+            say(one, key, 1, tId + "|a8d_teacher的名字", "私下的问题");
+            say(teacher, key, 0, s1 + "|a8d_s1的名字", "公开的回答");
+            Assert.EndsWith("#a8d_teacher的名字|a8d_s1的名字|公开的回答|0|" + DbHelper.ScalarInt("select max(amId) from z_answers_msg"), refresh(two, key));
+            Assert.EndsWith("#", refresh(two, key));
+            Assert.Contains("|开始前|0|", refresh(one, key));
+            Assert.Contains("|私下的问题|1|", refresh(one, key));
+            Assert.Contains("|公开的回答|0|", refresh(one, key));
+        }
+
+        [Fact]
+        public void StudyRecordsShowPerUserAndInDetailAndAnAdministratorDeletesThem()
+        {
+            int c = company("records8");
+            int sId = site.AddUser("r8_student", (int)Role.Student, c), tId = site.AddUser("r8_teacher", (int)Role.Teacher, c);
+            int aId = site.AddUser("r8_admin", (int)Role.TeacherAssistant, c);
+            z_studyRecord.add_Record(801, "会计基础", 1, sId, "r8_student的名字", 1, c);
+            z_studyRecord.add_Record(801, "会计基础", 1, sId, "r8_student的名字", 1, c);
+            z_studyRecord.add_Record(802, "税法概要", 2, sId, "r8_student的名字", 1, c);
+            z_studyRecord.add_Record(801, "会计基础", 1, tId, "r8_teacher的名字", 2, c);
+            int examId = DbHelper.Insert("insert into z_studyRecord (cId, cName, stType, uId, uReal, rId, companyId, stTime, stCount) values (803, '期末考试', 3, @0, 'r8_student的名字', 1, @1, @2, 1)",
+                sId, c, System.DateTime.Now);
+            Browser student = site.SignIn(sId), admin = site.SignIn(aId);
+
+            string mine = student.Get("/studyRecord/studyRecord.aspx").Body;
+            Assert.Contains("viewRecord.aspx?t=1&u=" + sId, mine);
+            Assert.DoesNotContain("r8_teacher的名字", mine);
+            string all = admin.Get("/studyRecord/studyRecord.aspx").Body;
+            Assert.Contains("r8_student的名字", all);
+            Assert.Contains("r8_teacher的名字", all);
+            string found = admin.Post("/studyRecord/studyRecord.aspx", all, fields("bgText_Scan", "r8_teach", "__EVENTTARGET", "Button1")).Body;
+            Assert.Contains("r8_teacher的名字", found);
+            Assert.DoesNotContain("r8_student的名字", found);
+
+            string path = "/studyRecord/viewRecord.aspx?t=1&u=" + sId;
+            string detail = admin.Get(path).Body;
+            Assert.Contains("会计基础</td>\n<td style='width: 12%;' class='booklistTd'>2 次", detail);
+            Assert.DoesNotContain("期末考试", detail);
+            Assert.Contains("deleStudyRecode_no()", student.Get(path).Body);
+            string searched = admin.Post(path, detail, fields("bgText_Scan", "税法", "__EVENTTARGET", "Button1")).Body;
+            Assert.Contains("税法概要", searched);
+            Assert.DoesNotContain("会计基础", searched);
+            int stId = DbHelper.ScalarInt("select stId from z_studyRecord where uId=@0 and cId=802", sId);
+            Assert.Contains("deleStudyRecode(" + stId + "," + sId + ")", detail);
+            Assert.Contains("value=\"删除成功\"", admin.Get("/studyRecord/viewRecord.aspx?srId=" + stId + "&useId=" + sId).Body);
+            Assert.DoesNotContain("税法概要", admin.Get(path).Body);
+
+            Assert.Contains("viewRecord_Exam.aspx?t=1&u=" + sId, student.Get("/studyRecord/examRecord.aspx").Body);
+            Assert.DoesNotContain("r8_teacher的名字", admin.Get("/studyRecord/examRecord.aspx").Body);
+            string exam = admin.Get("/studyRecord/viewRecord_Exam.aspx?t=1&u=" + sId).Body;
+            Assert.Contains("期末考试", exam);
+            Assert.DoesNotContain("会计基础", exam);
+            Assert.Contains("deleStudyRecode_Exam(" + examId + "," + sId + ")", exam);
+            Assert.Contains("value=\"删除成功\"", admin.Get("/studyRecord/viewRecord_Exam.aspx?srId=" + examId + "&useId=" + sId).Body);
+            Assert.Contains("没有找到参加过考试的学员", student.Get("/studyRecord/examRecord.aspx").Body);
+        }
+
+        [Fact]
+        public void ExamRecordsPageOnToTheirOwnNextPage()
+        {
+            int c = company("records8b");
+            int sId = site.AddUser("r8b_student", (int)Role.Student, c);
+            for (int i = 1; i <= 11; i++)
+                DbHelper.Execute("insert into z_studyRecord (cId, cName, stType, uId, uReal, rId, companyId, stTime, stCount) values (@0, @1, 3, @2, 'r8b', 1, @3, @4, 1)",
+                    900 + i, "测验" + i.ToString("00"), sId, c, System.DateTime.Now.AddMinutes(-i));
+            Browser b = site.SignIn(sId);
+            Assert.Contains("viewRecord_Exam.aspx?page=1&t=1&u=" + sId, b.Get("/studyRecord/viewRecord_Exam.aspx?t=1&u=" + sId).Body);
+            Assert.Contains("测验11", b.Get("/studyRecord/viewRecord_Exam.aspx?page=1&t=1&u=" + sId).Body);
+        }
+    }
+}
