@@ -9,6 +9,7 @@ port=${1:-8080}
 fport=${2:-$((port + 1))}
 [ -f "$root/003_study/src/bin/study.dll" ] || dotnet build "$root/tests/Tests.csproj"
 run=$(mktemp -d /tmp/study-site.XXXXXX)
+chmod 755 "$run"   # nginx workers (nobody, when started as root) keep large request and response bodies there
 cat > "$run/nginx.conf" <<EOF
 worker_processes 1;
 pid $run/nginx.pid;

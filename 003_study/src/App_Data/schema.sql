@@ -195,3 +195,86 @@ create table z_ftp (
   fQuota integer,
   fListable integer
 );
+
+-- issue 7: notices, training plans, requirements, shared files, votes
+-- 通告
+create table z_notify (
+  nId integer primary key autoincrement,
+  cId integer,
+  nTitle text,
+  nContent text,
+  nDateTime datetime,
+  uId integer,
+  uRealName text
+);
+-- 培训计划: pType 0 周度 1 月度 2 季度 3 年度; pStutas 0 待审 1 已通过 2 不通过; pYtrainDate "start/end"
+create table z_plan (
+  pId integer primary key autoincrement,
+  cId integer,
+  pName text,
+  pType integer,
+  pContext text,
+  pGoal text,
+  pJoin integer,
+  pCost integer,
+  pYtrainDate text,
+  pTeacher_uId integer,
+  pTeacher_uReal text,
+  uId integer,
+  uReal text,
+  pDateTime datetime,
+  pStutas integer default 0,
+  pExam_uId integer,
+  pExam_uReal text,
+  pExam_Date datetime,
+  pExam_comment text
+);
+-- 培训需求: rStutas 0 待审 1 已通过 2 不通过
+create table z_require (
+  rId integer primary key autoincrement,
+  cId integer,
+  rName text,
+  rContext text,
+  uId integer,
+  uReal text,
+  rDateTime datetime,
+  rStutas integer default 0,
+  rExam_uId integer,
+  rExam_Real text,
+  rExam_Time datetime,
+  rExam_Comment text
+);
+-- 资料共享: sUrl the site path of the file, sCount its downloads
+create table z_share (
+  sId integer primary key autoincrement,
+  cId integer,
+  sTitle text,
+  sUrl text,
+  sSize text,
+  sCount integer default 0,
+  sDateTime datetime
+);
+-- 投票: vMaxCount the answers one may pick, vType 1 single 2 multiple choice; its answers; one row per answer a user picked
+create table z_Vote (
+  vId integer primary key autoincrement,
+  cId integer,
+  vTitle text,
+  vComment text,
+  vStartTime datetime,
+  vEndTime datetime,
+  vMaxCount integer,
+  vType integer,
+  userId integer
+);
+create table z_Vote_sub (
+  sId integer primary key autoincrement,
+  vId integer,
+  sTitle text
+);
+create table z_Vote_user (
+  id integer primary key autoincrement,
+  vId integer,
+  sId integer,
+  uId integer,
+  vDateTime datetime
+);

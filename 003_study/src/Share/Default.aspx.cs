@@ -102,7 +102,7 @@ namespace study.Share
         {
             string wPar = util.protectString(bgText.Value.ToString());
             if (string.IsNullOrEmpty(wPar)) return;
-            getShare(pageIndex, pageSize, ref rows, UserCompanyId, " and sTitle like '%" + wPar + "'");
+            getShare(pageIndex, pageSize, ref rows, UserCompanyId, " and sTitle like '%" + wPar + "%'");
         }
     }
 }

@@ -66,7 +66,7 @@ namespace study.Share
                 try
                 {
                     int filelength = myFileUpload.PostedFile.ContentLength;
-                    if (filelength / (1024 * 1024) > 3)
+                    if (filelength > 3 * 1024 * 1024)
                     {
                         util.alert(this, "上传的资料不能大于3M");
                     }

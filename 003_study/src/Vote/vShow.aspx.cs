@@ -95,7 +95,7 @@ namespace study.Vote
                     strb.Append("</div></div><div class='w65 l' style='width: 120px;text-align:left'>");
                     float n = float.Parse(row["rows"].ToString()) / (float)totalCount * 100;
                     string nstr = conventTrim(util.trim(n.ToString(), 3));
-                    if (nstr.Equals("非数字"))
+                    if (nstr.Equals(System.Globalization.NumberFormatInfo.CurrentInfo.NaNSymbol))
                         nstr = "0";
                     strb.Append(row["rows"].ToString() + " 票 ( " + nstr + "% )</div><div class='l'>");
                     if (type > 1)

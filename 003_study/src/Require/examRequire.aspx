@@ -1,0 +1,27 @@
+<%@ Page Language="C#" Inherits="study.Require.examRequire" %>
+<%@ Register Src="~/Control/Page.ascx" TagName="Page" TagPrefix="uc1" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /><title>审核培训需求</title>
+    <style type="text/css">dl.list dd { float: left; margin: 0; padding: 3px 0; } dl.list { overflow: hidden; }</style>
+    <script type="text/javascript">
+        function veiwRequireExam(rId, type) { location = 'veiwRequireMark.aspx?rid=' + rId + '&type=' + type; }
+    </script>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <h3 id="titles" runat="server">审核培训需求</h3>
+        <div id="imageShow" runat="server">
+            需求名称：<input type="text" id="bgName" runat="server" />
+            <input type="button" id="Button1" runat="server" value="查询" onserverclick="Button1_ServerClick" />
+        </div>
+        <dl class="list">
+            <dd style="width: 8.3%;">序号</dd><dd style="width: 36%;">需求名称</dd><dd style="width: 16%;">提出人</dd>
+            <dd style="width: 18%;">提出时间</dd><dd style="width: 11%;">状态</dd><dd style="width: 10%;">操作</dd>
+            <%= strText %>
+        </dl>
+        <uc1:Page ID="pages" runat="server" />
+        <input type="hidden" id="bgMsgs" runat="server" />
+    </form>
+</body>
+</html>
