@@ -195,3 +195,19 @@ create table z_ftp (
   fQuota integer,
   fListable integer
 );
+
+-- issue 4: departments and teacher–student links
+-- 部门 of a company; users keep a copy of the name (z_userinfo.sName)
+create table z_section (
+  sId integer primary key autoincrement,
+  cId integer,
+  sName text
+);
+-- 师生关系: a student (uId) and his teacher (tId)
+create table z_student_teacher (
+  stId integer primary key autoincrement,
+  uId integer,
+  uRealName text,
+  tId integer,
+  tRealName text
+);

@@ -73,6 +73,7 @@ namespace study.Install
                     cookies.Values["uImgMax"] = util.MD5Encrypt(UImg1, my);
                     cookies.Values["uImgMin"] = util.MD5Encrypt(UImg2, my);
                 }
+                Response.Cookies.Add(cookies);
                
             }
             

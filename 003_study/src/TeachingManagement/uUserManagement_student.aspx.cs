@@ -73,7 +73,7 @@ namespace study.TeachingManagement
         private StringBuilder ShowRegisterTeacher(string whereStr)
         {
             StringBuilder sb = new StringBuilder();
-            DataTable dt = z_userinfo.GetAllRegisterUser(sizePage, out rows, indexPage,UserCompanyId,rid,whereStr);
+            DataTable dt = z_userinfo.GetAllRegisterUser(sizePage, ref rows, indexPage,UserCompanyId,rid,whereStr);
             string uid = "";
             if (dt.Rows.Count > 0)
             {

@@ -122,12 +122,12 @@ namespace study.User
             }
             else if (int.Parse(keyWord) == 1)
             {
-                whereStr = " or us.rid=4 and us.uName like'%" + util.protectString(findMeg.Value) + "%'";
+                whereStr = " or us.rid=4) and (us.uName like'%" + util.protectString(findMeg.Value) + "%'";
                 builder = ShowRegisterTeacher(whereStr);
             }
             else if (int.Parse(keyWord) == 2)
             {
-                whereStr = " or us.rid=4 and us.uRealName like'%" + util.protectString(findMeg.Value) + "%'";
+                whereStr = " or us.rid=4) and (us.uRealName like'%" + util.protectString(findMeg.Value) + "%'";
                 builder = ShowRegisterTeacher(whereStr);
             }
         }
