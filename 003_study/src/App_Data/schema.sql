@@ -211,3 +211,5 @@ create table z_student_teacher (
   tId integer,
   tRealName text
 );
+-- Assist/Default.aspx (我的老师/学生) serves students and teachers only
+delete from z_menusRole where mId=116 and rId in (3, 4);
