@@ -383,3 +383,21 @@ create table z_Vote_user (
   uId integer,
   vDateTime datetime
 );
+
+-- issue 4: departments and teacher–student links
+-- 部门 of a company; users keep a copy of the name (z_userinfo.sName)
+create table z_section (
+  sId integer primary key autoincrement,
+  cId integer,
+  sName text
+);
+-- 师生关系: a student (uId) and his teacher (tId)
+create table z_student_teacher (
+  stId integer primary key autoincrement,
+  uId integer,
+  uRealName text,
+  tId integer,
+  tRealName text
+);
+-- Assist/Default.aspx (我的老师/学生) serves students and teachers only
+delete from z_menusRole where mId=116 and rId in (3, 4);
