@@ -25,6 +25,7 @@ http {
     server {
         listen 127.0.0.1:$port;
         root $root/003_study/src;
+        location = /stubs/startconf.js { alias $root/stubs/startconf.js; }
         location / {
             fastcgi_index Default.aspx;
             include /etc/nginx/fastcgi_params;

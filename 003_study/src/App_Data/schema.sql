@@ -195,3 +195,61 @@ create table z_ftp (
   fQuota integer,
   fListable integer
 );
+
+-- issue 6: courses (cType 1 课件点播, 2 实时课堂; cDown 1 courseware may be downloaded; cClose 1 closed),
+-- the users each is assigned to, recommendations, applications, courseware and comments
+create table z_course (
+  cId integer primary key autoincrement,
+  companyId integer,
+  cName text,
+  cType integer,
+  uId integer,
+  uRealName text,
+  cImg text,
+  cStartTime datetime,
+  cEndTime datetime,
+  cDown integer default 1,
+  cComment text,
+  cClose integer default 0,
+  cDateTime datetime
+);
+create table z_courseAssign (
+  aId integer primary key autoincrement,
+  cId integer,
+  cName text,
+  uId integer,
+  uRealName text
+);
+create table z_courseRecommend (
+  crId integer primary key autoincrement,
+  cId integer,
+  companyId integer,
+  crDateTime datetime
+);
+create table z_courseApply (
+  aId integer primary key autoincrement,
+  companyId integer,
+  uId integer,
+  uRealName text,
+  cId integer,
+  cName text,
+  aComment text,
+  aDateTime datetime
+);
+create table z_courseWare (
+  cwId integer primary key autoincrement,
+  cId integer,
+  cwName text,
+  cwStartTime datetime,
+  cwEndtime datetime,
+  cwUrl text
+);
+create table z_courseComment (
+  ccId integer primary key autoincrement,
+  cId integer,
+  companyId integer,
+  uId integer,
+  uRealName text,
+  ccContent text,
+  ccDateTime datetime
+);

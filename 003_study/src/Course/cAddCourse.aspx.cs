@@ -84,8 +84,8 @@ namespace study.Course
                     {
 
                         z_cache.RemoveObject(mCacheKey);
-                        z_course.setCourseAssign(maxId, cName, UId, UserRealName);//增加课程
-                        if (UserRoleId == 3) z_course.setCourseAssign(maxId, cName, int.Parse(uId), uReal);//增加课程
+                        z_course.setCourseAssign(itemId, cName, UId, UserRealName);//增加课程
+                        if (UserRoleId == 3) z_course.setCourseAssign(itemId, cName, int.Parse(uId), uReal);//增加课程
 
 
                         bgMsgs.Value = "课程增加成功";

@@ -134,7 +134,7 @@ namespace study.Course
                 foreach (Match match in ms)
                 {
                     Match myMatch = r1.Match(match.Value);
-                    comment = comment.Replace(match.Value, @"<img src=''../images/expression/" + myMatch.Value + ".gif''/>");
+                    comment = comment.Replace(match.Value, @"<img src='../images/expression/" + myMatch.Value + ".gif'/>");
                 }
             }
             int cId = int.Parse(util.getRequestValue("cId"));

@@ -39,6 +39,7 @@ namespace study.Course
 
         protected void Button1_ServerClick(object sender, EventArgs e)
         {
+            if (Request.QueryString["ctype"] != null) ctype = int.Parse(util.getRequestValue("ctype"));
             string bgValues = util.protectString(bgText.Value.ToString().Trim());
             if (string.IsNullOrEmpty(bgValues)) return;
             getList(UId, ctype, pageIndex, pageSize, ref rows, " and c.cName like '%" + bgValues + "%' ");

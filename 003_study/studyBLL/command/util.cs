@@ -1,6 +1,10 @@
 using System;
+using System.Configuration;
+using System.IO;
+using System.IO.Compression;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 
@@ -136,6 +140,53 @@ namespace studyBLL.command
         public static string getDateByServer()
         {
             return DateTime.Now.ToString("yyyy-MM-dd");
+        }
+
+        /// <summary>
+        /// 课件地址: the web address of the page of the courseware <paramref name="wareName"/> (a zip, with or without
+        /// ".zip", or the folder it was unpacked to) in the user's courseware folder, unpacking the zip first; its
+        /// index or default page, else its first web page, else its first file. "" when it is no zip that unpacks.
+        /// </summary>
+        public static string getHttpUrl(string uId, string wareName)
+        {
+            string url = pageWeb.coursewareRar + uId + "/";
+            string dirPath = url;
+            if (pageWeb.coursewarePathType.Equals("2"))
+                dirPath = HttpContext.Current.Server.MapPath(url);
+            else
+                url = ConfigurationManager.AppSettings["coursewareHtml"] + uId + "/";
+            string zip = wareName.EndsWith(".zip", StringComparison.OrdinalIgnoreCase) ? wareName : wareName + ".zip";
+            string folder = zip.Substring(0, zip.Length - 4);
+            if (File.Exists(dirPath + zip) && !decompression(dirPath, zip, dirPath + folder + "/")) return "";
+            if (folder.Length == 0 || !Directory.Exists(dirPath + folder)) return "";
+            string[] files = Directory.GetFiles(dirPath + folder, "*", SearchOption.AllDirectories);
+            if (files.Length == 0) return "";
+            Array.Sort(files, StringComparer.Ordinal);
+            string page = Array.Find(files, f => Regex.IsMatch(Path.GetFileName(f), @"^(index|default)\.html?$", RegexOptions.IgnoreCase))
+                ?? Array.Find(files, f => Regex.IsMatch(f, @"\.html?$", RegexOptions.IgnoreCase)) ?? files[0];
+            return url + folder + "/" + page.Substring((dirPath + folder).Length + 1).Replace('\\', '/');
+        }
+
+        /// <summary>
+        /// 解压: unpacks the zip <paramref name="fileName"/> of the folder <paramref name="dirPath"/> into the folder
+        /// <paramref name="toFolder"/> (replacing it) and deletes the zip; false, leaving all as it was, when the file is no zip.
+        /// </summary>
+        public static bool decompression(string dirPath, string fileName, string toFolder)
+        {
+            try
+            {
+                using (ZipArchive zip = ZipFile.OpenRead(dirPath + fileName))
+                {
+                    if (Directory.Exists(toFolder)) Directory.Delete(toFolder, true);
+                    zip.ExtractToDirectory(toFolder);
+                }
+            }
+            catch (InvalidDataException)
+            {
+                return false;
+            }
+            File.Delete(dirPath + fileName);
+            return true;
         }
     }
 }
