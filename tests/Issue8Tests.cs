@@ -189,5 +189,83 @@ namespace Tests
             Assert.Contains("viewRecord_Exam.aspx?page=1&t=1&u=" + sId, b.Get("/studyRecord/viewRecord_Exam.aspx?t=1&u=" + sId).Body);
             Assert.Contains("测验11", b.Get("/studyRecord/viewRecord_Exam.aspx?page=1&t=1&u=" + sId).Body);
         }
+
+        private static void figures(string page, params string[] idText)
+        {
+            for (int i = 0; i < idText.Length; i += 2) Assert.Contains("id=\"" + idText[i] + "\">" + idText[i + 1] + "<", page);
+        }
+
+        [Fact]
+        public void StatisticsShowAUsersOwnFiguresAnAdministratorsViewOfEachAndTheCompanysTotals()
+        {
+            int c = company("analyze8");
+            int tId = site.AddUser("z8_teacher", (int)Role.Teacher, c), sId = site.AddUser("z8_student", (int)Role.Student, c);
+            int aId = site.AddUser("z8_admin", (int)Role.TeacherAssistant, c);
+            site.AddUser("z8_elsewhere", (int)Role.Student, company("analyze8b"));
+            int cId = z_course.addCourse(c, "统计学", 1, tId, "z8_teacher的名字", "", "", "", 1, "");
+            z_course.setCourseAssign(cId, "统计学", sId, "z8_student的名字");
+            DbHelper.Execute("insert into z_studyRecord (cId, cName, stType, uId, uReal, rId, companyId, stTime) values (@0, '统计学', 3, @1, 'z8', 1, @2, @3)", cId, sId, c, System.DateTime.Now);
+            int vId = z_Vote.addVote("午餐", "2020-01-01", "2099-01-01", 1, 1, tId, c, "");
+            DbHelper.Execute("insert into z_Vote_user (vId, sId, uId) values (@0, 0, @1)", vId, sId);
+            z_friend.addFriend(sId, 1, "z8_student的名字", tId, "z8_teacher的名字", "2024-01-01 08:00:00");
+            z_keep.addKeep("网页", "http://example.com/", 0, sId, "z8_student的名字", "2024-01-01 08:00:00");
+            z_contact.addContact(0, "", sId, "张三", "张三", "", "", "", "", "", "", "");
+            z_share.addShare("讲义", "/share/a.txt", c, "1 KB", "2024-01-01 08:00:00");
+            z_notify.Insert(c, "通知", "内容", "2024-01-01 08:00:00", aId, "z8_admin的名字");
+            Browser student = site.SignIn(sId), admin = site.SignIn(aId);
+
+            string mine = student.Get("/Analyze/Oneself.aspx").Body;
+            Assert.Contains("viewOnself(" + sId + ",1)", mine);
+            Assert.DoesNotContain("z8_teacher的名字", mine);
+            figures(student.Get("/Analyze/viewOneself.aspx?uid=" + sId + "&role=1").Body,
+                "bgCourTitle", "学习课程", "bgCourse", "1 门", "bgExam", "1 门", "bgVote", "1 条", "bgFriend", "1 人", "bgKeep", "1 条", "bgConcatn", "1 条");
+
+            string all = admin.Get("/Analyze/Oneself.aspx").Body;
+            Assert.Contains("viewOnself(" + tId + ",2)", all);
+            Assert.Contains("viewOnself(" + sId + ",1)", all);
+            Assert.DoesNotContain("z8_elsewhere", all);
+            string found = admin.Post("/Analyze/Oneself.aspx", all, fields("bgText_Scan", "z8_teach", "__EVENTTARGET", "Button1")).Body;
+            Assert.Contains("viewOnself(" + tId + ",2)", found);
+            Assert.DoesNotContain("z8_student的名字", found);
+            figures(admin.Get("/Analyze/viewOneself.aspx?uid=" + tId + "&role=2").Body,
+                "bgCourTitle", "开设课程", "bgCourse", "1 门", "bgExamTitle", "开设考试", "bgExam", "1 门", "bgVote", "0 条", "bgFriend", "1 人", "bgKeep", "0 条");
+
+            figures(admin.Get("/Analyze/SysAnalyze.aspx").Body, "bgCourse", "1 门", "bgArrange", "1 门", "bgShare", "1 条", "bgExam", "1 道",
+                "bgStu", "1 人", "bgTea", "1 人", "bgVote", "1 条", "bgNotify", "1 条");
+        }
+
+        [Fact]
+        public void HomePageShowsCountsNewestCoursesAndTeachersOrStudentsAndRecordsTheDaysFirstLogin()
+        {
+            int c = company("home8");
+            int tId = site.AddUser("h8_teacher", (int)Role.Teacher, c), sId = site.AddUser("h8_student", (int)Role.Student, c);
+            int aId = site.AddUser("h8_admin", (int)Role.TeacherAssistant, c);
+            z_student_teacher.Add(sId, "h8_student的名字", tId, "h8_teacher的名字");
+            int cId = z_course.addCourse(c, "家常菜", 1, tId, "h8_teacher的名字", "", "2025-05-01", "2025-06-30", 1, "");
+            z_course.setCourseAssign(cId, "家常菜", sId, "h8_student的名字");
+            z_message.insertMymessage("h8msg", c, tId, "h8_teacher的名字", "作业", "请交作业", sId.ToString(), "h8_student的名字", 0, System.DateTime.Now.ToString());
+            z_friend.addFriend(sId, 1, "h8_student的名字", tId, "h8_teacher的名字", "2024-01-01 08:00:00");
+            z_notify.Insert(c, "放假", "内容", "2024-01-01 08:00:00", aId, "h8_admin的名字");
+            Browser student = site.SignIn(sId);
+
+            string home = student.Get("/Initial/myHome.aspx").Body;
+            figures(home, "bgMessage", "1", "bgCourse", "1", "bgFellow", "1", "bgNotify", "1");
+            Assert.Contains("cWList.aspx?cId=" + cId + "'>家常菜</a>", home);
+            Assert.Contains("<dd class='dd4'>2025-05-01</dd>", home);
+            Assert.Contains("myteacher.gif", home);
+            Assert.Contains("uMain.aspx?uId=" + tId + "'>h8_teacher的名字</a></li>", home);
+            Assert.NotEqual("", DbHelper.Scalar("select uLoginTime from z_userinfo where uId=@0", sId).ToString());
+            DbHelper.Execute("update z_userinfo set uLoginTime='2001-01-01 08:00:00' where uId=@0", sId);
+            student.Get("/Initial/myHome.aspx");
+            Assert.Equal("2001-01-01 08:00:00", DbHelper.Scalar("select uLoginTime from z_userinfo where uId=@0", sId).ToString());
+
+            string teacher = site.SignIn(tId).Get("/Initial/myHome.aspx").Body;
+            figures(teacher, "bgMessage", "0", "bgCourse", "1", "bgFellow", "1");
+            Assert.Contains("uMain.aspx?uId=" + sId + "'>h8_student的名字</a></li>", teacher);
+            string newest = site.SignIn(aId).Get("/Initial/myHome.aspx").Body;
+            Assert.Contains("newstudent.gif", newest);
+            Assert.Contains("uMain.aspx?uId=" + sId + "'>h8_student的名字</a></li>", newest);
+            Assert.Contains("您暂无最新课程", newest);
+        }
     }
 }

@@ -273,5 +273,11 @@ namespace studyBLL
         {
             return DbHelper.Execute("delete from z_courseComment where ccId=@0", ccId);
         }
+
+        /// <summary>最新课程: the newest open courses the user is assigned to or teaches (cId, cName, uId, uRealName, cStartTime, cEndTime).</summary>
+        public static DataSet getNewCourse(int uId)
+        {
+            return DbHelper.Query("select cId, cName, uId, uRealName, cStartTime, cEndTime from z_course where cClose=0 and (uId=@0 or cId in (select cId from z_courseAssign where uId=@0)) order by cId desc limit 10", uId);
+        }
     }
 }

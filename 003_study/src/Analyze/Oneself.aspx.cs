@@ -72,6 +72,7 @@ namespace study.Analyze
 			string where = "";
 			//非管理员
 			if( UserRoleId!=3 )  where = " and uId="+UId;
+			where += " and uRealName like '%" + scan_name + "%'";
 			getUserInfos(pageIndex, pageSize, ref rows,UserCompanyId,where);
 			
 		}

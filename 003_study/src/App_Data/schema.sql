@@ -126,7 +126,7 @@ insert into z_menus values
   (410, 4, '发起投票', '../Vote/vAdd_Vote.aspx'),
   (501, 5, '学习记录', '../studyRecord/studyRecord.aspx'),
   (502, 5, '考试记录', '../studyRecord/examRecord.aspx'),
-  (503, 5, '个人统计', '../Analyze/viewOneself.aspx'),
+  (503, 5, '个人统计', '../Analyze/Oneself.aspx'),
   (504, 5, '人员统计', '../Analyze/Oneself.aspx'),
   (505, 5, '系统统计', '../Analyze/SysAnalyze.aspx'),
   (601, 6, '部门管理', '../Department/manSection.aspx'),
