@@ -68,10 +68,10 @@ namespace Tests
             byte[] original = File.ReadAllBytes(config);
             try
             {
-                Response saved = b.Post(action, folders.Body, form(folders.Body, "enter", "完成"));
+                Response saved = b.Post(action, folders.Body, form(folders.Body, "fileRarPath", rar + "i3/", "serverPath", html + "i3/", "enter", "完成"));
                 Assert.Equal("/SysAdmin/aFolderSet.aspx", saved.Location);
-                Assert.Equal(rar, webConfigValue("coursewareRar"));
-                Assert.Equal(html, webConfigValue("coursewareHtml"));
+                Assert.Equal(rar + "i3/", webConfigValue("coursewareRar"));
+                Assert.Equal(html + "i3/", webConfigValue("coursewareHtml"));
             }
             finally
             {
@@ -132,6 +132,7 @@ namespace Tests
             string page = b.Get(path).Body;
             Response taken = b.Post(path, page, form(page, "uName", "i3_taken", "uPwd", "p", "uPwdOk", "p", "uSubmit", "注册"));
             Assert.Equal("", value(taken.Body, "bgMsgs"));
+            Assert.Equal(1, DbHelper.ScalarInt("select count(*) from z_userinfo where uName='i3_taken'"));
             Response added = b.Post(path, page, form(page, "uName", "i3_admin", "uPwd", "pw1", "uPwdOk", "pw1", "uRealName", "管理甲",
                 "uSex", "RadioButton2", "uAge", "1980-01-01", "uPhone", "777", "uSubmit", "注册"));
             Assert.Equal("增加成功", value(added.Body, "bgMsgs"));

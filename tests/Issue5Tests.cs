@@ -13,9 +13,12 @@ namespace Tests
     {
         private readonly SiteFixture site;
 
+        private readonly int company;
+
         public Issue5Tests(SiteFixture site)
         {
             this.site = site;
+            company = DbHelper.Insert("insert into z_compayinfo (cName) values ('i5')");
         }
 
         private static Dictionary<string, string> F(params string[] kv)
@@ -40,7 +43,7 @@ namespace Tests
         [Fact]
         public void MessageGoesToTwoReceiversIsRepliedToAndDeleted()
         {
-            int sender = site.AddUser("i5_msg_a", 1, 5), r1 = site.AddUser("i5_msg_b", 1, 5), r2 = site.AddUser("i5_msg_c", 1, 5);
+            int sender = site.AddUser("i5_msg_a", 1, company), r1 = site.AddUser("i5_msg_b", 1, company), r2 = site.AddUser("i5_msg_c", 1, company);
             z_friend.addFriend(sender, 1, "i5_msg_a的名字", r1, "i5_msg_b的名字", "2024-01-01 08:00:00");
             Browser a = site.SignIn(sender), b = site.SignIn(r1), c = site.SignIn(r2);
             Assert.Contains("selFriend(" + r1 + ",'i5_msg_b的名字')", a.Get("/Message/mWriter.aspx").Body);
@@ -76,7 +79,7 @@ namespace Tests
         [Fact]
         public void FriendsAreFoundAskedAcceptedOrRefusedGroupedAndDeleted()
         {
-            int asker = site.AddUser("i5_fr_a", 1, 5), yes = site.AddUser("i5_fr_b", 1, 5), no = site.AddUser("i5_fr_c", 1, 5);
+            int asker = site.AddUser("i5_fr_a", 1, company), yes = site.AddUser("i5_fr_b", 1, company), no = site.AddUser("i5_fr_c", 1, company);
             Browser a = site.SignIn(asker), b = site.SignIn(yes), c = site.SignIn(no);
             Assert.Contains("addFellow(" + yes + ",", post(a, "/Friend/Seek.aspx", "bgName", "i5_fr_b的", "bgAccount", "", "Button2", "查找").Body);
             Assert.Contains("addFellow(" + no + ",", post(a, "/Friend/Seek.aspx", "bgName", "", "bgAccount", "i5_fr_c", "Button2", "查找").Body);
@@ -116,7 +119,7 @@ namespace Tests
         [Fact]
         public void ContactsAreGroupedAddedEditedPagedFoundViewedAndDeleted()
         {
-            Browser b = site.SignIn(site.AddUser("i5_ct_a", 1, 5));
+            Browser b = site.SignIn(site.AddUser("i5_ct_a", 1, company));
             Assert.Equal("/Contact/cType.aspx?n=1", b.Get("/Contact/cAddContact.aspx").Location);
             Assert.Contains("value=\"增加成功\"", post(b, "/Contact/cType.aspx", "strType", "同事", "Button1", "增加").Body);
             post(b, "/Contact/cType.aspx", "strType", "家人", "Button1", "增加");
@@ -149,7 +152,7 @@ namespace Tests
         [Fact]
         public void BookmarksAreAddedEditedListedByKindAndDeleted()
         {
-            Browser b = site.SignIn(site.AddUser("i5_kp_a", 1, 5));
+            Browser b = site.SignIn(site.AddUser("i5_kp_a", 1, company));
             Assert.Contains("<script>showPass();</script>", post(b, "/keep/kAddWeb.aspx", "bgTitle", "i5新闻", "bgWeb", "http://news.example/", "DropDownList1", "0", "bgSubmit", "添加").Body);
             Assert.DoesNotContain("<script>showPass();", post(b, "/keep/kAddWeb.aspx", "bgTitle", "", "bgWeb", "http://x.example/", "DropDownList1", "0", "bgSubmit", "添加").Body);
             string web = b.Get("/keep/Default.aspx?ktId=0").Body;
@@ -167,7 +170,7 @@ namespace Tests
         [Fact]
         public void ThePublicFriendGroupIsEveryonesAndTakesBackTheFriendsOfADeletedGroup()
         {
-            int a = site.AddUser("i5_grp_a", 1, 5), b = site.AddUser("i5_grp_b", 1, 5);
+            int a = site.AddUser("i5_grp_a", 1, company), b = site.AddUser("i5_grp_b", 1, company);
             Assert.Equal(2, z_friend.addFriend(a, 1, "A", b, "B", "2024-01-01 08:00:00"));
             Assert.Equal(0, z_friend.addFriend(a, 1, "A", b, "B", "2024-01-01 08:00:00"));   // friends once only
             z_friend.addFriendType(a, "i5组");
@@ -187,7 +190,7 @@ namespace Tests
         [Fact]
         public void ContactGroupsCarryTheirContactsAndOnlyTheOwnerDeletesOne()
         {
-            int a = site.AddUser("i5_cg_a", 1, 5), other = site.AddUser("i5_cg_b", 1, 5);
+            int a = site.AddUser("i5_cg_a", 1, company), other = site.AddUser("i5_cg_b", 1, company);
             z_contact.addCType(a, "i5旧");
             int ctId = DbHelper.ScalarInt("select ctId from z_contactType where uId=@0", a);
             z_contact.addContact(ctId, "i5旧", a, "i5甲", "", "", "", "", "", "", "", "");

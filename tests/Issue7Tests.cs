@@ -190,7 +190,7 @@ namespace Tests
         {
             int c = company("i7_vote");
             Browser admin = site.SignIn(site.AddUser("i7_v_admin", 3, c)), student = site.SignIn(site.AddUser("i7_v_student", 1, c));
-            int vId = addVote(admin, c, "年会地点", "1", "2030-01-01", "海边", "山上", "城里");
+            int vId = addVote(admin, c, "年会地点", "1", "2099-01-01", "海边", "山上", "城里");
             int[] s = answers(vId);
             Assert.Equal(3, s.Length);
             Assert.Contains("vShow.aspx?vId=" + vId, student.Get("/Vote/Default.aspx").Body);
@@ -206,7 +206,7 @@ namespace Tests
             Assert.Contains("id=\"bgIsSub\" type=\"hidden\" value=\"1\"", counts);
             Assert.Contains("2 次", student.Get("/Vote/Default.aspx").Body);
 
-            int multi = addVote(admin, c, "周末活动", "2", "2030-01-01", "爬山", "电影", "游泳", "");
+            int multi = addVote(admin, c, "周末活动", "2", "2099-01-01", "爬山", "电影", "游泳", "");
             int[] m = answers(multi);
             Assert.Equal(3, m.Length);
             string showMulti = "/Vote/vShow.aspx?vId=" + multi;

@@ -257,7 +257,7 @@ namespace Tests
             Assert.NotEqual("", DbHelper.Scalar("select uLoginTime from z_userinfo where uId=@0", sId).ToString());
             DbHelper.Execute("update z_userinfo set uLoginTime='2001-01-01 08:00:00' where uId=@0", sId);
             student.Get("/Initial/myHome.aspx");
-            Assert.Equal("2001-01-01 08:00:00", DbHelper.Scalar("select uLoginTime from z_userinfo where uId=@0", sId).ToString());
+            Assert.Equal(new System.DateTime(2001, 1, 1, 8, 0, 0), DbHelper.Scalar("select uLoginTime from z_userinfo where uId=@0", sId));
 
             string teacher = site.SignIn(tId).Get("/Initial/myHome.aspx").Body;
             figures(teacher, "bgMessage", "0", "bgCourse", "1", "bgFellow", "1");

@@ -34,24 +34,27 @@ namespace Tests
             return dir;
         }
 
-        private static int freePort()
+        /// <summary>two free loopback ports, for nginx and for fastcgi-mono-server4.</summary>
+        private static int[] freePorts()
         {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
+            TcpListener[] l = { new TcpListener(IPAddress.Loopback, 0), new TcpListener(IPAddress.Loopback, 0) };
+            foreach (TcpListener t in l) t.Start();
+            int[] ports = l.Select(t => ((IPEndPoint)t.LocalEndpoint).Port).ToArray();
+            foreach (TcpListener t in l) t.Stop();
+            return ports;
         }
 
         public SiteFixture()
         {
             SqliteDb.DataDir = Path.Combine(SiteDir, "App_Data");
             File.Delete(Path.Combine(SqliteDb.DataDir, "study.db"));
+            foreach (string files in new[] { "UserFile", "CompanyFile" })
+                if (Directory.Exists(Path.Combine(SiteDir, files))) Directory.Delete(Path.Combine(SiteDir, files), true);
             Keys = XDocument.Load(Path.Combine(SiteDir, "web.config")).Descendants("add")
                 .First(a => (string)a.Attribute("key") == "SystemKeys").Attribute("value").Value;
-            int port = freePort();
-            Url = "http://127.0.0.1:" + port;
-            process = Process.Start(new ProcessStartInfo("bash", "start.sh " + port + " " + freePort()) { WorkingDirectory = Root, UseShellExecute = false });
+            int[] ports = freePorts();
+            Url = "http://127.0.0.1:" + ports[0];
+            process = Process.Start(new ProcessStartInfo("bash", "start.sh " + ports[0] + " " + ports[1]) { WorkingDirectory = Root, UseShellExecute = false });
             DateTime until = DateTime.Now.AddSeconds(90);
             while (true)
             {
@@ -62,6 +65,7 @@ namespace Tests
                 catch (Exception) when (DateTime.Now < until)
                 {
                 }
+                if (DateTime.Now > until) throw new TimeoutException("the site did not start");
                 Thread.Sleep(500);
             }
         }

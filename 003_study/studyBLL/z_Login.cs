@@ -30,7 +30,7 @@ namespace studyBLL
         /// <summary>a user's row: uId, uName, uRealName, uImgMin, ...</summary>
         public static DataSet getUserInfo(int uId)
         {
-            return DbHelper.Query("select * from z_userinfo where uId=@0", uId);
+            return z_userinfo.getUserInfoByUid(uId);
         }
     }
 }

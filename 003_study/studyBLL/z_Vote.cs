@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using studyBLL.command;
 using studyDAT;
 
 namespace studyBLL
@@ -64,8 +65,7 @@ namespace studyBLL
             int count = 0;
             foreach (string sId in sIds)
             {
-                int id;
-                if (!int.TryParse(sId, out id)) continue;
+                int id = util.toInt(sId);
                 count += DbHelper.Execute("insert into z_Vote_user (vId, sId, uId, vDateTime) select vId, sId, @2, @3 from z_Vote_sub where vId=@0 and sId=@1",
                     vId, id, uId, DateTime.Now);
             }

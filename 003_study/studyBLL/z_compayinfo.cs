@@ -72,7 +72,7 @@ namespace studyBLL
         /// <summary>the company's users of the role <paramref name="rId"/> (3: its administrators).</summary>
         public static DataSet getCompanyByAdmin(int cId, int rId)
         {
-            return DbHelper.Query("select * from z_userinfo where cId=@0 and rId=@1 order by uId", cId, rId);
+            return z_userinfo.GetAllTeaRec(cId, rId).DataSet;
         }
     }
 }

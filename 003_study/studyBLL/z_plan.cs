@@ -35,7 +35,7 @@ namespace studyBLL
         /// <summary>公司的计划, newest first: one page and the number of rows in all.</summary>
         public static DataTable getPlanAll(int index, int size, ref int rows, int companyId, string where)
         {
-            return DbHelper.Page("select * from z_plan where cId=@0" + where, "pId desc", index, size, out rows, companyId);
+            return DbHelper.Page("select * from z_plan where cId=@0 and (1=1" + where + ")", "pId desc", index, size, out rows, companyId);
         }
 
         /// <summary>删除计划</summary>

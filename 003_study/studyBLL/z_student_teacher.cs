@@ -47,8 +47,7 @@ namespace studyBLL
         private static DataSet page(string other, string self, int id, int index, int size, ref int rows)
         {
             string sql = "select u.uId, u.uRealName as realName, u.uImgMin, u.uMood from z_student_teacher st join z_userinfo u on u.uId=" + other + " where " + self + "=@0";
-            rows = DbHelper.ScalarInt("select count(*) from (" + sql + ")", id);
-            return DbHelper.Query(sql + " order by u.uId limit " + size + " offset " + (index * size), id);
+            return DbHelper.Page(sql, "u.uId", index, size, out rows, id).DataSet;
         }
     }
 }

@@ -14,13 +14,13 @@ namespace studyBLL
         /// <summary>获取全部老师: the company's teachers (role 2), uId and uRealName among them.</summary>
         public static DataSet getAllTeacher(int companyId)
         {
-            return DbHelper.Query("select * from z_userinfo where cId=@0 and rId=2 order by uId", companyId);
+            return GetAllTeaRec(companyId, 2).DataSet;
         }
 
         /// <summary>修改登录时间</summary>
         public static int setLoginTime(int uId, string time)
         {
-            return DbHelper.Execute("update z_userinfo set uLoginTime=@1 where uId=@0", uId, time);
+            return DbHelper.Execute("update z_userinfo set uLoginTime=@1 where uId=@0", uId, DateTime.Parse(time));
         }
 
         /// <summary>用户名是否已存在</summary>
@@ -29,7 +29,7 @@ namespace studyBLL
             return DbHelper.ScalarInt("select count(*) from z_userinfo where uName=@0", name) > 0;
         }
 
-        /// <summary>the id of the user with this name and (plain) password, as text; "" when there is none.</summary>
+        /// <summary>the id of the user with this name and (plain) password, as text; "0" when there is none.</summary>
         public static string getUserId(string name, string pwd)
         {
             return DbHelper.ScalarInt("select uId from z_userinfo where uName=@0 and uPwd=@1", name, util.MD5Encrypt(pwd, pageWeb.SystemKeys)).ToString();
@@ -53,7 +53,7 @@ namespace studyBLL
         /// <summary>the user's row.</summary>
         public static DataTable GetRec(int uId)
         {
-            return DbHelper.Table("select * from z_userinfo where uId=@0", uId);
+            return getUserInfoByUid(uId).Tables[0];
         }
 
         /// <summary>修改用户: <paramref name="pwd"/> comes encrypted.</summary>

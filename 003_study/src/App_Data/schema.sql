@@ -52,7 +52,7 @@ create table z_userinfo (
   uImgMax text default 'public/max.jpg',
   uImgMin text default 'public/min.jpg',
   uMood text,
-  uLoginTime text,
+  uLoginTime datetime,
   udEmail text,
   udAddress text,
   udLocation text,

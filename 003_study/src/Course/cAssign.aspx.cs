@@ -138,7 +138,7 @@ namespace study.Course {
         }
 
         protected void Button1_ServerClick(object sender, EventArgs e) {
-            string cName = util.protectString(this.bgName.Value.ToString().Trim());
+            string cName = this.bgName.Value.ToString().Trim();
             int type = int.Parse(this.bgType.Value.ToString());
             getUserInfo(cName, type);
             if (Request.QueryString["cId"] != null) {

@@ -27,8 +27,8 @@ namespace study.Friend
         {
             DataSet ds = null;
             StringBuilder sbTable = new StringBuilder();
-            string strName = util.protectString(bgName.Value.ToString());
-            string strAccount = util.protectString(bgAccount.Value.ToString());
+            string strName = bgName.Value.ToString();
+            string strAccount = bgAccount.Value.ToString();
             ///按姓名查找
             if (!string.IsNullOrEmpty(strName))
             {

@@ -82,8 +82,8 @@ namespace study.Notify
         protected void submit_Click(object sender, EventArgs e)
         {
 
-            string nTlt = util.protectString(this.nTitle.Text.Trim());
-            string nCont = util.protectString(this.FCKeditor1.Value.Trim());
+            string nTlt = this.nTitle.Text.Trim();
+            string nCont = this.FCKeditor1.Value.Trim();
             string nTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             if (string.IsNullOrEmpty(nTlt) || string.IsNullOrEmpty(nCont)) return;
             if (this.submit.Text.ToString().Equals("增加"))
