@@ -31,10 +31,7 @@ namespace studyBLL
         /// <summary>公司列表: one page (from 0) of the companies, newest first, with cDate their registration time; <paramref name="where"/> is SQL added to the condition.</summary>
         public static DataSet getCourseRecommend(int index, int size, out int rows, string where)
         {
-            DataTable dt = DbHelper.Page("select cId, cName, cLinkMan, cEmail, cDateTime as cDate from z_compayinfo where 1=1" + where, "cId desc", index, size, out rows);
-            DataSet ds = new DataSet();
-            ds.Tables.Add(dt.Copy());
-            return ds;
+            return DbHelper.Page("select cId, cName, cLinkMan, cEmail, cDateTime as cDate from z_compayinfo where 1=1" + where, "cId desc", index, size, out rows).DataSet;
         }
 
         /// <summary>删除公司</summary>

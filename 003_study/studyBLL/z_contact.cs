@@ -37,9 +37,7 @@ namespace studyBLL
             const string sql = "select * from z_contact where uId=@0";
             DataTable dt = type == "all" ? DbHelper.Page(sql, "cId", pageIndex, pageSize, out rows, uId)
                 : DbHelper.Page(sql + " and ctId=@1", "cId", pageIndex, pageSize, out rows, uId, ctId);
-            DataSet ds = new DataSet();
-            ds.Tables.Add(dt.Copy());
-            return ds;
+            return dt.DataSet;
         }
 
         /// <summary>按姓名查找</summary>

@@ -10,13 +10,6 @@ namespace studyBLL
     /// </summary>
     public class z_friend
     {
-        private static DataSet set(DataTable dt)
-        {
-            DataSet ds = new DataSet();
-            ds.Tables.Add(dt.Copy());
-            return ds;
-        }
-
         /// <summary>写消息的接收对象: the user's friends as HTML to pick receivers from (selFriend(id, name)); "" when there is none.</summary>
         public static string getFriend(int uId, int roleId)
         {
@@ -63,8 +56,8 @@ namespace studyBLL
         public static DataSet getFriendInfo(int uId, int ftId, string type, int pageSize, int pageIndex, ref int rows)
         {
             string sql = "select f.fId, f.ftId, u.uId, u.uRealName, u.uImgMin, u.uMood from z_friend f join z_userinfo u on u.uId=f.fuId where f.uId=@0";
-            if (type == "1") return set(DbHelper.Page(sql, "fId", pageIndex, pageSize, out rows, uId));
-            return set(DbHelper.Page(sql + " and f.ftId=@1", "fId", pageIndex, pageSize, out rows, uId, ftId));
+            if (type == "1") return DbHelper.Page(sql, "fId", pageIndex, pageSize, out rows, uId).DataSet;
+            return DbHelper.Page(sql + " and f.ftId=@1", "fId", pageIndex, pageSize, out rows, uId, ftId).DataSet;
         }
 
         /// <summary>删除好友</summary>
