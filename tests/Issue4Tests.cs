@@ -6,6 +6,7 @@ using studyBLL;
 using studyBLL.command;
 using studyDAT;
 using Xunit;
+using static Tests.Shared;
 
 namespace Tests
 {
@@ -17,13 +18,6 @@ namespace Tests
         public Issue4Tests(SiteFixture site)
         {
             this.site = site;
-        }
-
-        private static Dictionary<string, string> F(params string[] pairs)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2) d[pairs[i]] = pairs[i + 1];
-            return d;
         }
 
         /// <summary>a company with the given limits, one department, and its administrator signed in.</summary>

@@ -4,6 +4,7 @@ using System.Text.RegularExpressions;
 using studyBLL;
 using studyDAT;
 using Xunit;
+using static Tests.Shared;
 
 namespace Tests
 {
@@ -19,13 +20,6 @@ namespace Tests
         {
             this.site = site;
             company = DbHelper.Insert("insert into z_compayinfo (cName) values ('i5')");
-        }
-
-        private static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
         }
 
         private static Response post(Browser b, string path, params string[] fields)

@@ -7,6 +7,7 @@ using studyBLL;
 using studyBLL.command;
 using studyDAT;
 using Xunit;
+using static Tests.Shared;
 
 namespace Tests
 {
@@ -19,11 +20,6 @@ namespace Tests
         public Issue6Tests(SiteFixture site)
         {
             this.site = site;
-        }
-
-        private static int company(string name)
-        {
-            return DbHelper.Insert("insert into z_compayinfo (cName) values (@0)", name);
         }
 
         private static Response post(Browser b, string path, Dictionary<string, string> fields)

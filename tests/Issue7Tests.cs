@@ -7,6 +7,7 @@ using studyBLL;
 using studyBLL.command;
 using studyDAT;
 using Xunit;
+using static Tests.Shared;
 
 namespace Tests
 {
@@ -24,13 +25,6 @@ namespace Tests
         private int company(string name)
         {
             return DbHelper.Insert("insert into z_compayinfo (cName) values (@0)", name);
-        }
-
-        private static Dictionary<string, string> F(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
         }
 
         private static Response post(Browser b, string path, params string[] kv)

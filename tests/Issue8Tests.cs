@@ -4,6 +4,7 @@ using studyBLL;
 using studyBLL.command;
 using studyDAT;
 using Xunit;
+using static Tests.Shared;
 
 namespace Tests
 {
@@ -17,18 +18,6 @@ namespace Tests
             this.site = site;
         }
 
-        private static int company(string name)
-        {
-            return DbHelper.Insert("insert into z_compayinfo (cName) values (@0)", name);
-        }
-
-        private static Dictionary<string, string> fields(params string[] kv)
-        {
-            var d = new Dictionary<string, string>();
-            for (int i = 0; i < kv.Length; i += 2) d[kv[i]] = kv[i + 1];
-            return d;
-        }
-
         /// <summary>the room's key in the list's "参加答疑" link (the only open room of the company).</summary>
         private static string joinKey(Browser b)
         {
@@ -37,7 +26,7 @@ namespace Tests
 
         private static string say(Browser b, string key, int type, string toUser, string text)
         {
-            return b.Post("/Answer/joinAnswer.aspx", "", fields("sendAId", key, "type", type.ToString(), "toUser", toUser, "context", text)).Body;
+            return b.Post("/Answer/joinAnswer.aspx", "", F("sendAId", key, "type", type.ToString(), "toUser", toUser, "context", text)).Body;
         }
 
         private static string refresh(Browser b, string key)
@@ -54,13 +43,13 @@ namespace Tests
 
             string add = teacher.Get("/Answer/addAnswer.aspx").Body;
             Assert.Contains("value=\"增加成功\"", teacher.Post("/Answer/addAnswer.aspx", add,
-                fields("bgCName", "物理答疑", "bgStart", "2025-03-01", "bgEnd", "2025-03-31", "bgSubmit", "添加")).Body);
+                F("bgCName", "物理答疑", "bgStart", "2025-03-01", "bgEnd", "2025-03-31", "bgSubmit", "添加")).Body);
             int aId = DbHelper.ScalarInt("select aId from z_answers where companyId=@0", c);
             string edit = teacher.Get("/Answer/addAnswer.aspx?aid=" + aId).Body;
             Assert.Contains("value=\"物理答疑\"", edit);
             Assert.Contains("value=\"修改\"", edit);
             Assert.Contains("value=\"修改成功\"", teacher.Post("/Answer/addAnswer.aspx?aid=" + aId, edit,
-                fields("bgCName", "物理答疑二", "bgStart", "2025-03-02", "bgEnd", "2025-04-30", "bgSubmit", "修改")).Body);
+                F("bgCName", "物理答疑二", "bgStart", "2025-03-02", "bgEnd", "2025-04-30", "bgSubmit", "修改")).Body);
             string list = teacher.Get("/Answer/manAnswer.aspx").Body;
             Assert.Contains("物理答疑二", list);
             Assert.Contains(System.DateTime.Parse("2025-04-30").ToString("d"), list);
@@ -96,8 +85,8 @@ namespace Tests
             int tId = site.AddUser("a8b_teacher", (int)Role.Teacher, c), oId = site.AddUser("a8b_other", (int)Role.Teacher, other);
             Browser teacher = site.SignIn(tId), outsider = site.SignIn(oId);
             string add = teacher.Get("/Answer/addAnswer.aspx").Body;
-            Assert.DoesNotContain("增加成功", teacher.Post("/Answer/addAnswer.aspx", add, fields("bgCName", "  ", "bgSubmit", "添加")).Body);
-            teacher.Post("/Answer/addAnswer.aspx", add, fields("bgCName", "化学答疑", "bgStart", "", "bgEnd", "", "bgSubmit", "添加"));
+            Assert.DoesNotContain("增加成功", teacher.Post("/Answer/addAnswer.aspx", add, F("bgCName", "  ", "bgSubmit", "添加")).Body);
+            teacher.Post("/Answer/addAnswer.aspx", add, F("bgCName", "化学答疑", "bgStart", "", "bgEnd", "", "bgSubmit", "添加"));
             int aId = DbHelper.ScalarInt("select aId from z_answers where companyId=@0", c);
             Assert.Equal(1, DbHelper.ScalarInt("select count(*) from z_answers where companyId=@0", c));
 
@@ -150,7 +139,7 @@ namespace Tests
             string all = admin.Get("/studyRecord/studyRecord.aspx").Body;
             Assert.Contains("r8_student的名字", all);
             Assert.Contains("r8_teacher的名字", all);
-            string found = admin.Post("/studyRecord/studyRecord.aspx", all, fields("bgText_Scan", "r8_teach", "__EVENTTARGET", "Button1")).Body;
+            string found = admin.Post("/studyRecord/studyRecord.aspx", all, F("bgText_Scan", "r8_teach", "__EVENTTARGET", "Button1")).Body;
             Assert.Contains("r8_teacher的名字", found);
             Assert.DoesNotContain("r8_student的名字", found);
 
@@ -159,7 +148,7 @@ namespace Tests
             Assert.Contains("会计基础</td>\n<td style='width: 12%;' class='booklistTd'>2 次", detail);
             Assert.DoesNotContain("期末考试", detail);
             Assert.Contains("deleStudyRecode_no()", student.Get(path).Body);
-            string searched = admin.Post(path, detail, fields("bgText_Scan", "税法", "__EVENTTARGET", "Button1")).Body;
+            string searched = admin.Post(path, detail, F("bgText_Scan", "税法", "__EVENTTARGET", "Button1")).Body;
             Assert.Contains("税法概要", searched);
             Assert.DoesNotContain("会计基础", searched);
             int stId = DbHelper.ScalarInt("select stId from z_studyRecord where uId=@0 and cId=802", sId);
@@ -224,7 +213,7 @@ namespace Tests
             Assert.Contains("viewOnself(" + tId + ",2)", all);
             Assert.Contains("viewOnself(" + sId + ",1)", all);
             Assert.DoesNotContain("z8_elsewhere", all);
-            string found = admin.Post("/Analyze/Oneself.aspx", all, fields("bgText_Scan", "z8_teach", "__EVENTTARGET", "Button1")).Body;
+            string found = admin.Post("/Analyze/Oneself.aspx", all, F("bgText_Scan", "z8_teach", "__EVENTTARGET", "Button1")).Body;
             Assert.Contains("viewOnself(" + tId + ",2)", found);
             Assert.DoesNotContain("z8_student的名字", found);
             figures(admin.Get("/Analyze/viewOneself.aspx?uid=" + tId + "&role=2").Body,

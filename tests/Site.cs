@@ -95,6 +95,24 @@ namespace Tests
         }
     }
 
+    /// <summary>Shorthands the tests share.</summary>
+    public static class Shared
+    {
+        /// <summary>form fields from name, value pairs.</summary>
+        public static Dictionary<string, string> F(params string[] pairs)
+        {
+            var d = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2) d[pairs[i]] = pairs[i + 1];
+            return d;
+        }
+
+        /// <summary>a new company.</summary>
+        public static int company(string name)
+        {
+            return DbHelper.Insert("insert into z_compayinfo (cName) values (@0)", name);
+        }
+    }
+
     [CollectionDefinition("site")]
     public class SiteCollection : ICollectionFixture<SiteFixture>
     {
