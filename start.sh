@@ -10,6 +10,7 @@ fport=${2:-$((port + 1))}
 [ -f "$root/003_study/src/bin/study.dll" ] || dotnet build "$root/tests/Tests.csproj"
 run=$(mktemp -d /tmp/study-site.XXXXXX)
 chmod 755 "$run"   # nginx workers (nobody, when started as root) keep large request and response bodies there
+install -m 644 "$root/stubs/startconf.js" "$run/"   # and read the stand-in from there, wherever the checkout lies
 cat > "$run/nginx.conf" <<EOF
 worker_processes 1;
 pid $run/nginx.pid;
@@ -26,7 +27,7 @@ http {
     server {
         listen 127.0.0.1:$port;
         root $root/003_study/src;
-        location = /stubs/startconf.js { alias $root/stubs/startconf.js; }
+        location = /stubs/startconf.js { alias $run/startconf.js; }
         location / {
             fastcgi_index Default.aspx;
             include /etc/nginx/fastcgi_params;

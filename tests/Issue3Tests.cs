@@ -146,6 +146,9 @@ namespace Tests
             Assert.Contains("i3_admin</dd><dd style='width:10%;'>pw1</dd><dd style='width:17%;'>管理甲</dd><dd style='width:8%;'>女</dd>", list);
             string edit = b.Get("/SysAdmin/aRegis_companyAdmin.aspx?uId=" + uId + "&cId=" + cId).Body;
             Assert.Equal("管理甲", value(edit, "uRealName"));
+            Response renamed = b.Post("/SysAdmin/aRegis_companyAdmin.aspx?uId=" + uId + "&cId=" + cId, edit, form(edit, "uName", "i3_taken", "uPwd", "pw2", "uPwdOk", "pw2", "uSex", "RadioButton2", "uSubmit", "修改"));
+            Assert.Equal(HttpStatusCode.OK, renamed.StatusCode);
+            Assert.Equal("", value(renamed.Body, "bgMsgs"));
             Response changed = b.Post("/SysAdmin/aRegis_companyAdmin.aspx?uId=" + uId + "&cId=" + cId, edit, form(edit, "uPwd", "pw2", "uPwdOk", "pw2",
                 "uRealName", "管理乙", "uSex", "RadioButton1", "uSubmit", "修改"));
             Assert.Equal("修改成功", value(changed.Body, "bgMsgs"));

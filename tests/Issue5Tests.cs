@@ -136,6 +136,8 @@ namespace Tests
             Assert.Contains(">i5赵六</a>", b.Get("/Contact/Default.aspx?ctId=" + home).Body);
             Assert.Contains(">i5赵六</a></dd>", post(b, "/Contact/Default.aspx", "bgScerh", "赵六", "Button1", "搜索").Body);
             Assert.Contains("未查到相符的联系人", post(b, "/Contact/Default.aspx", "bgScerh", "无此人", "Button1", "搜索").Body);
+            post(b, "/Contact/cAddContact.aspx", "bgName", "i5O'Neil", "bgType", work, "bgSubmit", "增加");
+            Assert.Contains(">i5O'Neil</a></dd>", post(b, "/Contact/Default.aspx", "bgScerh", "O'Neil", "Button1", "搜索").Body);
             string view = b.Get("/Contact/cView.aspx?v=1&cId=" + cId).Body;
             Assert.Contains("类别： 家人", view);
             Assert.Contains("QQ：12345", view);

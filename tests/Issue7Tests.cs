@@ -57,6 +57,9 @@ namespace Tests
             Assert.Contains("<p>七天</p>", student.Get("/Notify/nShowNotify.aspx?nId=" + nId).Body);
             Assert.Equal("True", admin.Get("/Notify/nNotifyMana.aspx?type=del&uId=" + nId).Body);
             Assert.Contains("暂无通知公告", student.Get("/Notify/nNotifyMana.aspx").Body);
+            for (int i = 1; i <= 11; i++)
+                DbHelper.Insert("insert into z_notify (cId, nTitle, nDateTime) values (@0, @1, @2)", c, "旧通知" + i, DateTime.Now.AddDays(-i));
+            Assert.Contains("旧通知11", student.Get("/Notify/nNotifyMana.aspx?page=1").Body);
         }
 
         [Fact]
@@ -151,6 +154,7 @@ namespace Tests
             int c = company("i7_share_rules");
             Browser admin = site.SignIn(site.AddUser("i7_sr_admin", 3, c)), other = site.SignIn(site.AddUser("i7_sr_other", 3, company("i7_share_other")));
             Assert.Contains("alert('上传的资料不能大于3M')", upload(admin, "太大", new byte[3 * 1024 * 1024 + 1]).Body);
+            Assert.Contains("alert('上传的资料不能大于3M')", upload(admin, "5M", new byte[5 * 1024 * 1024]).Body);
             Assert.Contains("alert('上传成功')", upload(admin, "正好3M", new byte[3 * 1024 * 1024]).Body);
             Assert.Equal(1, DbHelper.ScalarInt("select count(*) from z_share where cId=@0", c));
             int sId = DbHelper.ScalarInt("select sId from z_share where cId=@0", c);

@@ -129,6 +129,7 @@ namespace Tests
             z_studyRecord.add_Record(801, "会计基础", 1, sId, "r8_student的名字", 1, c);
             z_studyRecord.add_Record(802, "税法概要", 2, sId, "r8_student的名字", 1, c);
             z_studyRecord.add_Record(801, "会计基础", 1, tId, "r8_teacher的名字", 2, c);
+            z_studyRecord.add_Record(804, "O'Level", 1, sId, "r8_student的名字", 1, c);
             int examId = DbHelper.Insert("insert into z_studyRecord (cId, cName, stType, uId, uReal, rId, companyId, stTime, stCount) values (803, '期末考试', 3, @0, 'r8_student的名字', 1, @1, @2, 1)",
                 sId, c, System.DateTime.Now);
             Browser student = site.SignIn(sId), admin = site.SignIn(aId);
@@ -151,6 +152,7 @@ namespace Tests
             string searched = admin.Post(path, detail, F("bgText_Scan", "税法", "__EVENTTARGET", "Button1")).Body;
             Assert.Contains("税法概要", searched);
             Assert.DoesNotContain("会计基础", searched);
+            Assert.Contains("booklistTd'>O&#39;Level</td>", admin.Post(path, detail, F("bgText_Scan", "O'Level", "__EVENTTARGET", "Button1")).Body);
             int stId = DbHelper.ScalarInt("select stId from z_studyRecord where uId=@0 and cId=802", sId);
             Assert.Contains("deleStudyRecode(" + stId + "," + sId + ")", detail);
             Assert.Contains("value=\"删除成功\"", admin.Get("/studyRecord/viewRecord.aspx?srId=" + stId + "&useId=" + sId).Body);

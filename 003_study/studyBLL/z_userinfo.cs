@@ -59,7 +59,7 @@ namespace studyBLL
         /// <summary>修改用户: <paramref name="pwd"/> comes encrypted.</summary>
         public static int updateUserInfo(string name, string pwd, string realName, string sex, string age, string phone, int uId)
         {
-            return DbHelper.Execute("update z_userinfo set uName=@0, uPwd=@1, uRealName=@2, uSex=@3, uAge=@4, uPhone=@5 where uId=@6",
+            return DbHelper.Execute("update or ignore z_userinfo set uName=@0, uPwd=@1, uRealName=@2, uSex=@3, uAge=@4, uPhone=@5 where uId=@6",
                 name, pwd, realName, sex, age, phone, uId);
         }
 

@@ -135,12 +135,11 @@ insert into z_menus values
   (604, 6, '注册教师', '../User/uRegister_Teacher.aspx'),
   (605, 6, '学生管理', '../TeachingManagement/uUserManagement_student.aspx'),
   (606, 6, '注册学生', '../SysAdmin/aStudentRegister.aspx'),
-  (607, 6, '导入学生', '../User/uRegister_student.aspx'),
-  (608, 6, '师生关系', '../keep/showAllTeacher.aspx');
+  (607, 6, '导入学生', '../User/uRegister_student.aspx');
 
 -- the menus each role sees on a fresh site (the operator may change them)
 insert into z_menusRole select 1, mmId, mId from z_menus where mId in (101,102,103,104,105,106,107,108,109,110,111,112,113,114,115,116,201,202,301,401,403,405,407,409,501,503);
-insert into z_menusRole select 2, mmId, mId from z_menus where mId in (101,102,103,104,105,106,107,108,109,110,111,112,113,114,115,116,201,202,203,204,205,206,207,301,302,303,401,403,405,407,409,501,503);
+insert into z_menusRole select 2, mmId, mId from z_menus where mId in (101,102,103,104,105,106,107,108,109,110,111,112,113,114,115,116,201,202,203,204,205,207,301,302,303,401,403,405,407,409,501,503);
 insert into z_menusRole select 3, mmId, mId from z_menus;
 insert into z_menusRole select 4, mmId, mId from z_menus where mmId in (1, 2, 4, 5) and mId not in (203, 204, 205, 206, 207);
 

@@ -188,7 +188,7 @@ namespace study.Contact
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            string sText = util.protectString(bgScerh.Text.ToString());
+            string sText = bgScerh.Text.ToString();
 
             DataSet CTypeDs = z_contact.getAllCType(UId);
             StringBuilder sbs = new StringBuilder();

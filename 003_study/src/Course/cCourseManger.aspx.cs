@@ -18,6 +18,7 @@ namespace study.Course {
             if (IsPostBack) return;
 
             if (UserRoleId == 1) Response.Redirect("../Initial/myHome.aspx");
+            if (Request.QueryString["page"] != null) pageIndex = int.Parse(util.getRequestValue("page"));
 
             if (UserRoleId == 2) getCourserByTechId(this.UId, pageIndex, pageSize, ref rows,"");
 

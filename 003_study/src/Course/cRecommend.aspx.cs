@@ -66,6 +66,7 @@ namespace study.Course
                 cstr.Append("</tr>");
             }
             strText = cstr.ToString();
+            if (rows > pageSize) pages.showPage(rows, pageIndex, pageSize, "cRecommend.aspx", "");
         }
     }
 }

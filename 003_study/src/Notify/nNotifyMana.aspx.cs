@@ -16,6 +16,7 @@ namespace study.Notify
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Request.QueryString["page"] != null) pageIndex = int.Parse(util.getRequestValue("page"));
             if(this.UserRoleId==3)
             {
                 bgButtons.Visible = true;

@@ -94,7 +94,7 @@ namespace study.studyRecord
 			if( Request.QueryString["t"] != null )  {
 				uId =util.toInt( Request.QueryString["u"].ToString() );
 			}
-			string where = " and cName like '%"+scan_name.Replace("'", "''")+"%' and uId="+uId+ " and stType!=3";
+			string where = " and cName like '%"+scan_name+"%' and uId="+uId+ " and stType!=3";
 			getRecord( pageIndex, pageSize, ref rows,UserCompanyId,where,uId );
 		}
 	}
