@@ -49,11 +49,12 @@ namespace Tests
             SqliteDb.DataDir = Path.Combine(SiteDir, "App_Data");
             File.Delete(Path.Combine(SqliteDb.DataDir, "study.db"));
             // emptied, but for the default avatars that git tracks in UserFile/Images/public
+            string keep = Path.Combine(SiteDir, "UserFile", "Images", "public") + "/";
             foreach (string files in new[] { "UserFile", "CompanyFile", Path.Combine("UserFile", "Images") })
                 if (Directory.Exists(Path.Combine(SiteDir, files)))
                     foreach (string entry in Directory.GetFileSystemEntries(Path.Combine(SiteDir, files)))
                         if (File.Exists(entry)) File.Delete(entry);
-                        else if (!entry.EndsWith("Images") && !entry.EndsWith("public")) Directory.Delete(entry, true);
+                        else if (!keep.StartsWith(entry + "/")) Directory.Delete(entry, true);
             Keys = XDocument.Load(Path.Combine(SiteDir, "web.config")).Descendants("add")
                 .First(a => (string)a.Attribute("key") == "SystemKeys").Attribute("value").Value;
             int[] ports = freePorts();
