@@ -217,8 +217,9 @@ namespace Tests
                 "bgLocation", "上海", "bgHobby", "读书", "bgIdol", "天道酬勤", "bgAssess", "认真", "bgMinuteSub", "保存"));
             Assert.Contains("value=\"10001\"", b.Get("/Install/Default.aspx?minId=1").Body);
 
-            Assert.Equal("0", b.Get("/Install/Default.aspx?type=update&bgOldPass=wrong").Body);
-            Assert.Equal("1", b.Get("/Install/Default.aspx?type=update&bgOldPass=123456").Body);
+            Assert.Equal("0", b.Post("/Install/Default.aspx?type=update", "", F("bgOldPass", "wrong")).Body);
+            Assert.Equal("1", b.Post("/Install/Default.aspx?type=update", "", F("bgOldPass", "123456")).Body);
+            Assert.Equal("0", b.Get("/Install/Default.aspx?type=update&bgOldPass=123456").Body);   // not taken from the address
             string pass = b.Get("/Install/Default.aspx?minId=2").Body;
             Assert.Contains("旧密码错误", b.Post("/Install/Default.aspx?minId=2", pass, F("bgOldPass", "wrong", "bgNewPass", "n", "bgNewPassCheck", "n", "bgSubPass", "修改密码")).Body);
             Assert.Contains("showPass('passwordDiv')", b.Post("/Install/Default.aspx?minId=2", pass, F("bgOldPass", "123456", "bgNewPass", "654321", "bgNewPassCheck", "654321", "bgSubPass", "修改密码")).Body);
@@ -231,6 +232,7 @@ namespace Tests
             string logo = b.Get("/Install/iLogo.aspx").Body;
             Response uploaded = b.Post("/Install/iLogo.aspx", logo, F("btnUpload", "上传"), new Dictionary<string, Tuple<string, byte[]>> { { "fuPhoto", Tuple.Create("me.bmp", bmp()) } });
             Assert.EndsWith("iLogo.aspx?Picurl=" + uId + "/max.bmp", uploaded.Location);
+            Assert.DoesNotContain("Images/" + uId + "/max.bmp", site.SignIn(site.AddUser("profile_w", 2, companyId)).Get("/Install/iLogo.aspx?Picurl=" + uId + "/max.bmp").Body);
             string cut = b.Get("/Install/iLogo.aspx?Picurl=" + uId + "/max.bmp").Body;
             Assert.Contains("Step2()", cut);
             Assert.Contains("Step3()", b.Post("/Install/iLogo.aspx?Picurl=" + uId + "/max.bmp", cut, F("txt_width", "40", "txt_height", "30", "txt_left", "5", "txt_top", "5",

@@ -118,9 +118,14 @@ namespace Tests
             Assert.Contains("value=\"增加成功\"", post(b, "/Contact/cType.aspx", "strType", "同事", "Button1", "增加").Body);
             post(b, "/Contact/cType.aspx", "strType", "家人", "Button1", "增加");
             string types = b.Get("/Contact/cType.aspx").Body;
-            const string row = " maxlength='8' /></td><td[^>]*><a href='javascript:setUpdates\\(\\d+,(\\d+)\\)";
-            string work = first("value=同事" + row, types), home = first("value=家人" + row, types);
-            Assert.Contains("value=老同事 ", b.Get("/Contact/cType.aspx?type=1&strName=老同事&strId=" + work).Body);
+            const string row = "' maxlength='8' /></td><td[^>]*><a href='javascript:setUpdates\\(\\d+,(\\d+)\\)";
+            string work = first("value='同事" + row, types), home = first("value='家人" + row, types);
+            Assert.Contains("value='老 同事' ", b.Get("/Contact/cType.aspx?type=1&strName=老 同事&strId=" + work).Body);
+            int xId = site.AddUser("i5_ct_x", 1, company);
+            Browser x = site.SignIn(xId);
+            x.Get("/Contact/cType.aspx?type=1&strName=x&strId=" + work);
+            x.Get("/Contact/cType.aspx?type=2&strId=" + home);
+            Assert.Contains("value='家人'", b.Get("/Contact/cType.aspx").Body);
 
             for (int i = 1; i <= 11; i++)
                 Assert.Contains("value=\"增加成功\"", post(b, "/Contact/cAddContact.aspx", "bgName", "i5联系" + i, "bgType", work, "bgMobile", "1380" + i, "bgSubmit", "增加").Body);
@@ -135,14 +140,19 @@ namespace Tests
             Assert.Contains("value=\"修改成功\"", post(b, "/Contact/cAddContact.aspx?cId=" + cId, "bgName", "i5赵六", "bgType", home, "bgQQ", "12345", "bgSubmit", "修改").Body);
             Assert.Contains(">i5赵六</a>", b.Get("/Contact/Default.aspx?ctId=" + home).Body);
             Assert.Contains(">i5赵六</a></dd>", post(b, "/Contact/Default.aspx", "bgScerh", "赵六", "Button1", "搜索").Body);
+            z_contact.addCType(xId, "i5x");
+            post(x, "/Contact/cAddContact.aspx?cId=" + cId, "bgName", "i5x改", "bgType", DbHelper.Scalar("select ctId from z_contactType where uId=@0", xId).ToString(), "bgSubmit", "修改");
+            Assert.DoesNotContain("12345", x.Get("/Contact/cView.aspx?v=1&cId=" + cId).Body);
             Assert.Contains("未查到相符的联系人", post(b, "/Contact/Default.aspx", "bgScerh", "无此人", "Button1", "搜索").Body);
-            post(b, "/Contact/cAddContact.aspx", "bgName", "i5O'Neil", "bgType", work, "bgSubmit", "增加");
-            Assert.Contains(">i5O'Neil</a></dd>", post(b, "/Contact/Default.aspx", "bgScerh", "O'Neil", "Button1", "搜索").Body);
+            post(b, "/Contact/cAddContact.aspx", "bgName", "i5O'Neil&Co", "bgType", work, "bgSubmit", "增加");
+            Assert.Contains(">i5O&#39;Neil&amp;Co</a></dd>", post(b, "/Contact/Default.aspx", "bgScerh", "O'Neil", "Button1", "搜索").Body);
+            Assert.Contains(">i5O&#39;Neil&amp;Co</a></td>", b.Get("/Contact/Default.aspx?page=1&ctId=0").Body);
             string view = b.Get("/Contact/cView.aspx?v=1&cId=" + cId).Body;
             Assert.Contains("类别： 家人", view);
             Assert.Contains("QQ：12345", view);
-            Assert.Contains("value=\"删除成功\"", b.Get("/Contact/Default.aspx?d=1&cId=" + cId).Body);
-            Assert.DoesNotContain("i5赵六", b.Get("/Contact/Default.aspx").Body);
+            string deleted = b.Get("/Contact/Default.aspx?d=1&cId=" + cId).Body;
+            Assert.Contains("value=\"删除成功\"", deleted);
+            Assert.DoesNotContain("i5赵六", deleted);
         }
 
         [Fact]
@@ -157,8 +167,12 @@ namespace Tests
 
             string kId = first("updatekeep\\((\\d+)\\)", web);
             Assert.Contains("value=\"i5新闻\"", b.Get("/keep/kAddWeb.aspx?kId=" + kId).Body);
-            post(b, "/keep/kAddWeb.aspx?kId=" + kId, "bgTitle", "i5音乐", "bgWeb", "http://music.example/", "DropDownList1", "2", "bgSubmit", "修改");
-            Assert.Contains(">i5音乐</a>", b.Get("/keep/Default.aspx?ktId=2").Body);
+            post(b, "/keep/kAddWeb.aspx?kId=" + kId, "bgTitle", "i5音乐&歌", "bgWeb", "http://music.example/", "DropDownList1", "2", "bgSubmit", "修改");
+            Browser x = site.SignIn(site.AddUser("i5_kp_x", 1, company));
+            post(x, "/keep/kAddWeb.aspx?kId=" + kId, "bgTitle", "i5x", "bgWeb", "http://x.example/", "DropDownList1", "2", "bgSubmit", "修改");
+            Assert.DoesNotContain("i5音乐", x.Get("/keep/kAddWeb.aspx?kId=" + kId).Body);
+            Assert.DoesNotContain("删除成功", x.Get("/keep/Default.aspx?ktId=2&kId=" + kId).Body);
+            Assert.Contains(">i5音乐&amp;歌</a>", b.Get("/keep/Default.aspx?ktId=2").Body);
             Assert.Contains("value=\"删除成功\"", b.Get("/keep/Default.aspx?ktId=2&kId=" + kId).Body);
             Assert.Contains("该分类下暂无收藏", b.Get("/keep/Default.aspx?ktId=2").Body);
         }
@@ -192,11 +206,11 @@ namespace Tests
             z_contact.addContact(ctId, "i5旧", a, "i5甲", "", "", "", "", "", "", "", "");
             int cId = DbHelper.ScalarInt("select cId from z_contact where uId=@0", a);
 
-            z_contact.updateCType(ctId, "i5新");
-            Assert.Equal("i5新", z_contact.getContactById(cId).Tables[0].Rows[0]["ctName"]);
+            z_contact.updateCType(ctId, "i5新", a);
+            Assert.Equal("i5新", z_contact.getContactById(cId, a).Tables[0].Rows[0]["ctName"]);
             Assert.Equal(0, z_contact.daleteContact(cId, other, "cId"));
-            z_contact.deleteCType(ctId);
-            Assert.Equal(0, z_contact.getContactById(cId).Tables[0].Rows.Count);
+            z_contact.deleteCType(ctId, a);
+            Assert.Equal(0, z_contact.getContactById(cId, a).Tables[0].Rows.Count);
         }
     }
 }

@@ -64,6 +64,11 @@ namespace Tests
 
             var fields = new Dictionary<string, string> { { "btnShow", "显示选中的ID" }, { "txtNumber", "2024" } };
             Assert.Contains("value=\"2024\" name=\"txtNumber\"", b.Post(page, body, fields).Body);
+            var t = new MyWebControl.TxtNumber();
+            bool preRender = false;
+            t.PreRender += (s, e) => preRender = true;
+            typeof(MyWebControl.TxtNumber).GetMethod("OnPreRender", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(t, new object[] { System.EventArgs.Empty });
+            Assert.True(preRender);
         }
     }
 }

@@ -40,6 +40,7 @@ namespace MyWebControl
 		protected override void OnPreRender(EventArgs e)
 		{
 			RenderJavaScript();
+			base.OnPreRender(e);
 		}
 
 		/// <summary>

@@ -20,15 +20,15 @@ namespace studyBLL
         }
 
         /// <summary>修改分组: its contacts take the new name too.</summary>
-        public static int updateCType(int ctId, string ctName)
+        public static int updateCType(int ctId, string ctName, int uId)
         {
-            return DbHelper.Execute("update z_contactType set ctName=@1 where ctId=@0; update z_contact set ctName=@1 where ctId=@0", ctId, ctName);
+            return DbHelper.Execute("update z_contactType set ctName=@1 where ctId=@0 and uId=@2; update z_contact set ctName=@1 where ctId=@0 and uId=@2", ctId, ctName, uId);
         }
 
         /// <summary>删除分组, with its contacts.</summary>
-        public static int deleteCType(int ctId)
+        public static int deleteCType(int ctId, int uId)
         {
-            return DbHelper.Execute("delete from z_contact where ctId=@0; delete from z_contactType where ctId=@0", ctId);
+            return DbHelper.Execute("delete from z_contact where ctId=@0 and uId=@1; delete from z_contactType where ctId=@0 and uId=@1", ctId, uId);
         }
 
         /// <summary>联系人列表: one page of the user's contacts, all of them (type "all") or those of the group <paramref name="ctId"/>.</summary>
@@ -46,9 +46,9 @@ namespace studyBLL
             return DbHelper.Query("select * from z_contact where uId=@0 and cName like '%' || @1 || '%' order by cId", uId, name);
         }
 
-        public static DataSet getContactById(int cId)
+        public static DataSet getContactById(int cId, int uId)
         {
-            return DbHelper.Query("select * from z_contact where cId=@0", cId);
+            return DbHelper.Query("select * from z_contact where cId=@0 and uId=@1", cId, uId);
         }
 
         public static int addContact(int ctId, string ctName, int uId, string cName, string cRealName, string cMobile, string cPhone,
@@ -59,10 +59,10 @@ namespace studyBLL
         }
 
         public static int updateContact(int cId, int ctId, string ctName, string cName, string cRealName, string cMobile, string cPhone,
-            string cFacsimile, string cQQ, string cEmail, string cAddress, string cSummary)
+            string cFacsimile, string cQQ, string cEmail, string cAddress, string cSummary, int uId)
         {
-            return DbHelper.Execute("update z_contact set ctId=@1, ctName=@2, cName=@3, cRealName=@4, cMobile=@5, cPhone=@6, cFacsimile=@7, cQQ=@8, cEmail=@9, cAddress=@10, cSummary=@11 where cId=@0",
-                cId, ctId, ctName, cName, cRealName, cMobile, cPhone, cFacsimile, cQQ, cEmail, cAddress, cSummary);
+            return DbHelper.Execute("update z_contact set ctId=@1, ctName=@2, cName=@3, cRealName=@4, cMobile=@5, cPhone=@6, cFacsimile=@7, cQQ=@8, cEmail=@9, cAddress=@10, cSummary=@11 where cId=@0 and uId=@12",
+                cId, ctId, ctName, cName, cRealName, cMobile, cPhone, cFacsimile, cQQ, cEmail, cAddress, cSummary, uId);
         }
 
         /// <summary>删除联系人: the user's contact whose column <paramref name="field"/> (given SQL, e.g. "cId") is <paramref name="id"/>.</summary>

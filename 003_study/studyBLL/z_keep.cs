@@ -15,9 +15,9 @@ namespace studyBLL
             return DbHelper.Query("select * from z_keep where uId=@0 and kType=@1 order by kId desc", uId, kType);
         }
 
-        public static DataSet getKeepById(int kId)
+        public static DataSet getKeepById(int kId, int uId)
         {
-            return DbHelper.Query("select * from z_keep where kId=@0", kId);
+            return DbHelper.Query("select * from z_keep where kId=@0 and uId=@1", kId, uId);
         }
 
         public static int addKeep(string title, string url, int kType, int uId, string uRealName, string time)
@@ -26,14 +26,14 @@ namespace studyBLL
                 title, url, kType, uId, uRealName, DateTime.Parse(time));
         }
 
-        public static int updateKeep(int kId, string title, string url, int kType)
+        public static int updateKeep(int kId, string title, string url, int kType, int uId)
         {
-            return DbHelper.Execute("update z_keep set kTitle=@1, kUrl=@2, kType=@3 where kId=@0", kId, title, url, kType);
+            return DbHelper.Execute("update z_keep set kTitle=@1, kUrl=@2, kType=@3 where kId=@0 and uId=@4", kId, title, url, kType, uId);
         }
 
-        public static int deleteKeep(int kId)
+        public static int deleteKeep(int kId, int uId)
         {
-            return DbHelper.Execute("delete from z_keep where kId=@0", kId);
+            return DbHelper.Execute("delete from z_keep where kId=@0 and uId=@1", kId, uId);
         }
     }
 }

@@ -43,7 +43,7 @@ public partial class cType : studyBLL.command.pageWeb
     /// <param name="id"></param>
     private void setUpdate(string strName,int id)
     {
-        z_contact.updateCType(id, strName);
+        z_contact.updateCType(id, strName, UId);
     }
     /// <summary>
     /// 删除通讯录类别
@@ -51,7 +51,7 @@ public partial class cType : studyBLL.command.pageWeb
     /// <param name="id"></param>
     private void setDelete(int id)
     {
-        z_contact.deleteCType(id);
+        z_contact.deleteCType(id, UId);
     }
     /// <summary>
     /// 获取通讯录类别
@@ -66,7 +66,7 @@ public partial class cType : studyBLL.command.pageWeb
             int j = 2;
             foreach (DataRow dr in dt.Rows)
             {
-                sb.Append("<tr id=" + i + "><td align='center' style='width: 210px; height: 32px; border-bottom: #999999 1px dashed;' ><input id=" + j + " type='text'  value=" + dr["ctName"].ToString() + " maxlength='8' /></td>");
+                sb.Append("<tr id=" + i + "><td align='center' style='width: 210px; height: 32px; border-bottom: #999999 1px dashed;' ><input id=" + j + " type='text'  value='" + HttpUtility.HtmlEncode(dr["ctName"].ToString()) + "' maxlength='8' /></td>");
                 sb.Append("<td align='center' style='width: 210px; height: 32px; border-bottom: #999999 1px dashed;' >");
                 sb.Append("<a href='javascript:setUpdates(" + j + "," + dr["ctId"] + ")'>修改</a> / ");
                 sb.Append("<a href='javascript:setDelete(" + i + "," + dr["ctId"] + ")'>删除</a><td></tr>");

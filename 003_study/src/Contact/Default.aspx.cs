@@ -32,14 +32,14 @@ namespace study.Contact
                     pageIndex = int.Parse(util.getRequestValue("page"));
                 }
 
-                loginUrl(id,pageIndex);
-
                 if (Request.QueryString["d"] != null)
                 {
                     int cId = int.Parse(util.getRequestValue("cId"));
 
                     delteContact(cId,pageIndex,id);
                 }
+
+                loginUrl(id,pageIndex);
             }
         }
 
@@ -93,12 +93,12 @@ namespace study.Contact
                         int i = int.Parse(dr["ctId"].ToString());
                         if (i == id)
                         {
-                            sb.Append("  ┊  " + dr["ctName"].ToString());
+                            sb.Append("  ┊  " + HttpUtility.HtmlEncode(dr["ctName"].ToString()));
                         }
                         else
                         {
                             sb.Append(
-                                "  ┊  <a href='Default.aspx?ctId=" + i + "'>" + dr["ctName"] + "</a>");
+                                "  ┊  <a href='Default.aspx?ctId=" + i + "'>" + HttpUtility.HtmlEncode(dr["ctName"].ToString()) + "</a>");
                         }
                     }
                 }
@@ -129,8 +129,8 @@ namespace study.Contact
                     {
                         str.Append("<tr class='booklistTr'>");
                         str.Append("<td style='width: 8%;' class='booklistTd'>" + i + "</td>\n");
-                        str.Append("<td style='width: 30%;' class='booklistTd'><a href='javascript:openView("+dr["cId"].ToString()+")' >" + dr["cName"].ToString() + "</a></td>\n");
-                        str.Append("<td style='width: 30%;' class='booklistTd'>" + dr["cMobile"].ToString() + "</td>\n");
+                        str.Append("<td style='width: 30%;' class='booklistTd'><a href='javascript:openView("+dr["cId"].ToString()+")' >" + HttpUtility.HtmlEncode(dr["cName"].ToString()) + "</a></td>\n");
+                        str.Append("<td style='width: 30%;' class='booklistTd'>" + HttpUtility.HtmlEncode(dr["cMobile"].ToString()) + "</td>\n");
                         str.Append("<td style='width: 16%;' class='booklistTd'><a href='javascript:openView("+dr["cId"].ToString()+")' >详细信息</a></td>\n");
                         str.Append("<td style='width: 16%;' class='booklistTd'><a href='cAddContact.aspx?cId=" + dr["cId"].ToString() + "'>修改</a>&nbsp;┊&nbsp;<a href='javascript:del(" + dr["cId"].ToString() + ")' >删除</a></td>\n");
 
@@ -170,8 +170,8 @@ namespace study.Contact
                         foreach (DataRow dr in dts.Rows)
                         {
                             str.Append("<dd style='width: 7.4%;'>" + i + "</dd>\n");
-                            str.Append("<dd style='width: 30%;'><a href='javascript:openView(" + dr["cId"].ToString() + ")' >" + dr["cName"].ToString() + "</a></dd>\n");
-                            str.Append("<dd style='width: 19%;'>" + dr["cMobile"].ToString() + "</dd>\n");
+                            str.Append("<dd style='width: 30%;'><a href='javascript:openView(" + dr["cId"].ToString() + ")' >" + HttpUtility.HtmlEncode(dr["cName"].ToString()) + "</a></dd>\n");
+                            str.Append("<dd style='width: 19%;'>" + HttpUtility.HtmlEncode(dr["cMobile"].ToString()) + "</dd>\n");
                             str.Append("<dd style='width: 19%;'><a href='javascript:openView(" + dr["cId"].ToString() + ")' >详细信息</a></dd>\n");
                             str.Append("<dd style='width: 23.9%%;'><a href='cAddContact.aspx?cId=" + dr["cId"].ToString() + "'>修改</a>&nbsp;┊&nbsp;<a href='javascript:del(" + dr["cId"].ToString() + ")' >删除</a></dd>\n");
                             i++;
@@ -201,7 +201,7 @@ namespace study.Contact
                     foreach (DataRow dr in dt.Rows)
                     {
                         int i = int.Parse(dr["ctId"].ToString());
-                        sbs.Append("  ┊  <a href='Default.aspx?ctId=" + i + "'>" + dr["ctName"] + "</a>");
+                        sbs.Append("  ┊  <a href='Default.aspx?ctId=" + i + "'>" + HttpUtility.HtmlEncode(dr["ctName"].ToString()) + "</a>");
                     }
                 }
                 sbs.Append(" </td>");

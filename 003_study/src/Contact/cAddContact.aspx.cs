@@ -30,7 +30,7 @@ namespace study.Contact
 		}
 		//根据联系人Id获取相关信息
 		private void getContact(int cId) {
-			DataSet ds = z_contact.getContactById( cId );
+			DataSet ds = z_contact.getContactById( cId, UId );
 			if( ds.Tables[0].Rows.Count>0 ){
 				foreach (DataTable table in ds.Tables) {
 					foreach (DataRow row in table.Rows) {
@@ -67,7 +67,7 @@ namespace study.Contact
 			{
 				if( !string.IsNullOrEmpty( bgName_N ) )  {
 					int cId = int.Parse( util.getRequestValue("cId") );
-					int ret = z_contact.updateContact(cId,bgType_V,bgType_N,bgName_N,bgRelName_N,bgMobile_N,bgPhone_N,bgFaci_N,bgQQ_N,bgEmail_N,bgAddress_N,bgComent_N );
+					int ret = z_contact.updateContact(cId,bgType_V,bgType_N,bgName_N,bgRelName_N,bgMobile_N,bgPhone_N,bgFaci_N,bgQQ_N,bgEmail_N,bgAddress_N,bgComent_N,UId );
 					if (ret > 0)  {
 						bgMsgs.Value  = "修改成功";
 					}

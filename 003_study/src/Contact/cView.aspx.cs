@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Linq;
+using System.Web;
 using studyBLL.command;
 
 
@@ -30,7 +31,7 @@ namespace study.Contact
         /// <param name="cId"></param>
         private void getContact(int cId)
         {
-            DataSet ds = studyBLL.z_contact.getContactById(cId);
+            DataSet ds = studyBLL.z_contact.getContactById(cId, UId);
             StringBuilder sb = new StringBuilder();
             if (ds.Tables[0].Rows.Count > 0)
             {
@@ -38,10 +39,10 @@ namespace study.Contact
                 {
                     foreach (DataRow row in tb.Rows)
                     {
-                        sb.Append("<li style='margin-top: 5px;'>姓名：" + row["cName"].ToString() + "</li><li>别名：" + row["cRealName"].ToString());
-                        sb.Append("</li><li>类别： " + row["ctName"].ToString() + "</li><li>手机：" + row["cMobile"].ToString() + "</li>");
-                        sb.Append("<li>座机：" + row["cPhone"].ToString() + "</li><li>传真：" + row["cFacsimile"].ToString() + "</li><li>&nbsp;QQ：" + row["cQQ"].ToString() + "</li><li>邮箱：" + row["cEmail"].ToString() + "</li>");
-                        sb.Append("<li>住址：" + row["cAddress"].ToString() + "</li><li>备注：" + row["cSummary"].ToString() + "</li>");
+                        sb.Append("<li style='margin-top: 5px;'>姓名：" + HttpUtility.HtmlEncode(row["cName"].ToString()) + "</li><li>别名：" + HttpUtility.HtmlEncode(row["cRealName"].ToString()));
+                        sb.Append("</li><li>类别： " + HttpUtility.HtmlEncode(row["ctName"].ToString()) + "</li><li>手机：" + HttpUtility.HtmlEncode(row["cMobile"].ToString()) + "</li>");
+                        sb.Append("<li>座机：" + HttpUtility.HtmlEncode(row["cPhone"].ToString()) + "</li><li>传真：" + HttpUtility.HtmlEncode(row["cFacsimile"].ToString()) + "</li><li>&nbsp;QQ：" + HttpUtility.HtmlEncode(row["cQQ"].ToString()) + "</li><li>邮箱：" + HttpUtility.HtmlEncode(row["cEmail"].ToString()) + "</li>");
+                        sb.Append("<li>住址：" + HttpUtility.HtmlEncode(row["cAddress"].ToString()) + "</li><li>备注：" + HttpUtility.HtmlEncode(row["cSummary"].ToString()) + "</li>");
                     }
                 }
             }

@@ -14,8 +14,9 @@
             if (o == '' || n == '') { m.innerHTML = '请输入旧密码和新密码'; return false; }
             if (n != document.getElementById('bgNewPassCheck').value) { m.innerHTML = '两次输入的新密码不一致'; return false; }
             var x = new XMLHttpRequest();
-            x.open('GET', 'Default.aspx?type=update&bgOldPass=' + encodeURIComponent(o) + '&t=' + new Date().getTime(), false);
-            x.send(null);
+            x.open('POST', 'Default.aspx?type=update&t=' + new Date().getTime(), false);
+            x.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
+            x.send('bgOldPass=' + encodeURIComponent(o));
             if (x.responseText != '1') { m.innerHTML = '旧密码错误'; return false; }
             return true;
         }

@@ -27,7 +27,7 @@ namespace study.Install
                 {
                     if (Request.QueryString["type"].ToString().Trim() == "update")
                     {
-                        string passOld = Request.QueryString["bgOldPass"].ToString();
+                        string passOld = Request.Form["bgOldPass"];
                         int excutes = z_Login.isLogin(UserName, passOld);
                         if (excutes > 0)
                         {

@@ -22,7 +22,7 @@ namespace study.Install
             }
             if (!string.IsNullOrEmpty(Request.QueryString["Picurl"]))
             {
-                ImageIcon.ImageUrl = "../UserFile/Images/" + Request.QueryString["Picurl"].ToString();
+                ImageIcon.ImageUrl = "../UserFile/Images/" + UId + "/" + Path.GetFileName(Request.QueryString["Picurl"].ToString().Replace('\\', '/'));
                 //步骤二:
                 Page.ClientScript.RegisterStartupScript(typeof(iLogo), "step2", "<script type='text/javascript'>Step2();</script>");
             }

@@ -39,7 +39,7 @@ namespace study.keep
         /// <param name="kId"></param>
         private void deleteKeep(int kId)
         {
-            int result = z_keep.deleteKeep(kId);
+            int result = z_keep.deleteKeep(kId, UId);
             if (result > 0)
             {
                 bgMsgs.Value = "删除成功";
@@ -76,7 +76,7 @@ namespace study.keep
                     {
                         sbTable.Append("<tr class='booklistTr'>");
                         sbTable.Append("<td style='width: 8%;' class='booklistTd'>" + rank + "</td>\n");
-                        sbTable.Append("<td style='width: 62%;' class='booklistTd'><a href='" + dr["kUrl"].ToString() + "' target='_blank'>" + dr["kTitle"].ToString() + "</a></td>\n");
+                        sbTable.Append("<td style='width: 62%;' class='booklistTd'><a href='" + HttpUtility.HtmlEncode(dr["kUrl"].ToString()) + "' target='_blank'>" + HttpUtility.HtmlEncode(dr["kTitle"].ToString()) + "</a></td>\n");
                         sbTable.Append("<td style='width: 15%;' class='booklistTd'>" + studyBLL.command.util.GetStandardDate(dr["kDate"].ToString()) + "</td>\n");
                         sbTable.Append("<td style='width: 15%;' class='booklistTd'><a href='###' onclick=updatekeep(" + dr["kId"].ToString() + ")>修改</a>&nbsp;┊&nbsp;<a href='###' onclick=deletekeep(" + dr["kId"].ToString() + ")>删除</a></td>\n");
                         rank++;

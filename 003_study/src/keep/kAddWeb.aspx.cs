@@ -37,7 +37,7 @@ namespace study.keep
         //获取web信息
         private void getKeep(int kId) 
         {
-            DataTable dt = z_keep.getKeepById(kId).Tables[0];
+            DataTable dt = z_keep.getKeepById(kId, UId).Tables[0];
 
             foreach (DataRow rows in dt.Rows)
             {
@@ -64,7 +64,7 @@ namespace study.keep
                 {
                     int kId = int.Parse(util.getRequestValue("kId"));
 
-                    isok = z_keep.updateKeep(kId, title, url, kType);
+                    isok = z_keep.updateKeep(kId, title, url, kType, UId);
                 }
                 else 
                 {
