@@ -36,9 +36,9 @@ namespace studyBLL
         }
 
         /// <summary>删除通告</summary>
-        public static bool DeleteRec(int nId)
+        public static bool DeleteRec(int nId, int companyId)
         {
-            return DbHelper.Execute("delete from z_notify where nId=@0", nId) > 0;
+            return DbHelper.Execute("delete from z_notify where nId=@0 and cId=@1", nId, companyId) > 0;
         }
 
         /// <summary>查看通告</summary>

@@ -26,7 +26,7 @@ namespace study.Notify
 
             if(rows>pageSize)
                 showdata.showPage(rows, pageIndex, pageSize, "nNotifyMana.aspx","");
-            DeleteRec();
+            if(this.UserRoleId==3) DeleteRec();
         }
 
         #region 显示通知公告
@@ -40,8 +40,8 @@ namespace study.Notify
                 {
                     builder.Append("<tr class='booklistTr'>");
                     builder.Append("<td style='width:8%;' class='booklistTd'>" + (i + 1) + "</td>");
-                    builder.Append("<td style='width:45%;' class='booklistTd'>" + studyBLL.command.util.trim(dt.Rows[i]["nTitle"].ToString(), 30) + "</td> ");
-                    builder.Append("<td style='width:15%;' class='booklistTd'><a href='/User/uMain.aspx?uId="+dt.Rows[i]["uId"].ToString()+"'>" + dt.Rows[i]["uRealName"].ToString() + "</a></td>");
+                    builder.Append("<td style='width:45%;' class='booklistTd'>" + System.Web.HttpUtility.HtmlEncode(studyBLL.command.util.trim(dt.Rows[i]["nTitle"].ToString(), 30)) + "</td> ");
+                    builder.Append("<td style='width:15%;' class='booklistTd'><a href='/User/uMain.aspx?uId="+dt.Rows[i]["uId"].ToString()+"'>" + System.Web.HttpUtility.HtmlEncode(dt.Rows[i]["uRealName"].ToString()) + "</a></td>");
                     builder.Append("<td style='width:15%;' class='booklistTd'>" + studyBLL.command.util.GetStandardDate(dt.Rows[i]["nDateTime"].ToString()) + "</td>");
                     if (this.UserRoleId == 3)
                         builder.Append("<td style='width:17%;' class='booklistTd' ><a href='nShowNotify.aspx?nId=" + dt.Rows[i]["nId"].ToString()
@@ -79,7 +79,7 @@ namespace study.Notify
                         string delIds = Request["uId"].ToString();
                         if (System.Text.RegularExpressions.Regex.IsMatch(delIds, @"\d+"))
                         {
-                            bool dr = z_notify.DeleteRec(int.Parse(delIds));
+                            bool dr = z_notify.DeleteRec(int.Parse(delIds), this.UserCompanyId);
                             if (dr)
                             {
                                 Response.Write(dr);

@@ -38,6 +38,9 @@ namespace study.Program
                     txt_userids.Value = dr["pTeacher_uId"].ToString();
                     bgJoin.Value =dr["pJoin"].ToString();
                     bgCost.Value =dr["pCost"].ToString();
+                    string[] time = dr["pYtrainDate"].ToString().Split('/');
+                    bgStart.Value = string.Join("/", time, 0, time.Length / 2);
+                    bgEnd.Value = string.Join("/", time, time.Length / 2, time.Length - time.Length / 2);
                     bgGoal.Text =dr["pGoal"].ToString();
                     bgComment.Text = dr["pContext"].ToString();
                 }

@@ -37,7 +37,7 @@ namespace study.Program
                 pageIndex = Int32.Parse(util.getRequestValue("page"));
             }
 
-            if(Request.QueryString["pId"]!=null)
+            if(Request.QueryString["pId"]!=null && UserRoleId==3)
             {
                 int pId=util.toInt(util.getRequestValue("pId"));
                 delePlan(pId,UserCompanyId);
@@ -65,11 +65,11 @@ namespace study.Program
                 {
                      string pId=row["pId"].ToString();
                     strb.Append("<dd style='width: 5.2%; _width:4.8%;'>" + i + "</dd>\n");
-                    strb.Append("<dd style='width: 27%;'>" + row["pName"].ToString() + "</dd>\n");
+                    strb.Append("<dd style='width: 27%;'>" + HttpUtility.HtmlEncode(row["pName"].ToString()) + "</dd>\n");
                     strb.Append("<dd style='width: 10%;'>" + convertType(row["pType"].ToString()) + "</dd>\n");
-                    strb.Append("<dd style='width: 12%;'><a href='/User/uMain.aspx?uId=" + row["uId"].ToString() + "'>" + row["uReal"].ToString() + "</a></dd>\n");
+                    strb.Append("<dd style='width: 12%;'><a href='/User/uMain.aspx?uId=" + row["uId"].ToString() + "'>" + HttpUtility.HtmlEncode(row["uReal"].ToString()) + "</a></dd>\n");
                     strb.Append("<dd style='width: 7%;'>" + convertString(row["pStutas"].ToString()) + "</dd>\n");
-                    strb.Append("<dd style='width: 12%;'><a href='/User/uMain.aspx?uId=" + row["pExam_uId"].ToString() + "'>" + row["pExam_uReal"].ToString() + "</a></dd>\n");
+                    strb.Append("<dd style='width: 12%;'><a href='/User/uMain.aspx?uId=" + row["pExam_uId"].ToString() + "'>" + HttpUtility.HtmlEncode(row["pExam_uReal"].ToString()) + "</a></dd>\n");
                     strb.Append("<dd style='width: 13%;'>" + util.format(row["pExam_Date"].ToString(),"d") + "</dd>\n");
                     string message = "<a href='###' onclick=veiwMarkPlan("+pId+",0)>查看</a> | 编辑 | 删除";
                     if (UserRoleId == 3)
@@ -116,7 +116,7 @@ namespace study.Program
                 return;
             string where = " and pName like '%" + keyword + "%'";
             if (UserRoleId != 3)
-                where += " and uId=" + UId + " or pStutas=2";
+                where += " and (uId=" + UId + " or pStutas=2)";
             getPlan(pageIndex, pageSize, ref rows, UserCompanyId,where);
         }
     }

@@ -52,9 +52,9 @@ namespace study.Program
                 {
                     string pId=row["pId"].ToString();
                     strb.Append("<dd style='width: 8.3%; _width:8.0%;'>" + i + "</dd>\n");
-                    strb.Append("<dd style='width: 36%;'>" + row["pName"].ToString() + "</dd>\n");
-                    strb.Append("<dd style='width: 12%;'><a href='/User/uMain.aspx?uId=" + row["uId"].ToString() + "'>" + row["uReal"].ToString() + "</a></dd>\n");
-                    strb.Append("<dd style='width: 22%;'>" + row["pYtrainDate"].ToString() + "</dd>\n");
+                    strb.Append("<dd style='width: 36%;'>" + HttpUtility.HtmlEncode(row["pName"].ToString()) + "</dd>\n");
+                    strb.Append("<dd style='width: 12%;'><a href='/User/uMain.aspx?uId=" + row["uId"].ToString() + "'>" + HttpUtility.HtmlEncode(row["uReal"].ToString()) + "</a></dd>\n");
+                    strb.Append("<dd style='width: 22%;'>" + HttpUtility.HtmlEncode(row["pYtrainDate"].ToString()) + "</dd>\n");
                     strb.Append("<dd style='width: 11%;'>" + convertString(row["pStutas"].ToString()) + "</dd>\n");
                     strb.Append("<dd style='width: 10%;'><a href='###' onclick='veiwMarkPlan(" + pId + ",1)'>审核</a></dd>\n");
                     i++;

@@ -30,10 +30,10 @@ namespace study.Program {
         private void getPlan(int pid, int companyId, int type) {
             DataTable dt = studyBLL.z_plan.getPlanById(pid, companyId, "");
             if (dt.Rows.Count > 0) {
-                this.bgTitle.InnerHtml = dt.Rows[0]["pName"].ToString();
+                this.bgTitle.InnerText = dt.Rows[0]["pName"].ToString();
                 this.bgContext.Value = dt.Rows[0]["pContext"].ToString();
                 this.bgComment.Value = dt.Rows[0]["pExam_comment"].ToString();
-                this.bgTeacher.InnerHtml = dt.Rows[0]["pTeacher_uReal"].ToString();
+                this.bgTeacher.InnerText = dt.Rows[0]["pTeacher_uReal"].ToString();
                 this.bgType.InnerHtml = convertType(dt.Rows[0]["pType"].ToString());
                 this.bgJoin.InnerHtml = dt.Rows[0]["pJoin"].ToString() + " 人";
                 this.bgCost.InnerHtml = dt.Rows[0]["pCost"].ToString() + " 元";
@@ -46,6 +46,7 @@ namespace study.Program {
         }
 
         protected void Button1_ServerClick(object sender, EventArgs e) {
+            if (UserRoleId == 1) return;
             int state=1;
             if (this.Radio2.Checked) state = 2;
             string comment = this.bgComment.Value.ToString();

@@ -38,8 +38,8 @@ namespace study.Require
                 {
                     string rid = dr["rId"].ToString();
                     sb.Append("<dd style='width: 8.3%; _width:8.0%;'>" + i + "</dd>\n");
-                    sb.Append("<dd style='width: 36%;'>" + dr["rName"].ToString() + "</dd>\n");
-                    sb.Append("<dd style='width: 16%;'><a href='/User/uMain.aspx?uId="+dr["uId"].ToString()+"'>" + dr["uReal"].ToString() + "</a></dd>\n");
+                    sb.Append("<dd style='width: 36%;'>" + System.Web.HttpUtility.HtmlEncode(dr["rName"].ToString()) + "</dd>\n");
+                    sb.Append("<dd style='width: 16%;'><a href='/User/uMain.aspx?uId="+dr["uId"].ToString()+"'>" + System.Web.HttpUtility.HtmlEncode(dr["uReal"].ToString()) + "</a></dd>\n");
                     sb.Append("<dd style='width: 18%;'>" + dr["rDateTime"].ToString() + "</dd>\n");
                     sb.Append("<dd style='width: 11%;'>" + convertString(dr["rStutas"].ToString()) + "</dd>\n");
                     sb.Append("<dd style='width: 10%;'><a href='###' onclick='veiwRequireExam(" + rid + ",1)'>审核</a></dd>\n");

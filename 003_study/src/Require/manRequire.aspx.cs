@@ -37,7 +37,7 @@ namespace study.Require
             {
                 pageIndex = int.Parse(util.getRequestValue("page"));
             }
-            if (Request.QueryString["rId"] !=null)
+            if (Request.QueryString["rId"] !=null && UserRoleId == 3)
             {
                 rId = util.toInt(util.getRequestValue("rId"));
                 deleReuird(rId, UserCompanyId);
@@ -67,11 +67,11 @@ namespace study.Require
                 {
                     string rId = item["rId"].ToString();
                     sbn.Append("<dd style='width: 5.0%; _width:4.7%;'>" + i + "</dd>\n");
-                    sbn.Append("<dd style='width: 24%;'>" + item["rName"].ToString() + "</dd>\n");
-                    sbn.Append("<dd style='width: 12%;'><a href='/User/uMain.aspx?uId=" + item["uId"].ToString() + "'>"+item["uReal"].ToString()+"</a></dd>\n");
+                    sbn.Append("<dd style='width: 24%;'>" + HttpUtility.HtmlEncode(item["rName"].ToString()) + "</dd>\n");
+                    sbn.Append("<dd style='width: 12%;'><a href='/User/uMain.aspx?uId=" + item["uId"].ToString() + "'>"+HttpUtility.HtmlEncode(item["uReal"].ToString())+"</a></dd>\n");
                     sbn.Append("<dd style='width: 13%;'>" + util.format(item["rDateTime"].ToString(),"d") + "</dd>\n");
                     sbn.Append("<dd style='width: 7%;'>" + convertString(item["rStutas"].ToString()) + "</dd>\n");
-                    sbn.Append("<dd style='width: 12%;'><a href='/User/uMain.aspx?uId=" + item["rExam_uId"].ToString() + "'>" + item["rExam_Real"].ToString() + "</a></dd>\n");
+                    sbn.Append("<dd style='width: 12%;'><a href='/User/uMain.aspx?uId=" + item["rExam_uId"].ToString() + "'>" + HttpUtility.HtmlEncode(item["rExam_Real"].ToString()) + "</a></dd>\n");
                     sbn.Append("<dd style='width: 13%;'>" + util.format(item["rExam_Time"].ToString(), "d") + "</dd>\n");
                     string str = "<a href='###' onclick=veiwRequireExam(" + rId + ",0)>查看</a> | 编辑 | 删除";
                     if (UserRoleId == 3)

@@ -31,7 +31,7 @@ namespace study.Require
             DataTable dt = z_require.getRequire(rId,companyId);
             if (dt.Rows.Count > 0)
             {
-                bgTitle.InnerHtml = dt.Rows[0]["rName"].ToString();
+                bgTitle.InnerText = dt.Rows[0]["rName"].ToString();
                 bgContext.Value = dt.Rows[0]["rContext"].ToString();
                 bgComment.Value = dt.Rows[0]["rExam_Comment"].ToString();
                 string stutas = dt.Rows[0]["rStutas"].ToString();
@@ -46,6 +46,7 @@ namespace study.Require
         }
         protected void Button1_ServerClick(object sender, EventArgs e)
         {
+            if (UserRoleId == 1) return;
             int stutas = 1;
             if (Radio2.Checked) stutas = 2;
 

@@ -31,7 +31,7 @@ namespace study.Share
                 }
                 getShare(pageIndex, pageSize, ref rows, UserCompanyId, "");
 
-                if (Request.QueryString["sId"] != null)
+                if (Request.QueryString["sId"] != null && UserRoleId == 3)
                 {
                     int sId = util.toInt(util.getRequestValue("sId"));
                     deleShareById(UserCompanyId,sId);
@@ -70,7 +70,7 @@ namespace study.Share
                 {
                     cstr.Append("<tr class='booklistTr'>");
                     cstr.Append("<td style='width: 8%; _width:8%;' class='booklistTd'>" + i + "</td>\n");
-                    cstr.Append("<td style='width: 47%;' class='booklistTd'>" + dr["sTitle"].ToString() + "</td>\n");
+                    cstr.Append("<td style='width: 47%;' class='booklistTd'>" + HttpUtility.HtmlEncode(dr["sTitle"].ToString()) + "</td>\n");
 
                     cstr.Append("<td style='width: 10%;' class='booklistTd'>" + dr["sSize"].ToString() + "</td>\n");
                     cstr.Append("<td style='width: 10%;' class='booklistTd'>" + dr["sCount"].ToString() + "</td>\n");

@@ -48,6 +48,7 @@ namespace study.Share
 
         protected void bgSubmit_Click(object sender, EventArgs e)
         {
+            if (UserRoleId != 3) return;
             string strName = bgName.Value.ToString().Trim();
 
             if(string.IsNullOrEmpty(strName)) util.alert(this, "资料名称不能为空");
@@ -73,7 +74,9 @@ namespace study.Share
                     else
                     {
                         string filename = myFileUpload.FileName;
-                        string newFileName = Guid.NewGuid().ToString() + filename.Substring(filename.IndexOf("."));
+                        string extension = Path.GetExtension(filename);//只保留服务器不会执行的扩展名
+                        if (!System.Text.RegularExpressions.Regex.IsMatch(extension, @"^\.(?!(aspx|ashx|asmx|soap|svc)$)\w+$", System.Text.RegularExpressions.RegexOptions.IgnoreCase)) extension = "";
+                        string newFileName = Guid.NewGuid().ToString() + extension;
                         string filepath = path + newFileName;
                         int size = filelength / 1024;
                         myFileUpload.SaveAs(filepath);

@@ -24,7 +24,7 @@ namespace study.Vote
             }
 
             //删除投票活动
-            if ((Request.QueryString["vId"]) != null)
+            if ((Request.QueryString["vId"]) != null && UserRoleId == 3)
             {
                 int vId = util.toInt(util.getRequestValue("vId"));
                 deleVoteById(UserCompanyId, vId);
@@ -62,8 +62,8 @@ namespace study.Vote
             {
                 sb.Append("<tr class='booklistTr'>");
                 sb.Append("<td style='width: 8%;' class='booklistTd'>" + i + "</td>\n");
-                sb.Append("<td style='width: 47%;' class='booklistTd'><a href='vShow.aspx?vId=" + dr["vId"].ToString() + "'>" + util.trim(dr["vTitle"].ToString(), 25) + "</a></td>\n");
-                sb.Append("<td style='width: 10%;' class='booklistTd'><a href='/User/uMain.aspx?uId=" + dr["userId"].ToString() + "'>" + dr["uRealName"].ToString() + "</a></td>\n");
+                sb.Append("<td style='width: 47%;' class='booklistTd'><a href='vShow.aspx?vId=" + dr["vId"].ToString() + "'>" + HttpUtility.HtmlEncode(util.trim(dr["vTitle"].ToString(), 25)) + "</a></td>\n");
+                sb.Append("<td style='width: 10%;' class='booklistTd'><a href='/User/uMain.aspx?uId=" + dr["userId"].ToString() + "'>" + HttpUtility.HtmlEncode(dr["uRealName"].ToString()) + "</a></td>\n");
                 sb.Append("<td style='width: 10%;' class='booklistTd'>" + dr["rows"].ToString() + " 次</td>\n");
                 sb.Append("<td style='width: 15%;' class='booklistTd'>" + util.format(dr["vStartTime"].ToString(), "d") + "</td>\n");
                 string dele = "";

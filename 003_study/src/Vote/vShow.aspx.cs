@@ -60,9 +60,9 @@ namespace study.Vote
                 Int32 type = 1;
                 foreach (DataRow row in vote.Rows)
                 {
-                    bgTitle.InnerHtml = row["vTitle"].ToString();
+                    bgTitle.InnerText = row["vTitle"].ToString();
                     bgType.InnerHtml = "  &nbsp;(最多可选" + row["vMaxCount"] + "项)";
-                    bgComment.InnerHtml = row["vComment"].ToString();
+                    bgComment.InnerText = row["vComment"].ToString();
                     if (System.DateTime.Compare(DateTime.Now, DateTime.Parse(row["vEndTime"].ToString())) > 0)
                     {
                         bgEnd.InnerHtml = "<span style='color:red'>投票已结束</span>";
@@ -88,7 +88,7 @@ namespace study.Vote
                     else
                         jsData += "'length" + index + "':" + number;
                     strb.Append("<div class='vl1'><div class='l w230 tar'>");
-                    strb.Append(row["sTitle"].ToString() + "</div><div class='ml10 l w180'><div class='tpbg" + index + "'><div class='l' style='margin-top: 0 !important; margin-top: 2px;'>");
+                    strb.Append(HttpUtility.HtmlEncode(row["sTitle"].ToString()) + "</div><div class='ml10 l w180'><div class='tpbg" + index + "'><div class='l' style='margin-top: 0 !important; margin-top: 2px;'>");
                     strb.Append("<img src='../images/vote/v" + index + ".gif'></div>");
                     strb.Append("<div id='length" + index + "' class='l vbg" + index + "' style='width: 0px;'></div>");
                     strb.Append("<div class='l' style='margin-top: 0 !important; margin-top: 2px;'><img src='../images/vote/v" + index + "b.gif'></div>");
