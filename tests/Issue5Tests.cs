@@ -38,6 +38,7 @@ namespace Tests
         public void MessageGoesToTwoReceiversIsRepliedToAndDeleted()
         {
             int sender = site.AddUser("i5_msg_a", 1, company), r1 = site.AddUser("i5_msg_b", 1, company), r2 = site.AddUser("i5_msg_c", 1, company);
+            Browser d = site.SignIn(site.AddUser("i5_msg_d", 1, company));
             z_friend.addFriend(sender, 1, "i5_msg_a的名字", r1, "i5_msg_b的名字", "2024-01-01 08:00:00");
             Browser a = site.SignIn(sender), b = site.SignIn(r1), c = site.SignIn(r2);
             Assert.Contains("selFriend(" + r1 + ",'i5_msg_b的名字')", a.Get("/Message/mWriter.aspx").Body);
@@ -57,12 +58,20 @@ namespace Tests
 
             string view = "/Message/mView.aspx?mId=" + mNo + "&type=1";
             Assert.Contains("明天开会", b.Get(view).Body);
+            Assert.DoesNotContain("明天开会", d.Get(view).Body);   // neither its sender nor a receiver
+            Assert.DoesNotContain("消息回复成功", post(d, view, "bgComments", "我也看到", "bgSubmit", "回复").Body);
             Response replied = post(b, view, "bgComments", "收到 [em:3:]", "bgSubmit", "回复");
             Assert.Contains("value=\"消息回复成功\"", replied.Body);
             Assert.Contains("收到 <img src='../images/expression/3.gif'/>", a.Get("/Message/mView.aspx?mId=" + mNo + "&type=2").Body);
+            Assert.Contains("value=\"消息回复成功\"", post(a, "/Message/mView.aspx?mId=" + mNo + "&type=2", "bgComments", "好的", "bgSubmit", "回复").Body);
+            Assert.DoesNotContain("收到", d.Get(view).Body);
 
             // the receiver's inbox row goes; the sender's outbox entry goes; the other receiver keeps it
             string rId = first("<a href='Default.aspx\\?mId=(\\d+)'", inbox);
+            Assert.DoesNotContain("消息删除成功", c.Get("/Message/Default.aspx?mId=" + rId).Body);
+            Assert.DoesNotContain("消息删除成功", b.Get("/Message/mSendBox.aspx?mId=" + mNo).Body);
+            Assert.Contains("i5周会", b.Get("/Message/Default.aspx").Body);
+            Assert.Contains("i5周会", a.Get("/Message/mSendBox.aspx").Body);
             Assert.Contains("value=\"消息删除成功\"", b.Get("/Message/Default.aspx?mId=" + rId).Body);
             Assert.DoesNotContain("i5周会", b.Get("/Message/Default.aspx").Body);
             Assert.Contains("value=\"消息删除成功\"", a.Get("/Message/mSendBox.aspx?mId=" + mNo).Body);
@@ -75,6 +84,12 @@ namespace Tests
         {
             int asker = site.AddUser("i5_fr_a", 1, company), yes = site.AddUser("i5_fr_b", 1, company), no = site.AddUser("i5_fr_c", 1, company);
             Browser a = site.SignIn(asker), b = site.SignIn(yes), c = site.SignIn(no);
+            int amp = site.AddUser("i5_fr_d", 1, company);
+            DbHelper.Execute("update z_userinfo set uRealName='i5 D&E', uMood='i5 好&坏' where uId=@0", amp);
+            Browser d = site.SignIn(amp);
+            foreach (string[] by in new[] { new[] { "D&E", "" }, new[] { "", "i5_fr_d" } })
+                Assert.Contains("title='i5 D&amp;E' style='text-decoration: none;'><b> i5 D&amp;E</b>", post(a, "/Friend/Seek.aspx", "bgName", by[0], "bgAccount", by[1], "Button2", "查找").Body);
+            Assert.Contains("<a href='###'>i5 D&amp;E</a>", a.Get("/Friend/fAddFellow.aspx?uId=" + amp + "&uName=" + WebUtility.UrlEncode("i5 D&E")).Body);
             Assert.Contains("addFellow(" + yes + ",", post(a, "/Friend/Seek.aspx", "bgName", "i5_fr_b的", "bgAccount", "", "Button2", "查找").Body);
             Assert.Contains("addFellow(" + no + ",", post(a, "/Friend/Seek.aspx", "bgName", "", "bgAccount", "i5_fr_c", "Button2", "查找").Body);
             foreach (int u in new[] { yes, no })
@@ -84,6 +99,7 @@ namespace Tests
             }
 
             string iid = first("setFellow\\('[^']*'," + asker + ",1,(\\d+)\\)", b.Get("/Message/mFellowView.aspx").Body);
+            Assert.DoesNotContain("<script>showPass();", post(c, "/Message/setFellow.aspx?uName=x&uId=" + asker + "&type=1&iid=" + iid, "Button1", "确定").Body);
             string accept = "/Message/setFellow.aspx?uName=" + WebUtility.UrlEncode("i5_fr_a的名字") + "&uId=" + asker + "&type=1&iid=" + iid;
             Assert.Contains("您同意将 i5_fr_a的名字", b.Get(accept).Body);
             Assert.Contains("<script>showPass();</script>", post(b, accept, "Button1", "确定").Body);
@@ -96,15 +112,35 @@ namespace Tests
             Assert.Contains(">i5_fr_a的名字</a>", b.Get("/Friend/Default.aspx").Body);
             Assert.DoesNotContain("i5_fr_a的名字", c.Get("/Friend/Default.aspx").Body);
 
+            // names and texts of other users are shown as written
+            post(d, "/Friend/fAddFellow.aspx?uId=" + no + "&uName=x", "bgCont", "我是D&E", "bgSubmit", "发送请求");
+            string asks = c.Get("/Message/mFellowView.aspx").Body;
+            Assert.Contains("title='i5 D&amp;E'>i5 D&amp;E</a>", asks);
+            Assert.Contains(">我是D&amp;E</div>", asks);
+            accept = "/Message/setFellow.aspx?uName=" + WebUtility.UrlEncode("i5 D&E") + "&uId=" + amp + "&type=1&iid=" + first("setFellow\\('[^']*'," + amp + ",1,(\\d+)\\)", asks);
+            Assert.Contains("您同意将 i5 D&amp;E 加入", c.Get(accept).Body);
+            post(c, accept, "Button1", "确定");
+            string friends = c.Get("/Friend/Default.aspx").Body;
+            Assert.Contains("title='i5 D&amp;E'><img", friends);
+            Assert.Contains("' >i5 D&amp;E</a></p><p style='padding-top: 2px;' title='i5 好&amp;坏'>i5 好&amp;坏</p>", friends);
+            string dfId = first("onclick=\"uptateFellow\\((\\d+),'i5 D&amp;E',1\\)\"", friends);
+            Assert.Contains(">i5 D&amp;E</span>", c.Get("/Friend/fProperty.aspx?fId=" + dfId + "&tid=1&uname=" + WebUtility.UrlEncode("i5 D&E")).Body);
+
             // groups: an empty name is refused; add, move the friend there, rename, delete
             Assert.Contains("分组名称不能为空", post(a, "/Friend/fType.aspx", "strType", "", "Button1", "增加").Body);
             string ftId = first("setUpdates\\(\\d+,(\\d+)\\)", post(a, "/Friend/fType.aspx", "strType", "i5同学", "Button1", "增加").Body);
             string list = a.Get("/Friend/Default.aspx").Body;
             string fId = first("uptateFellow\\((\\d+),'i5_fr_b的名字',1\\)", list);
+            Assert.DoesNotContain("好友删除成功", c.Get("/Friend/Default.aspx?fId=" + fId).Body);   // not c's friend
             string prop = "/Friend/fProperty.aspx?fId=" + fId + "&tid=1&uname=x";
             Assert.Contains("<script>showPass();</script>", post(a, prop, "bgType", ftId, "bgSubmit", "确定").Body);
+            Assert.DoesNotContain("<script>showPass();", post(c, prop, "bgType", "1", "bgSubmit", "确定").Body);
             Assert.Contains("i5_fr_b的名字", a.Get("/Friend/Default.aspx?ftId=" + ftId).Body);
-            Assert.Contains("value=i5老同学 ", a.Get("/Friend/fType.aspx?type=1&strName=i5老同学&strId=" + ftId).Body);
+            Assert.Contains("value='i5 老&amp;新' ", a.Get("/Friend/fType.aspx?type=1&strName=" + WebUtility.UrlEncode("i5 老&新") + "&strId=" + ftId).Body);
+            c.Get("/Friend/fType.aspx?type=1&strName=x&strId=" + ftId);
+            c.Get("/Friend/fType.aspx?type=2&strId=" + ftId);
+            Assert.Contains("value='i5 老&amp;新' ", a.Get("/Friend/fType.aspx").Body);
+            Assert.Contains(">i5 老&amp;新</a>", a.Get("/Friend/Default.aspx").Body);
             Assert.Contains("暂无好友分组", a.Get("/Friend/fType.aspx?type=2&strId=" + ftId).Body);
             Assert.Contains("value=\"好友删除成功\"", a.Get("/Friend/Default.aspx?fId=" + fId).Body);
             Assert.Contains("该分组下暂无好友", a.Get("/Friend/Default.aspx").Body);
@@ -172,14 +208,15 @@ namespace Tests
             z_friend.addFriendType(a, "i5组");
             int ftId = DbHelper.ScalarInt("select ftId from z_friendType where uId=@0", a);
             int fId = DbHelper.ScalarInt("select fId from z_friend where uId=@0", a);
-            z_friend.updateByFid(fId, ftId);
+            z_friend.updateByFid(fId, ftId, a);
 
             Assert.Equal(2, z_friend.getFriendType(a).Tables[0].Rows.Count);
             Assert.Equal(1, z_friend.getFriendTypeNoPublic(a).Tables[0].Rows.Count);
             Assert.Equal("1", z_friend.getFriendType(b).Tables[0].Rows[0]["ftId"].ToString());
-            z_friend.deleteFriendType(ftId);
+            Assert.Equal(0, z_friend.deleteFriendType(ftId, b) + z_friend.updateFriendType(ftId, "x", b));   // not b's group
+            z_friend.deleteFriendType(ftId, a);
             Assert.Equal(1, DbHelper.ScalarInt("select ftId from z_friend where fId=@0", fId));
-            Assert.Equal(0, z_friend.deleteFriendType(1) + z_friend.updateFriendType(1, "x"));
+            Assert.Equal(0, z_friend.deleteFriendType(1, a) + z_friend.updateFriendType(1, "x", a));
             Assert.Equal(1, z_friend.getFriendType(b).Tables[0].Rows.Count);
         }
 

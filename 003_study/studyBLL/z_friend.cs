@@ -60,16 +60,16 @@ namespace studyBLL
             return DbHelper.Page(sql + " and f.ftId=@1", "fId", pageIndex, pageSize, out rows, uId, ftId).DataSet;
         }
 
-        /// <summary>删除好友</summary>
-        public static int deleteByFellow(int fId)
+        /// <summary>删除好友: <paramref name="uId"/>'s friendship <paramref name="fId"/>.</summary>
+        public static int deleteByFellow(int fId, int uId)
         {
-            return DbHelper.Execute("delete from z_friend where fId=@0", fId);
+            return DbHelper.Execute("delete from z_friend where fId=@0 and uId=@1", fId, uId);
         }
 
-        /// <summary>修改好友分组</summary>
-        public static int updateByFid(int fId, int ftId)
+        /// <summary>修改好友分组: of <paramref name="uId"/>'s friendship <paramref name="fId"/>.</summary>
+        public static int updateByFid(int fId, int ftId, int uId)
         {
-            return DbHelper.Execute("update z_friend set ftId=@1 where fId=@0", fId, ftId);
+            return DbHelper.Execute("update z_friend set ftId=@1 where fId=@0 and uId=@2", fId, ftId, uId);
         }
 
         /// <summary>按姓名查找</summary>
@@ -101,15 +101,16 @@ namespace studyBLL
             return DbHelper.Execute("insert into z_friendType (uId, ftName) values (@0, @1)", uId, ftName);
         }
 
-        public static int updateFriendType(int ftId, string ftName)
+        /// <summary>修改分组: <paramref name="uId"/>'s own group; the public one stays.</summary>
+        public static int updateFriendType(int ftId, string ftName, int uId)
         {
-            return DbHelper.Execute("update z_friendType set ftName=@1 where ftId=@0 and ftId<>1", ftId, ftName);
+            return DbHelper.Execute("update z_friendType set ftName=@1 where ftId=@0 and ftId<>1 and uId=@2", ftId, ftName, uId);
         }
 
-        /// <summary>删除分组: its friends go back to the public group.</summary>
-        public static int deleteFriendType(int ftId)
+        /// <summary>删除分组: <paramref name="uId"/>'s own group; its friends go back to the public group.</summary>
+        public static int deleteFriendType(int ftId, int uId)
         {
-            return DbHelper.Execute("update z_friend set ftId=1 where ftId=@0 and ftId<>1; delete from z_friendType where ftId=@0 and ftId<>1", ftId);
+            return DbHelper.Execute("update z_friend set ftId=1 where ftId=@0 and ftId<>1 and uId=@1; delete from z_friendType where ftId=@0 and ftId<>1 and uId=@1", ftId, uId);
         }
     }
 }

@@ -48,10 +48,10 @@ namespace studyBLL
             return sb.Append("</table>").ToString();
         }
 
-        /// <summary>从收件箱删除: drops the inbox row <paramref name="rId"/>; the sender and the other receivers keep the message.</summary>
-        public static int deleMyMessage(int rId)
+        /// <summary>从收件箱删除: drops <paramref name="uId"/>'s inbox row <paramref name="rId"/>; the sender and the other receivers keep the message.</summary>
+        public static int deleMyMessage(int rId, int uId)
         {
-            return DbHelper.Execute("delete from z_message_receive where rId=@0", rId);
+            return DbHelper.Execute("delete from z_message_receive where rId=@0 and receive_uId=@1", rId, uId);
         }
 
         /// <summary>发件箱: one page of the messages the user sent and has not deleted, as HTML rows.</summary>
@@ -71,16 +71,19 @@ namespace studyBLL
             return sb.Append("</table>").ToString();
         }
 
-        /// <summary>从发件箱删除: the message <paramref name="mNo"/> leaves the sender's outbox; its receivers keep it.</summary>
-        public static int deleSendMess(int mNo)
+        /// <summary>从发件箱删除: the message <paramref name="mNo"/> leaves its sender <paramref name="uId"/>'s outbox; its receivers keep it.</summary>
+        public static int deleSendMess(int mNo, int uId)
         {
-            return DbHelper.Execute("update z_message set send_del=1 where rowid=@0", mNo);
+            return DbHelper.Execute("update z_message set send_del=1 where rowid=@0 and send_uId=@1", mNo, uId);
         }
 
-        /// <summary>查看消息: the message <paramref name="mNo"/> as HTML, with its sender when opened from the inbox (type 1), else with its receivers.</summary>
-        public static string getMessByMid(int mNo, int type, string userPath)
+        /// <summary>
+        /// 查看消息: the message <paramref name="mNo"/> as HTML, with its sender when opened from the inbox (type 1), else with its receivers;
+        /// only to its sender and its receivers <paramref name="uId"/>.
+        /// </summary>
+        public static string getMessByMid(int mNo, int type, string userPath, int uId)
         {
-            DataTable dt = DbHelper.Table("select m.*, u.uImgMin from z_message m left join z_userinfo u on u.uId=m.send_uId where m.rowid=@0", mNo);
+            DataTable dt = DbHelper.Table("select m.*, u.uImgMin from z_message m left join z_userinfo u on u.uId=m.send_uId where m.rowid=@0 and (m.send_uId=@1 or m.mId in (select mId from z_message_receive where receive_uId=@1))", mNo, uId);
             StringBuilder sb = new StringBuilder();
             foreach (DataRow dr in dt.Rows)
             {
@@ -96,10 +99,10 @@ namespace studyBLL
             return sb.ToString();
         }
 
-        /// <summary>消息回复: the replies to the message <paramref name="mNo"/> as HTML, oldest first.</summary>
-        public static string getMessageBack(int mNo, string userPath)
+        /// <summary>消息回复: the replies to the message <paramref name="mNo"/> as HTML, oldest first; only to its sender and its receivers <paramref name="uId"/>.</summary>
+        public static string getMessageBack(int mNo, string userPath, int uId)
         {
-            DataTable dt = DbHelper.Table("select b.*, u.uImgMin from z_message_back b left join z_userinfo u on u.uId=b.uId where b.mNo=@0 order by b.bId", mNo);
+            DataTable dt = DbHelper.Table("select b.*, u.uImgMin from z_message_back b left join z_userinfo u on u.uId=b.uId where b.mNo=@0 and b.mNo in (select rowid from z_message where send_uId=@1 or mId in (select mId from z_message_receive where receive_uId=@1)) order by b.bId", mNo, uId);
             StringBuilder sb = new StringBuilder();
             foreach (DataRow dr in dt.Rows)
             {
@@ -110,10 +113,10 @@ namespace studyBLL
             return sb.ToString();
         }
 
-        /// <summary>回复消息</summary>
+        /// <summary>回复消息: by the message's sender or one of its receivers <paramref name="uId"/>.</summary>
         public static int addMessageBack(int companyId, int mNo, int uId, string uRealName, string content, string time)
         {
-            return DbHelper.Execute("insert into z_message_back (mNo, cId, uId, uReal, bContent, bDateTime) values (@0, @1, @2, @3, @4, @5)",
+            return DbHelper.Execute("insert into z_message_back (mNo, cId, uId, uReal, bContent, bDateTime) select @0, @1, @2, @3, @4, @5 where @0 in (select rowid from z_message where send_uId=@2 or mId in (select mId from z_message_receive where receive_uId=@2))",
                 mNo, companyId, uId, uRealName, content, DateTime.Parse(time));
         }
     }

@@ -44,7 +44,7 @@ namespace study.Friend
 
         private void deleteByFellow(int fId)
         {
-            int excutes = z_friend.deleteByFellow(fId);
+            int excutes = z_friend.deleteByFellow(fId, UId);
             if (excutes > 0)
             {
                 bgMsgs.Value = "好友删除成功";
@@ -69,10 +69,10 @@ namespace study.Friend
                 int ftIds = int.Parse(dr["ftId"].ToString());
                 if (ftIds == id)
                 {
-                    sb.Append(" ┊ " + dr["ftName"].ToString());
+                    sb.Append(" ┊ " + HttpUtility.HtmlEncode(dr["ftName"].ToString()));
                 }
                 else
-                    sb.Append(" ┊ <a href='Default.aspx?ftId=" + ftIds + "'>" + dr["ftName"] + "</a>");
+                    sb.Append(" ┊ <a href='Default.aspx?ftId=" + ftIds + "'>" + HttpUtility.HtmlEncode(dr["ftName"].ToString()) + "</a>");
             }
             sb.Append("</td>");
             strHead = sb.ToString();
@@ -94,7 +94,7 @@ namespace study.Friend
                 foreach (DataRow dr in dt.Rows)
                 {
                     sb.Append("<div class='l' style='width: 190px; height: 90px; margin: 0 10px 10px 0px;border-bottom: 1px dashed #DEDEDE; position: relative;'><div class='l'>");
-                    sb.Append(" <div class='l50_s' style='width: 68px'><a href='../User/uMain.aspx?uId=" + dr["uId"].ToString() + "' title=" + dr["uRealName"].ToString() + "><img src='" + userPath + dr["uImgMin"].ToString() +
+                    sb.Append(" <div class='l50_s' style='width: 68px'><a href='../User/uMain.aspx?uId=" + dr["uId"].ToString() + "' title='" + HttpUtility.HtmlEncode(dr["uRealName"].ToString()) + "'><img src='" + userPath + dr["uImgMin"].ToString() +
                           "' width='50' height='50' /></a></div>");
                     string mood = dr["uMood"].ToString();
                     if (mood.Length > 7)
@@ -102,9 +102,9 @@ namespace study.Friend
                         mood = mood.Substring(0, 6) + "…";
                     }
                     sb.Append("</div><div class='l' style='width: 9em;'><p><span class='hy_dl'></span><a href='../User/uMain.aspx?uId=" + dr["uId"].ToString() +
-                    "' >" + dr["uRealName"].ToString() + "</a></p><p style='padding-top: 2px;' title=" + mood + ">" + mood + "</p>");
-                    sb.Append("<p><a href=javascript:uptateFellow(" + dr["fId"] + ",'" + dr["uRealName"].ToString() + "'," + dr["ftId"].ToString()+
-                        ")  title='好友分组' >属性</a><span class='cd'>┊</span> <a href='javascript:deleteByFellow(" + dr["fId"] +
+                    "' >" + HttpUtility.HtmlEncode(dr["uRealName"].ToString()) + "</a></p><p style='padding-top: 2px;' title='" + HttpUtility.HtmlEncode(mood) + "'>" + HttpUtility.HtmlEncode(mood) + "</p>");
+                    sb.Append("<p><a href='###' onclick=\"uptateFellow(" + dr["fId"] + ",'" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(dr["uRealName"].ToString())) + "'," + dr["ftId"].ToString()+
+                        ")\"  title='好友分组' >属性</a><span class='cd'>┊</span> <a href='javascript:deleteByFellow(" + dr["fId"] +
                     ")'  title='从好友列表中删除此好友' >删除</a></p><p style='padding-top: 3px;'></p></div></div>");
                 }
             }

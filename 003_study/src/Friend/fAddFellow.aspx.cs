@@ -16,7 +16,7 @@ namespace study.Friend
             {
                 int FId = int.Parse(util.getRequestValue("uId"));
                 string fname = HttpUtility.UrlDecode(Request.QueryString["uName"].ToString());
-                bgMsg.Text = "<a href='###'>" + fname + "</a>";
+                bgMsg.Text = "<a href='###'>" + HttpUtility.HtmlEncode(fname) + "</a>";
             }
         }
 

@@ -20,7 +20,7 @@ namespace study.Friend
                     int fId = int.Parse(studyBLL.command.util.getRequestValue("fId"));
                     int tid = int.Parse(studyBLL.command.util.getRequestValue("tid"));
                     string uName = Request.QueryString["uname"].ToString();
-                    bgMsg.Text = uName;
+                    bgMsg.Text = HttpUtility.HtmlEncode(uName);
                     getType(this.UId,tid);
                 }
             }
@@ -30,7 +30,7 @@ namespace study.Friend
         {
             int fId = int.Parse(studyBLL.command.util.getRequestValue("fId"));
             int tId = int.Parse(bgType.SelectedValue.ToString());
-            int rows = z_friend.updateByFid(fId,tId);
+            int rows = z_friend.updateByFid(fId,tId,UId);
             if (rows > 0)
             {
                 ClientScript.RegisterStartupScript(this.GetType(), "", "<script>showPass();</script>");

@@ -43,13 +43,13 @@ namespace study.Friend
         #region 删除分组
         private void setDelete(int id)
         {
-            z_friend.deleteFriendType(id);
+            z_friend.deleteFriendType(id, UId);
             z_cache.RemoveObject("ft" + UId.ToString());
         }
 
         private void setUpdate(string strName,int id)
         {
-            z_friend.updateFriendType(id, strName);
+            z_friend.updateFriendType(id, strName, UId);
             z_cache.RemoveObject("ft" + UId.ToString());
         }
         #endregion
@@ -66,7 +66,7 @@ namespace study.Friend
                 foreach (DataRow dr in dt.Rows)
                 {
                     sb.Append("<tr id=" + i + ">"+
-                        "<td align='center' style='width: 210px; height: 32px; border-bottom: #999999 1px dashed;' ><input id=" + j + " type='text'  value=" + dr["ftName"].ToString() + " maxlength='8' /></td>");
+                        "<td align='center' style='width: 210px; height: 32px; border-bottom: #999999 1px dashed;' ><input id=" + j + " type='text'  value='" + HttpUtility.HtmlEncode(dr["ftName"].ToString()) + "' maxlength='8' /></td>");
 
                     sb.Append("<td align='center' style='width: 210px; height: 32px; border-bottom: #999999 1px dashed;' >");
                     sb.Append("<a href='javascript:setUpdates(" + j + "," + dr["ftId"]+")'>修改</a> / ");

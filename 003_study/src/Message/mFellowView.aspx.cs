@@ -42,14 +42,14 @@ namespace study.Message
                     foreach (DataRow row in table.Rows)
                     {
                         strb.Append("<div class='dxx_mr' id='message470760280'><div class='dxx4'><div class='l50_s' style='width: 68px; height: 56px'>");
-                        strb.Append("<a href='../User/uMain.aspx?uId=" + row["uId"].ToString() + "' title='"+row["uName"].ToString()+"'>" +
+                        strb.Append("<a href='../User/uMain.aspx?uId=" + row["uId"].ToString() + "' title='"+HttpUtility.HtmlEncode(row["uName"].ToString())+"'>" +
                                     "<img src='" + pageWeb.userPath + row["uImgMin"].ToString() + "' width='50' height='50' /></a></div>");
-                        strb.Append("</div><div class='dxx_mr2'><a href='../User/uMain.aspx?uId=" + row["uId"].ToString() + "'  title='"+row["uName"].ToString()+"'>" + row["uName"].ToString() + "</a><br />" +
+                        strb.Append("</div><div class='dxx_mr2'><a href='../User/uMain.aspx?uId=" + row["uId"].ToString() + "'  title='"+HttpUtility.HtmlEncode(row["uName"].ToString())+"'>" + HttpUtility.HtmlEncode(row["uName"].ToString()) + "</a><br />" +
                                     "<span class='c9'>" + row["iDateTime"].ToString() + "</span><br />" +
                                     "<a href='###' onclick=setFellow('" + util.UrlEncode(row["uName"].ToString()) + "'," + row["uId"].ToString() + ",1," + row["iId"].ToString() + ")>同意</a>&nbsp;&nbsp;&nbsp;&nbsp;" +
                                     "<a href='###' onclick=setFellow('" + util.UrlEncode(row["uName"].ToString()) + "'," + row["uId"].ToString() + ",2," + row["iId"].ToString() + ")>拒绝</a>" +
                                     "<div class='dxx_mr3'>&nbsp;</div>");
-                        strb.Append("</div><div class='dxx_mr4' style='width: 500px; color: #000000;'>" + row["uContent"].ToString() + "</div><div class='c'></div></div>");
+                        strb.Append("</div><div class='dxx_mr4' style='width: 500px; color: #000000;'>" + HttpUtility.HtmlEncode(row["uContent"].ToString()) + "</div><div class='c'></div></div>");
 
                     }
                 }

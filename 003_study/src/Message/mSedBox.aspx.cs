@@ -47,7 +47,7 @@ namespace study.Message {
         /// </summary>
         /// <param name="mid"></param>
         private void deleMessage(int mid) {
-            int result = studyBLL.z_message.deleSendMess(mid);
+            int result = studyBLL.z_message.deleSendMess(mid, UId);
             if (result > 0) this.bgMsgs.Value = "消息删除成功";
         }
     }

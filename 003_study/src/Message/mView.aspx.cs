@@ -58,8 +58,8 @@ namespace study.Message
                 mId = int.Parse(util.getRequestValue("mId"));
             }
             getUserHead(UId);
-            strText = z_message.getMessByMid(mId, type,pageWeb.userPath);
-            strTextComments = z_message.getMessageBack(mId, pageWeb.userPath);
+            strText = z_message.getMessByMid(mId, type,pageWeb.userPath, UId);
+            strTextComments = z_message.getMessageBack(mId, pageWeb.userPath, UId);
         }
 
         /// <summary>

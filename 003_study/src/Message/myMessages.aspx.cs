@@ -52,7 +52,7 @@ namespace study.Message
         //删除对应的消息
         private void deleMessage(int rid) 
         {
-            int isok = z_message.deleMyMessage(rid);
+            int isok = z_message.deleMyMessage(rid, UId);
 
             if (isok > 0)
                 bgMsgs.Value = "消息删除成功";

@@ -16,9 +16,9 @@ namespace study.Message {
                     int type = int.Parse(util.getRequestValue("type"));
                     string uName = util.UrlDecode(util.getRequestValue("uName"));
                     if (type == 1) {
-                        this.msg.InnerHtml="您同意将 "+uName+" 加入成为您的好友。<br/>是否确定？";
+                        this.msg.InnerHtml="您同意将 "+HttpUtility.HtmlEncode(uName)+" 加入成为您的好友。<br/>是否确定？";
                     } else {
-                        this.msg.InnerHtml = "您拒绝将 " + uName + " 成为您的好友。<br/>是否确定？";
+                        this.msg.InnerHtml = "您拒绝将 " + HttpUtility.HtmlEncode(uName) + " 成为您的好友。<br/>是否确定？";
                     }
                 }
             }
@@ -30,6 +30,7 @@ namespace study.Message {
             int uId = int.Parse(util.getRequestValue("uId"));
             string uName = util.getRequestValue("uName");
             int iid = int.Parse(util.getRequestValue("iid"));
+            if (studyBLL.z_friend.getFriendInviteInfo(UId).Tables[0].Select("iId=" + iid + " and uId=" + uId).Length == 0) return;
 
             string dt = DateTime.Now.ToString();
             string mId = Guid.NewGuid().ToString();
