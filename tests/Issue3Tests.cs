@@ -55,11 +55,12 @@ namespace Tests
         [Fact]
         public void OperatorIsRegisteredWithFoldersLogsInAndChangesPassword()
         {
+            DbHelper.Execute("delete from z_sysadmin"); // a fresh site, whose first operator registers without signing in
             Browser b = new Browser(site);
             Assert.Equal("0", b.Get("/SysAdmin/aRegisAdmin.aspx?type=regisAdmin&adminName=i3_op").Body);
             string page = b.Get("/SysAdmin/aRegisAdmin.aspx").Body;
             Response folders = b.Post("/SysAdmin/aRegisAdmin.aspx", page, form(page, "adminName", "i3_op", "pwd", "first", "pwdOk", "first",
-                "stype", "1", "realName", "运营商乙", "phone", "123", "email", "op@i3.cn", "address", "路1", "enter", "下一步"));
+                "stype", "1", "realName", "运营商乙", "phone", "123", "email", "op+1@i3.cn", "address", "路1", "enter", "下一步"));
             string rar = value(folders.Body, "fileRarPath"), html = value(folders.Body, "serverPath");
             Assert.Equal(webConfigValue("coursewareRar"), rar);
             Assert.Equal(webConfigValue("coursewareHtml"), html);
@@ -72,6 +73,9 @@ namespace Tests
                 Assert.Equal("/SysAdmin/aFolderSet.aspx", saved.Location);
                 Assert.Equal(rar + "i3/", webConfigValue("coursewareRar"));
                 Assert.Equal(html + "i3/", webConfigValue("coursewareHtml"));
+                Response visitor = new Browser(site).Post(action.Replace("i3_op", "i3_op2"), folders.Body, form(folders.Body, "enter", "完成"));
+                Assert.Equal("/SysAdmin/Login.aspx", visitor.Location);
+                Assert.Equal(0, z_sysadmin.IsRegisterAdmin("i3_op2"));
             }
             finally
             {
@@ -79,9 +83,14 @@ namespace Tests
                 if (!File.ReadAllBytes(config).SequenceEqual(original)) File.WriteAllBytes(config, original);
             }
             Assert.Equal("1", b.Get("/SysAdmin/aRegisAdmin.aspx?type=regisAdmin&adminName=i3_op").Body);
+            Assert.Equal("op+1@i3.cn", DbHelper.Scalar("select sEmail from z_sysadmin where sName='i3_op'"));
 
             Assert.Equal("ok", b.Get("/SysAdmin/Login.aspx?login=1&n=i3_op&p=first&b=2").Body);
             Assert.Contains("运营商乙", b.Get("/Admin/top.aspx").Body);
+            string create = "/SysAdmin/isCreateDir.aspx?type=create&rarPath=../UserFile/i3rar/&docPath=../UserFile/i3html/";
+            Assert.Equal("/SysAdmin/Login.aspx", new Browser(site).Get(create).Location);
+            b.Get(create);
+            Assert.True(Directory.Exists(Path.Combine(SiteFixture.SiteDir, "UserFile", "i3html")));
             Assert.NotEqual("1", b.Get("/SysAdmin/aModifyPwd.aspx?type=modify&oldPwd=wrong").Body);
             Assert.Equal("1", b.Get("/SysAdmin/aModifyPwd.aspx?type=modify&oldPwd=first").Body);
             page = b.Get("/SysAdmin/aModifyPwd.aspx").Body;
@@ -97,6 +106,8 @@ namespace Tests
             string page = b.Get("/SysAdmin/aRegis_company.aspx").Body;
             Response empty = b.Post("/SysAdmin/aRegis_company.aspx", page, form(page, "cName", "", "cPhone", "", "cRigeTeach", "1", "cRigeStudent", "1", "cSubmit", "注册"));
             Assert.DoesNotContain("注册成功", empty.Body);
+            Assert.Equal(HttpStatusCode.OK, b.Post("/SysAdmin/aRegis_company.aspx", page, form(page, "cName", "i3 A&B", "cRigeTeach", "", "cSubmit", "注册")).StatusCode);
+            Assert.Contains("<dd style='width:17.9%;'>i3 A&amp;B</dd>", b.Get("/SysAdmin/aCompany_management.aspx").Body);
 
             Response added = b.Post("/SysAdmin/aRegis_company.aspx", page, form(page, "cName", "i3公司", "cPhone", "555", "cLinkMan", "张三",
                 "cEmail", "c@i3.cn", "cAddress", "路2", "cRigeTeach", "7", "cRigeStudent", "70", "cSubmit", "注册"));
@@ -153,6 +164,9 @@ namespace Tests
                 "uRealName", "管理乙", "uSex", "RadioButton1", "uSubmit", "修改"));
             Assert.Equal("修改成功", value(changed.Body, "bgMsgs"));
             Assert.Contains("i3_admin</dd><dd style='width:10%;'>pw2</dd><dd style='width:17%;'>管理乙</dd><dd style='width:8%;'>男</dd>", b.Get("/SysAdmin/aManagers.aspx?cId=" + cId).Body);
+            Assert.Equal("修改成功", value(b.Post("/SysAdmin/aRegis_companyAdmin.aspx?uId=" + uId + "&cId=" + cId, edit, form(edit, "uPwd", "", "uPwdOk", "",
+                "uRealName", "管理&丙", "uSex", "RadioButton1", "uSubmit", "修改")).Body, "bgMsgs"));
+            Assert.Contains("i3_admin</dd><dd style='width:10%;'>pw2</dd><dd style='width:17%;'>管理&amp;丙</dd>", b.Get("/SysAdmin/aManagers.aspx?cId=" + cId).Body);
 
             Assert.Equal("删除成功", value(b.Get("/SysAdmin/aManagers.aspx?uId=" + uId + "&cId=" + cId).Body, "bgMsgs"));
             Assert.DoesNotContain("i3_admin", b.Get("/SysAdmin/aManagers.aspx?cId=" + cId).Body);
@@ -171,6 +185,7 @@ namespace Tests
             Assert.Equal("True|0|" + cId, b.Post(company, "", form("", "checkVal", "1|101,1|102,2|201,6|601")).Body);
             Assert.Equal("True|1|" + cId, b.Post(company, "", form("", "checkVal", "1|101,2|201,6|601,6|602")).Body);
             Assert.Equal("1|101,2|201,6|601,6|602,", b.Get(company + "&updateType=select").Body);
+            Assert.Equal("", b.Get("/SysAdmin/aMenusSet.aspx?updateType=select").Body);
 
             Assert.Contains("aRoleSet.aspx?rid=3", b.Get("/SysAdmin/aRol_management.aspx").Body);
             string role = "/SysAdmin/aRoleSet.aspx?rid=3";
@@ -180,6 +195,7 @@ namespace Tests
             {
                 Assert.Equal("True", b.Post(role, "", form("", "checkVal", "1|101,1|102,2|201,3|301")).Body);
                 Assert.Equal("1|101,1|102,2|201,3|301,", b.Get(role + "&updateType=select").Body);
+                Assert.Equal("", b.Get("/SysAdmin/aRoleSet.aspx?updateType=select").Body);
                 string menu = site.SignIn(uId).Get("/Client/menuLeft.aspx").Body;
                 var urls = Regex.Matches(menu, "href='([^']*)'").Cast<Match>().Select(m => m.Groups[1].Value);
                 Assert.Equal(new[] { "../Initial/myHome.aspx", "../Course/cList.aspx" }, urls);

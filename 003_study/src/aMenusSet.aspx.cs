@@ -19,7 +19,7 @@ namespace study
         protected HtmlForm form2;
 
         public StringBuilder builder;
-        static int cid = 0;
+        int cid = 0;
 
         protected void Page_Load(object sender, EventArgs e)
         {

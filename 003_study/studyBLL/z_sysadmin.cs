@@ -14,6 +14,12 @@ namespace studyBLL
             return DbHelper.ScalarInt("select count(*) from z_sysadmin where sName=@0", name);
         }
 
+        /// <summary>the number of operators (0 on a fresh site, which registers its first one without signing in).</summary>
+        public static int Count()
+        {
+            return DbHelper.ScalarInt("select count(*) from z_sysadmin");
+        }
+
         /// <summary>添加运营商: <paramref name="pwd"/> comes encrypted.</summary>
         public static bool Inster(string name, string pwd, string realName, int type, string phone, string email, string address)
         {

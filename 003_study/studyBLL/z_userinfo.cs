@@ -56,10 +56,10 @@ namespace studyBLL
             return getUserInfoByUid(uId).Tables[0];
         }
 
-        /// <summary>修改用户: <paramref name="pwd"/> comes encrypted.</summary>
+        /// <summary>修改用户: <paramref name="pwd"/> comes encrypted; null keeps the password.</summary>
         public static int updateUserInfo(string name, string pwd, string realName, string sex, string age, string phone, int uId)
         {
-            return DbHelper.Execute("update or ignore z_userinfo set uName=@0, uPwd=@1, uRealName=@2, uSex=@3, uAge=@4, uPhone=@5 where uId=@6",
+            return DbHelper.Execute("update or ignore z_userinfo set uName=@0, uPwd=coalesce(@1, uPwd), uRealName=@2, uSex=@3, uAge=@4, uPhone=@5 where uId=@6",
                 name, pwd, realName, sex, age, phone, uId);
         }
 

@@ -15,7 +15,7 @@ namespace study.SysAdmin
 
         public StringBuilder builder;
         private string title = "学生权限设定";
-        static int rid;
+        int rid;
         protected void Page_Load(object sender, EventArgs e)
         {
             builder = ShowMenus();

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Web;
 using System.Web.UI.HtmlControls;
 using studyBLL;
 using studyBLL.command;
@@ -44,9 +45,9 @@ namespace study.SysAdmin
             for (int i = 0; i < dtAll.Rows.Count; i++)
             {
                 builder.Append("<dd style='width:7.2%;'>" + (i + 1) + "</dd>");
-                builder.Append("<dd style='width:17.9%;'>" + dtAll.Rows[i]["cName"] + "</dd>");
-                builder.Append("<dd style='width:12%;'>" + dtAll.Rows[i]["cLinkMan"] + "</dd>");
-                builder.Append("<dd style='width:15%;'>" + dtAll.Rows[i]["cEmail"] + "</dd>");
+                builder.Append("<dd style='width:17.9%;'>" + HttpUtility.HtmlEncode(dtAll.Rows[i]["cName"].ToString()) + "</dd>");
+                builder.Append("<dd style='width:12%;'>" + HttpUtility.HtmlEncode(dtAll.Rows[i]["cLinkMan"].ToString()) + "</dd>");
+                builder.Append("<dd style='width:15%;'>" + HttpUtility.HtmlEncode(dtAll.Rows[i]["cEmail"].ToString()) + "</dd>");
                 builder.Append("<dd style='width:15%;'>" + DateTime.Parse(dtAll.Rows[i]["cDate"].ToString()).ToString("yyyy-MM-dd") + "</dd>");
                 builder.Append("<dd style='width:10%;'><a href='aManagers.aspx?cId=" + dtAll.Rows[i]["cId"].ToString() + "'>进入</a></dd>");
                 builder.Append("<dd style='width:10%;'><a href='aMenusSet.aspx?cId=" + dtAll.Rows[i]["cId"].ToString() + "&type=select'>进入</a></dd>");

@@ -27,6 +27,8 @@ namespace study.SysAdmin
         private string address;
         protected void Page_Load(object sender, System.EventArgs e)
         {
+            //运营商才能设定（新站点注册第一个运营商时除外）
+            if (sysWeb.getUserInfo("sName", "") == "" && studyBLL.z_sysadmin.Count() > 0) Response.Redirect("/SysAdmin/Login.aspx");
             sname = Request.QueryString["adminName"];
             pwd = Request.QueryString["pwd"];
             realName = Request.QueryString["realName"];

@@ -3,6 +3,7 @@ using System.Web.UI.HtmlControls;
 using System.Data;
 using studyBLL.command;
 using System.Text;
+using System.Web;
 using studyBLL;
 
 namespace study.SysAdmin
@@ -76,9 +77,9 @@ namespace study.SysAdmin
                     string pwd = util.MD5Decrypt(rows["uPwd"].ToString(), pageWeb.SystemKeys);
 
                     sb.Append("<dd style='width:7.2%;'>"+i+"</dd>");
-                    sb.Append("<dd style='width:23%;'>" + rows["uName"].ToString() + "</dd>");
-                    sb.Append("<dd style='width:10%;'>" + pwd + "</dd>");
-                    sb.Append("<dd style='width:17%;'>" + rows["uRealName"].ToString() + "</dd>");
+                    sb.Append("<dd style='width:23%;'>" + HttpUtility.HtmlEncode(rows["uName"].ToString()) + "</dd>");
+                    sb.Append("<dd style='width:10%;'>" + HttpUtility.HtmlEncode(pwd) + "</dd>");
+                    sb.Append("<dd style='width:17%;'>" + HttpUtility.HtmlEncode(rows["uRealName"].ToString()) + "</dd>");
                     sb.Append("<dd style='width:8%;'>" + rows["uSex"].ToString() + "</dd>");
                     sb.Append("<dd style='width:12%;'>" + util.GetStandardDate(rows["uDateTime"].ToString()) + "</dd>");
 

@@ -36,7 +36,7 @@ namespace study.SysAdmin
             string mail = email.Value.ToString();
             string Address = address.Value.ToString();
             password = util.MD5Encrypt(password, sysWeb.SystemKeys);
-            Server.Transfer("aFolderSet.aspx?adminName=" + name + "&pwd=" + password + "&realName=" + rname + "&stype=" + type + "&phone=" + tel + "&email=" + mail + "&address=" + Address, true);
+            Server.Transfer("aFolderSet.aspx?adminName=" + HttpUtility.UrlEncode(name) + "&pwd=" + HttpUtility.UrlEncode(password) + "&realName=" + HttpUtility.UrlEncode(rname) + "&stype=" + type + "&phone=" + HttpUtility.UrlEncode(tel) + "&email=" + HttpUtility.UrlEncode(mail) + "&address=" + HttpUtility.UrlEncode(Address), true);
 
         }
 

@@ -127,6 +127,7 @@ namespace study.SysAdmin
                     int cid = int.Parse(Request.QueryString["cId"].ToString());//公司的ID
                     //将密码文本加密
                     pwdOk = util.MD5Encrypt(pwd, pageWeb.SystemKeys);
+                    if (string.IsNullOrEmpty(pwd)) pwdOk = null;//没有输入密码则保留原密码
                     int rs = z_userinfo.updateUserInfo(uName, pwdOk, rName, rSex, rAge, rPhone, uId);
                     if (rs > 0)
                     {

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using studyBLL.command;
 
 namespace study.SysAdmin
 {
@@ -7,12 +8,15 @@ namespace study.SysAdmin
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            //运营商才能设定（新站点注册第一个运营商时除外）
+            if (sysWeb.getUserInfo("sName", "") == "" && studyBLL.z_sysadmin.Count() > 0) Response.Redirect("/SysAdmin/Login.aspx");
             if (!string.IsNullOrEmpty(Request.QueryString["type"]))
             {
                 if (Request.QueryString["type"].ToString() == "createDir")
                 {
                     string rarDir = Request.QueryString["fileRarPath"].ToString();
                     string docDir = Request.QueryString["fileDocPath"].ToString();
+                    if (pageWeb.coursewarePathType.Equals("2")) { rarDir = Server.MapPath(rarDir); docDir = Server.MapPath(docDir); }
                     if (rarDir.EndsWith("\\") == false)
                     {
                         rarDir = rarDir + "\\";
@@ -52,6 +56,7 @@ namespace study.SysAdmin
                 {
                     string rarPath = Request.QueryString["rarPath"].ToString();
                     string docPath = Request.QueryString["docPath"].ToString();
+                    if (pageWeb.coursewarePathType.Equals("2")) { rarPath = Server.MapPath(rarPath); docPath = Server.MapPath(docPath); }
 
                     if (!Directory.Exists(rarPath))
                     {

@@ -69,8 +69,8 @@ namespace studyWeb.SysAdmin
             string cLinkMan = this.cLinkMan.Value.ToString().Trim();//联系人
             string cEmail   = this.cEmail.Value.ToString().Trim();//邮箱
             string cAddress = this.cAddress.Value.ToString().Trim();//地址
-            int cTeach      = int.Parse(this.cRigeTeach.Value.ToString().Trim());//老师的容量
-            int cStudent    = int.Parse(this.cRigeStudent.Value.ToString().Trim());//学生注册容量
+            int cTeach      = util.toInt(this.cRigeTeach.Value.ToString().Trim());//老师的容量
+            int cStudent    = util.toInt(this.cRigeStudent.Value.ToString().Trim());//学生注册容量
             //注册时间
             string cTime = DateTime.Now.ToString();
             //判断信息是否合格
