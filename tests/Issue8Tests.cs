@@ -57,6 +57,8 @@ namespace Tests
             string key = joinKey(student);
             Assert.Contains("lockAnswer(1)", teacher.Get("/Answer/joinAnswer.aspx?a=" + key).Body);
             Assert.DoesNotContain("lockAnswer(1)", student.Get("/Answer/joinAnswer.aspx?a=" + key).Body);
+            student.Get("/Answer/joinAnswer.aspx?isLock=1&lockAid=" + key);
+            Assert.Equal(key, joinKey(student));
             Assert.Equal(sId + ",a8_student的名字;" + tId + ",a8_teacher的名字;#", refresh(teacher, key));
 
             Assert.Equal("ok", say(teacher, key, 0, "0|所有人", "大家好"));
@@ -95,6 +97,13 @@ namespace Tests
             Assert.DoesNotContain("化学答疑", outsider.Get("/Answer/Default.aspx").Body);
             Assert.DoesNotContain("删除成功", outsider.Get("/Answer/manAnswer.aspx?aId=" + aId).Body);
             Assert.Contains("化学答疑", teacher.Get("/Answer/manAnswer.aspx").Body);
+            z_answers.addAnswers("化学&物理", tId, "甲&乙", c, "", "");
+            foreach (string list in new[] { "/Answer/Default.aspx", "/Answer/manAnswer.aspx" })
+            {
+                string rooms = teacher.Get(list).Body;
+                Assert.Contains(">化学&amp;物理</td>", rooms);
+                Assert.Contains(">甲&amp;乙</a>", rooms);
+            }
         }
 
         [Fact]
@@ -124,6 +133,9 @@ namespace Tests
         {
             int c = company("records8");
             int sId = site.AddUser("r8_student", (int)Role.Student, c), tId = site.AddUser("r8_teacher", (int)Role.Teacher, c);
+            int amp = site.AddUser("r8_a&b", (int)Role.Student, c);
+            z_studyRecord.add_Record(801, "会计基础", 1, amp, "r8_a&b的名字", 1, c);
+            z_studyRecord.add_Record(805, "A&B考试", 3, amp, "r8_a&b的名字", 1, c);
             int aId = site.AddUser("r8_admin", (int)Role.TeacherAssistant, c);
             z_studyRecord.add_Record(801, "会计基础", 1, sId, "r8_student的名字", 1, c);
             z_studyRecord.add_Record(801, "会计基础", 1, sId, "r8_student的名字", 1, c);
@@ -140,6 +152,9 @@ namespace Tests
             string all = admin.Get("/studyRecord/studyRecord.aspx").Body;
             Assert.Contains("r8_student的名字", all);
             Assert.Contains("r8_teacher的名字", all);
+            Assert.Contains(">r8_a&amp;b的名字</a>", all);
+            Assert.Contains(">r8_a&amp;b的名字</a>", admin.Get("/studyRecord/examRecord.aspx").Body);
+            Assert.Contains(">A&amp;B考试</td>", admin.Get("/studyRecord/viewRecord_Exam.aspx?t=1&u=" + amp).Body);
             string found = admin.Post("/studyRecord/studyRecord.aspx", all, F("bgText_Scan", "r8_teach", "__EVENTTARGET", "Button1")).Body;
             Assert.Contains("r8_teacher的名字", found);
             Assert.DoesNotContain("r8_student的名字", found);
@@ -155,6 +170,12 @@ namespace Tests
             Assert.Contains("booklistTd'>O&#39;Level</td>", admin.Post(path, detail, F("bgText_Scan", "O'Level", "__EVENTTARGET", "Button1")).Body);
             int stId = DbHelper.ScalarInt("select stId from z_studyRecord where uId=@0 and cId=802", sId);
             Assert.Contains("deleStudyRecode(" + stId + "," + sId + ")", detail);
+            Browser teacher = site.SignIn(tId);
+            Assert.DoesNotContain("税法概要", teacher.Get(path).Body);
+            Assert.DoesNotContain("期末考试", teacher.Get("/studyRecord/viewRecord_Exam.aspx?t=1&u=" + sId).Body);
+            student.Get("/studyRecord/viewRecord.aspx?srId=" + stId + "&useId=" + sId);
+            student.Get("/studyRecord/viewRecord_Exam.aspx?srId=" + examId + "&useId=" + sId);
+            Assert.Equal(2, DbHelper.ScalarInt("select count(*) from z_studyRecord where stId in (@0, @1)", stId, examId));
             Assert.Contains("value=\"删除成功\"", admin.Get("/studyRecord/viewRecord.aspx?srId=" + stId + "&useId=" + sId).Body);
             Assert.DoesNotContain("税法概要", admin.Get(path).Body);
 

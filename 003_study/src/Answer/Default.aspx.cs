@@ -44,10 +44,10 @@ namespace study.Answer
                     string aid = dr["aId"].ToString();
                     sb.Append("<tr class='booklistTr'>");
                     sb.Append("<td style='width: 8%;'  class='booklistTd'>" + i + "</td>\n");
-                    sb.Append("<td style='width: 34%;'  class='booklistTd'>" + dr["aName"].ToString() + "</td>\n");
+                    sb.Append("<td style='width: 34%;'  class='booklistTd'>" + HttpUtility.HtmlEncode(dr["aName"].ToString()) + "</td>\n");
                     sb.Append("<td style='width: 16%;'  class='booklistTd'>" + studyBLL.command.util.format(dr["aStartTime"].ToString(), "d")+ "</td>\n");
                     sb.Append("<td style='width: 16%;'  class='booklistTd'>" + studyBLL.command.util.format(dr["aEndTime"].ToString(), "d") + "</td>\n");
-                    sb.Append("<td style='width: 14%;'  class='booklistTd'><a href='/User/uMain.aspx?uId="+dr["uId"].ToString()+"'>" + dr["uReal"].ToString() + "</a></td>\n");
+                    sb.Append("<td style='width: 14%;'  class='booklistTd'><a href='/User/uMain.aspx?uId="+dr["uId"].ToString()+"'>" + HttpUtility.HtmlEncode(dr["uReal"].ToString()) + "</a></td>\n");
                     if(dr["aType"].ToString().Equals("0"))
                         sb.Append("<td style='width: 10%;'  class='booklistTd'><a href='###' onclick=joinAnswer_ById('" + studyBLL.command.util.MD5Encrypt(aid, SystemKeys) + "') >参加答疑</a></td>\n");
                     else

@@ -62,7 +62,7 @@ namespace study.Answer
                 Response.Clear();
                 Response.End();
             }
-            if (Request.QueryString["isLock"] != null)
+            if (Request.QueryString["isLock"] != null && UserRoleId != 1)
             {
                 //锁定聊天室
                 string aId = util.MD5Decrypt(Request["lockAid"].ToString(), SystemKeys);

@@ -62,10 +62,10 @@ namespace study.Answer
                     string aId = dr["aId"].ToString();
                     sb.Append("<tr class='booklistTr'>");
                     sb.Append("<td style='width: 8%;'  class='booklistTd'>" + i + "</td>\n");
-                    sb.Append("<td style='width: 34%;'  class='booklistTd'>" + dr["aName"].ToString() + "</td>\n");
+                    sb.Append("<td style='width: 34%;'  class='booklistTd'>" + HttpUtility.HtmlEncode(dr["aName"].ToString()) + "</td>\n");
                     sb.Append("<td style='width: 15%;'  class='booklistTd'>" + util.format(dr["aStartTime"].ToString(), "d") + "</td>\n");
                     sb.Append("<td style='width: 15%;'  class='booklistTd'>" + util.format(dr["aEndTime"].ToString(), "d") + "</td>\n");
-                    sb.Append("<td style='width: 12%;'  class='booklistTd'><a href='/User/uMain.aspx?uId=" + dr["uId"].ToString() + "'>" + dr["uReal"].ToString() + "</a></td>\n");
+                    sb.Append("<td style='width: 12%;'  class='booklistTd'><a href='/User/uMain.aspx?uId=" + dr["uId"].ToString() + "'>" + HttpUtility.HtmlEncode(dr["uReal"].ToString()) + "</a></td>\n");
                     sb.Append("<td style='width: 14%;' class='booklistTd'><a href='addAnswer.aspx?aid=" + aId + "' >修改</a> | <a href='###' onclick=deleAnswer(" + aId + ")>删除</a></td>\n");
                     i++;
 

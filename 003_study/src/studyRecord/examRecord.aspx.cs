@@ -4,6 +4,7 @@ using studyBLL;
 using studyBLL.command;
 using System.Data;
 using System.Text;
+using System.Web;
 
 namespace study.studyRecord
 {
@@ -61,7 +62,7 @@ namespace study.studyRecord
                     sb.Append("<tr class='booklistTr'>");
                     sb.Append("<td style='width: 8%;_width:8.0%;' class='booklistTd'>" + i + "</td>\n");
                     
-                    sb.Append("<td style='width: 20%;' class='booklistTd'><a href='/User/uMain.aspx?uId="+uId+"'>" + rows1["uReal"].ToString() + "</a></td>\n");
+                    sb.Append("<td style='width: 20%;' class='booklistTd'><a href='/User/uMain.aspx?uId="+uId+"'>" + HttpUtility.HtmlEncode(rows1["uReal"].ToString()) + "</a></td>\n");
 
                     sb.Append("<td style='width: 15%;' class='booklistTd'>" + rows1["uSex"].ToString() + "</td>\n");
                

@@ -49,7 +49,7 @@ namespace study.studyRecord
                     string u = dr["uId"].ToString();
                     str.Append("<tr class='booklistTr'>");
                     str.Append("<td style='width: 8%;_width:8.0%;' class='booklistTd'>"+ i +"</td>\n");
-                    str.Append("<td style='width: 20%;' class='booklistTd'><a href='/User/uMain.aspx?uId=" + u + "'>" + dr["uReal"].ToString() + "</a></td>\n");
+                    str.Append("<td style='width: 20%;' class='booklistTd'><a href='/User/uMain.aspx?uId=" + u + "'>" + HttpUtility.HtmlEncode(dr["uReal"].ToString()) + "</a></td>\n");
 
 
                     str.Append("<td style='width: 15%;' class='booklistTd'>" + dr["uSex"].ToString() + "</td>\n");

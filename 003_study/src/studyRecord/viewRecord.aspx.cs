@@ -33,9 +33,10 @@ namespace study.studyRecord
 			//查询指定用户的学习记录
 			if( Request.QueryString["t"] != null )  {
 				uId =util.toInt( Request.QueryString["u"].ToString() );
+				if( UserRoleId!=3 )  uId=UId;//非管理员只查看本人记录
 			}
 			//删除记录
-			if( Request.QueryString["srId"] != null ) {
+			if( Request.QueryString["srId"] != null && UserRoleId==3 ) {
 				int srid = util.toInt( Request.QueryString["srId"].ToString() );
 				int usId = util.toInt( Request.QueryString["useId"].ToString() );
 				deleRecord( srid,UserCompanyId,usId);
@@ -93,6 +94,7 @@ namespace study.studyRecord
 			//查询指定用户的学习记录
 			if( Request.QueryString["t"] != null )  {
 				uId =util.toInt( Request.QueryString["u"].ToString() );
+				if( UserRoleId!=3 )  uId=UId;//非管理员只查看本人记录
 			}
 			string where = " and cName like '%"+scan_name+"%' and uId="+uId+ " and stType!=3";
 			getRecord( pageIndex, pageSize, ref rows,UserCompanyId,where,uId );

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Text;
+using System.Web;
 using System.Web.UI.HtmlControls;
 using studyBLL;
 using studyBLL.command;
@@ -33,9 +34,10 @@ namespace study.studyRecord
                 if (Request.QueryString["t"] != null)
                 {
                     uId =util.toInt(Request.QueryString["u"].ToString());
+                    if (UserRoleId != 3) uId = UId;//非管理员只查看本人记录
                 }
                 //删除操作
-                if (Request.QueryString["srId"] != null)
+                if (Request.QueryString["srId"] != null && UserRoleId == 3)
                 {
                     int srId = util.toInt(Request.QueryString["srId"].ToString());
                     int useId = util.toInt(Request.QueryString["useId"].ToString());
@@ -66,10 +68,10 @@ namespace study.studyRecord
                 {
                     sb.Append("<tr class='booklistTr'>");
                     sb.Append("<td style='width: 8%;_width:8.0%;' class='booklistTd'>" + i + "</td>\n");
-                    sb.Append("<td style='width: 34%;' class='booklistTd'>" + item["cName"].ToString() + "</td>\n");
+                    sb.Append("<td style='width: 34%;' class='booklistTd'>" + HttpUtility.HtmlEncode(item["cName"].ToString()) + "</td>\n");
                     sb.Append("<td style='width: 12%;' class='booklistTd'>" + item["stCount"].ToString() + " 次</td>\n");
                     sb.Append("<td style='width: 19%;' class='booklistTd'>" + item["stTime"].ToString() + "</td>\n");
-                    sb.Append("<td style='width: 15%;' class='booklistTd'><a href='/User/uMain.aspx?uId=" + item["uId"].ToString() + "'>" + item["uReal"].ToString() + "</a></td>\n");
+                    sb.Append("<td style='width: 15%;' class='booklistTd'><a href='/User/uMain.aspx?uId=" + item["uId"].ToString() + "'>" + HttpUtility.HtmlEncode(item["uReal"].ToString()) + "</a></td>\n");
                     string str = "<a href='###' onclick='deleStudyRecode_Exam(" + item["stId"].ToString() + "," + item["uId"].ToString() + ")'>删除</a>";
                     if (UserRoleId != 3) str = "<a href='###' onclick='deleStudyRecode_no()'>删除</a>";
                     sb.Append("<td style='width: 12%;' class='booklistTd'>" + str + "</td>\n");
@@ -96,6 +98,7 @@ namespace study.studyRecord
             if (Request.QueryString["t"] != null)
             {
                 uId = util.toInt(Request.QueryString["u"].ToString());
+                if (UserRoleId != 3) uId = UId;//非管理员只查看本人记录
             }
             string where = " and cName like '%" + findItem + "%' and uId=" + uId + " and stType=3";
             getRecord(pageIndex, pageSize, out rows, UserCompanyId, where, uId);
