@@ -57,8 +57,7 @@ namespace Tests
             string key = joinKey(student);
             Assert.Contains("lockAnswer(1)", teacher.Get("/Answer/joinAnswer.aspx?a=" + key).Body);
             Assert.DoesNotContain("lockAnswer(1)", student.Get("/Answer/joinAnswer.aspx?a=" + key).Body);
-            student.Get("/Answer/joinAnswer.aspx?isLock=1&lockAid=" + key);
-            Assert.Equal(key, joinKey(student));
+            Assert.Equal("no", student.Get("/Answer/joinAnswer.aspx?isLock=1&lockAid=" + key).Body);
             Assert.Equal(sId + ",a8_student的名字;" + tId + ",a8_teacher的名字;#", refresh(teacher, key));
 
             Assert.Equal("ok", say(teacher, key, 0, "0|所有人", "大家好"));

@@ -62,13 +62,13 @@ namespace study.Answer
                 Response.Clear();
                 Response.End();
             }
-            if (Request.QueryString["isLock"] != null && UserRoleId != 1)
+            if (Request.QueryString["isLock"] != null)
             {
                 //锁定聊天室
                 string aId = util.MD5Decrypt(Request["lockAid"].ToString(), SystemKeys);
                 int AId = util.toInt(aId);
                 int lockType = util.toInt(Request.QueryString["isLock"].ToString());//0 解锁 非0 锁定
-                string strr = isLock(AId, lockType, UserCompanyId);
+                string strr = UserRoleId == 1 ? "no" : isLock(AId, lockType, UserCompanyId);//学生不能锁定
                 Response.Write(strr);
                 Response.Flush();
                 Response.Clear();
