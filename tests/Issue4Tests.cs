@@ -46,12 +46,13 @@ namespace Tests
             int sId = DbHelper.ScalarInt("select sId from z_section where cId=@0", companyId);
             string edit = b.Get("/Department/addSection.aspx?sId=" + sId).Body;
             Assert.Contains("value=\"市场部\"", edit);
-            Assert.Contains("value=\"修改成功\"", b.Post("/Department/addSection.aspx?sId=" + sId, edit, F("bgCName", "营销部", "bgSubmit", "修改")).Body);
+            Assert.Contains("value=\"修改成功\"", b.Post("/Department/addSection.aspx?sId=" + sId, edit, F("bgCName", "营销&策划部", "bgSubmit", "修改")).Body);
 
             string list = b.Get("/Department/manSection.aspx").Body;
-            Assert.Contains("营销部", list);
+            Assert.Contains(">营销&amp;策划部<", list);
+            Assert.DoesNotContain("策划部", site.SignIn(site.AddUser("dept_s", 1, companyId)).Post("/Department/manSection.aspx", list, F("bgScan", "营销", "Button1", "查询")).Body);
             Assert.Contains("deleSection_ById(" + sId + ")", list);
-            Assert.Contains("营销部", b.Post("/Department/manSection.aspx", list, F("bgScan", "营销", "Button1", "查询")).Body);
+            Assert.Contains("营销&amp;策划部", b.Post("/Department/manSection.aspx", list, F("bgScan", "营销", "Button1", "查询")).Body);
             Assert.Contains("没有找到可用的数据", b.Post("/Department/manSection.aspx", list, F("bgScan", "财务", "Button1", "查询")).Body);
 
             string deleted = b.Get("/Department/manSection.aspx?sId=" + sId).Body;
@@ -73,6 +74,7 @@ namespace Tests
             Assert.Equal(0, userId("teach_t2"));
 
             int tId = userId("teach_t1");
+            site.AddUser("teach_A&B", 4, companyId);
             Assert.Equal("teach_t1", DbHelper.Scalar("select fName from z_ftp where uId=@0", tId));
             Assert.True(Directory.Exists(Path.Combine(SiteFixture.SiteDir, "UserFile", "CourseRar", tId.ToString())));
             Assert.Equal(0, DbHelper.ScalarInt("select count(*) from z_ftp where uId=@0", userId("teach_l1")));
@@ -80,6 +82,9 @@ namespace Tests
             string list = b.Get("/User/uUserManagement.aspx").Body;
             Assert.Contains("钱老师", list);
             Assert.Contains("周领导", list);
+            Assert.Contains(">teach_A&amp;B的名字<", list);
+            Browser s = site.SignIn(site.AddUser("teach_s", 1, companyId));
+            Assert.DoesNotContain("钱老师", s.Post("/User/uUserManagement.aspx", list, F("findMode", "0", "findMeg", "", "but_submit", "查询")).Body);
             string found = b.Post("/User/uUserManagement.aspx", list, F("findMode", "2", "findMeg", "钱", "but_submit", "查询")).Body;
             Assert.Contains("钱老师", found);
             Assert.DoesNotContain("周领导", found);
@@ -90,9 +95,17 @@ namespace Tests
             changed.Remove("uName");
             changed["uSubmit"] = " 修改";
             Assert.Contains("value=\"更新成功!\"", b.Post("/User/uRegister_Teacher.aspx?uid=" + tId, edit, changed).Body);
+            changed["uRealName"] = "孙某";
+            s.Post("/User/uRegister_Teacher.aspx?uid=" + tId, edit, changed);
+            Browser other = admin("teach2", 1, 0, out _, out _);
+            Assert.DoesNotContain("value=\"teach_t1\"", other.Get("/User/uRegister_Teacher.aspx?uid=" + tId).Body);
             Assert.Equal("钱主任", DbHelper.Scalar("select uRealName from z_userinfo where uName='teach_t1'"));
 
-            Assert.Contains("value=\"删除成功\"", b.Get("/User/uUserManagement.aspx?type=del&uId=" + tId).Body);
+            Assert.DoesNotContain("删除成功", other.Get("/User/uUserManagement.aspx?type=del&uId=" + tId).Body);
+            Assert.Equal("teach_t1", DbHelper.Scalar("select fName from z_ftp where uId=@0", tId));
+            string deleted = b.Get("/User/uUserManagement.aspx?type=del&uId=" + tId).Body;
+            Assert.Contains("value=\"删除成功\"", deleted);
+            Assert.DoesNotContain("钱主任", deleted);
             Assert.Equal(0, userId("teach_t1"));
             Assert.Equal(0, DbHelper.ScalarInt("select count(*) from z_ftp where uId=@0", tId));
         }
@@ -120,25 +133,37 @@ namespace Tests
             Assert.Contains("郑同学", bySection);
             Assert.DoesNotContain("吴同学", bySection);
 
-            int s1 = userId("stud_s1");
+            int s1 = userId("stud_s1"), s2 = userId("stud_s2");
+            Browser other = admin("stud2", 0, 4, out _, out int sec2);
+            string foreign = other.Get("/SysAdmin/aStudentRegister.aspx?uid=" + s2).Body;
+            Assert.DoesNotContain("stud_s2", foreign);
+            other.Post("/SysAdmin/aStudentRegister.aspx?uid=" + s2, foreign, form("", "改名", sec2));
+            Assert.DoesNotContain("删除成功", other.Get("/TeachingManagement/uUserManagement_student.aspx?type=del&uId=" + s2).Body);
             string edit = b.Get("/SysAdmin/aStudentRegister.aspx?uid=" + s1).Body;
             Dictionary<string, string> changed = form("", "吴同学改", otherSection);
             changed.Remove("uName");
             Assert.Contains("value=\"更改成功！\"", b.Post("/SysAdmin/aStudentRegister.aspx?uid=" + s1, edit, changed).Body);
             Assert.Equal("二班", DbHelper.Scalar("select sName from z_userinfo where uName='stud_s1'"));
-            Assert.Contains("value=\"删除成功\"", b.Get("/TeachingManagement/uUserManagement_student.aspx?type=del&uId=" + s1).Body);
+            string deleted = b.Get("/TeachingManagement/uUserManagement_student.aspx?type=del&uId=" + s1).Body;
+            Assert.Contains("value=\"删除成功\"", deleted);
+            Assert.DoesNotContain("吴同学改", deleted);
             Assert.Equal(0, userId("stud_s1"));
 
             string import = b.Get("/User/uRegister_student.aspx").Body;
             var txt = new Dictionary<string, Tuple<string, byte[]>> { { "stuFile", Tuple.Create("list.txt", Encoding.UTF8.GetBytes("a,b,c,d,e,f")) } };
             Assert.Contains("数据格式不正确!", b.Post("/User/uRegister_student.aspx", import, F(), txt).Body);
-            byte[] csv = Encoding.UTF8.GetBytes("stud_i1,p1,冯同学,男,1999-01-01,111\nstud_s2,p2,重名,女,1999-02-02,222\nstud_i3,p3,陈同学,女,1999-03-03,333\n");
+            byte[] csv = Encoding.UTF8.GetBytes("stud_i1,p1,冯同学,男,1999-01-01,111\nstud_s2,p2,重名,女,1999-02-02,222\nstud_i3,p3,陈&同学,女,1999-03-03,333\n");
             string preview = b.Post("/User/uRegister_student.aspx", import, F(), new Dictionary<string, Tuple<string, byte[]>> { { "stuFile", Tuple.Create("list.csv", csv) } }).Body;
             Assert.Contains("<dd style='width: 110px;'>冯同学</dd>", preview);
+            Assert.Contains("<dd style='width: 110px;'>陈&amp;同学</dd>", preview);
             Assert.Contains("showDiv('inport')", preview);
+            string otherImport = other.Get("/User/uRegister_student.aspx").Body;
+            byte[] otherCsv = Encoding.UTF8.GetBytes("stud_o1,p1,欧同学,男,1999-01-01,111\n");
+            other.Post("/User/uRegister_student.aspx", otherImport, F(), new Dictionary<string, Tuple<string, byte[]>> { { "stuFile", Tuple.Create("o.csv", otherCsv) } });
             Assert.Equal("True|有重名的注册用户:stud_s2", b.Get("/User/uRegister_student.aspx?typeOptions=insert").Body);
             Assert.Equal("冯同学", DbHelper.Scalar("select uRealName from z_userinfo where uName='stud_i1' and cId=@0 and rId=1", companyId));
             Assert.Equal(1, z_Login.isLogin("stud_i3", "p3"));
+            Assert.Equal("True|", other.Get("/User/uRegister_student.aspx?typeOptions=insert").Body);
             Assert.Equal("郑同学", DbHelper.Scalar("select uRealName from z_userinfo where uName='stud_s2'"));
         }
 
@@ -162,7 +187,8 @@ namespace Tests
             int companyId, sectionId;
             Browser b = admin("link", 5, 5, out companyId, out sectionId);
             int t1 = site.AddUser("link_t1", 2, companyId), t2 = site.AddUser("link_t2", 2, companyId);
-            int s1 = site.AddUser("link_s1", 1, companyId), s2 = site.AddUser("link_s2", 1, companyId);
+            int s1 = site.AddUser("link_s1", 1, companyId), s2 = site.AddUser("link_s2", 1, companyId), s3 = site.AddUser("link_A&B", 1, companyId);
+            DbHelper.Execute("update z_userinfo set uMood='A&B' where uId=@0", s1);
 
             string choose = b.Get("/keep/showAllTeacher.aspx?uid=" + s1 + "&uRName=link_s1&utId=").Body;
             Assert.Contains("value=\"" + s1 + "|link_s1|" + t1 + "|link_t1的名字\"", choose);
@@ -170,10 +196,14 @@ namespace Tests
             Assert.Equal("True", b.Get("/keep/showAllTeacher.aspx?type=add&stuUid=" + s1 + "&stuName=link_s1&tUid=" + t1 + "&tName=t1").Body);
             Assert.Equal("True", b.Get("/keep/showAllTeacher.aspx?type=add&stuUid=" + s2 + "&stuName=link_s2&tUid=" + t1 + "&tName=t1").Body);
             Assert.Equal(1, DbHelper.ScalarInt("select count(*) from z_student_teacher where uId=@0", s1));
-            Assert.Contains("updateKeep(" + s1 + ",'link_s1的名字'," + t1 + ")", b.Get("/TeachingManagement/uUserManagement_student.aspx").Body);
+            string students = b.Get("/TeachingManagement/uUserManagement_student.aspx").Body;
+            Assert.Contains("updateKeep(" + s1 + ",'link_s1的名字'," + t1 + ")", students);
+            Assert.Contains("onclick=\"updateKeep(" + s3 + ",'link_A&amp;B的名字')\">", students);
 
             Assert.Contains("value=" + s2 + "|" + t1 + " />link_s2", b.Get("/keep/showAllStudent.aspx?tid=" + t1).Body);
-            Assert.Contains("link_s1的名字", site.SignIn(t1).Get("/Assist/Default.aspx").Body);
+            string mine = site.SignIn(t1).Get("/Assist/Default.aspx").Body;
+            Assert.Contains("link_s1的名字", mine);
+            Assert.Contains("title='A&amp;B'>A&amp;B</p>", mine);
             Assert.Contains("link_t1的名字", site.SignIn(s1).Get("/Assist/Default.aspx").Body);
             Assert.Contains("暂无我的学生", site.SignIn(t2).Get("/Assist/Default.aspx").Body);
 
@@ -214,7 +244,7 @@ namespace Tests
 
             string details = b.Get("/Install/Default.aspx?minId=1").Body;
             b.Post("/Install/Default.aspx?minId=1", details, F("bgEmail", "p@q.cn", "bgQQ", "10001", "bgPhone", "555", "bgXueli", "本科", "bgAddress", "杭州",
-                "bgLocation", "上海", "bgHobby", "读书", "bgIdol", "天道酬勤", "bgAssess", "认真", "bgMinuteSub", "保存"));
+                "bgLocation", "上海", "bgHobby", "读书&写字", "bgIdol", "天道酬勤", "bgAssess", "认真", "bgMinuteSub", "保存"));
             Assert.Contains("value=\"10001\"", b.Get("/Install/Default.aspx?minId=1").Body);
 
             Assert.Equal("0", b.Get("/Install/Default.aspx?type=update&bgOldPass=wrong").Body);
@@ -226,7 +256,7 @@ namespace Tests
             Assert.Equal(util.MD5Encrypt("654321", site.Keys), DbHelper.Scalar("select fPwd from z_ftp where uId=@0", uId));
 
             string mood = b.Get("/User/uMood.aspx").Body;
-            Assert.Contains("showPass()", b.Post("/User/uMood.aspx", mood, F("bgMode", "今天很开心", "bgSubmit", "发布")).Body);
+            Assert.Contains("showPass()", b.Post("/User/uMood.aspx", mood, F("bgMode", "今天很开心&快乐", "bgSubmit", "发布")).Body);
 
             string logo = b.Get("/Install/iLogo.aspx").Body;
             Response uploaded = b.Post("/Install/iLogo.aspx", logo, F("btnUpload", "上传"), new Dictionary<string, Tuple<string, byte[]>> { { "fuPhoto", Tuple.Create("me.bmp", bmp()) } });
@@ -242,7 +272,8 @@ namespace Tests
 
             string main = b.Get("/User/uMain.aspx").Body;
             Assert.Contains(">冯新名</h3>", main);
-            Assert.Contains("今天很开心", main);
+            Assert.Contains("今天很开心&amp;快乐", main);
+            Assert.Contains("读书&amp;写字", main);
             Assert.Contains("天道酬勤", main);
             Assert.Contains(uId + "/" + uId + "max.jpg", main);
             Assert.Contains("addFellow(" + uId, site.SignIn(site.AddUser("profile_v", 1, companyId)).Get("/User/uMain.aspx?uId=" + uId).Body);

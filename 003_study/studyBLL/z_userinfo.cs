@@ -41,6 +41,12 @@ namespace studyBLL
             return DbHelper.Execute("delete from z_userinfo where uId=@0", uId);
         }
 
+        /// <summary>删除用户 of the company</summary>
+        public static int DeleteRec(int uId, int companyId)
+        {
+            return DbHelper.Execute("delete from z_userinfo where uId=@0 and cId=@1", uId, companyId);
+        }
+
         /// <summary>
         /// 添加用户 of the role <paramref name="rId"/>: <paramref name="pwd"/> comes encrypted, <paramref name="date"/> is the
         /// registration time as text; false when the name is taken.
@@ -80,11 +86,17 @@ namespace studyBLL
             return DbHelper.Query("select * from z_userinfo where uId=@0", uId);
         }
 
-        /// <summary>修改用户 (the company administrator's edit of a teacher or student); <paramref name="uPwd"/> is already encrypted.</summary>
-        public static int updateUserInfo(string uName, string uPwd, string uRealName, string uSex, string uAge, string uPhone, int uId, int sId, string sName)
+        /// <summary>a user's row, every column, if he is of the company</summary>
+        public static DataSet getUserInfoByUid(int uId, int companyId)
         {
-            return DbHelper.Execute("update z_userinfo set uName=@0, uPwd=@1, uRealName=@2, uSex=@3, uAge=@4, uPhone=@5, sId=@7, sName=@8 where uId=@6",
-                uName, uPwd, uRealName, uSex, uAge, uPhone, uId, sId, sName);
+            return DbHelper.Query("select * from z_userinfo where uId=@0 and cId=@1", uId, companyId);
+        }
+
+        /// <summary>修改用户 (the company administrator's edit of a teacher or student of his company); <paramref name="uPwd"/> is already encrypted.</summary>
+        public static int updateUserInfo(string uName, string uPwd, string uRealName, string uSex, string uAge, string uPhone, int uId, int sId, string sName, int companyId)
+        {
+            return DbHelper.Execute("update z_userinfo set uName=@0, uPwd=@1, uRealName=@2, uSex=@3, uAge=@4, uPhone=@5, sId=@7, sName=@8 where uId=@6 and cId=@9",
+                uName, uPwd, uRealName, uSex, uAge, uPhone, uId, sId, sName, companyId);
         }
 
         /// <summary>修改基本资料: name, sex and birth date; the signed-in user's cookie follows.</summary>

@@ -60,7 +60,7 @@ namespace study.Assist
                     str.Append("<div class='l' style='width: 190px; height: 90px; margin: 0 10px 10px 0px;border-bottom: 1px dashed #DEDEDE; position: relative;'>");
                     str.Append("<div class='l'>");
                     //取出头像信息
-                    str.Append(" <div class='l50_s' style='width: 68px'><a href='../User/uMain.aspx?uId=" + dr["uId"].ToString() + "' title=" + dr["realName"].ToString() + "><img src='" + userPath + dr["uImgMin"].ToString() + "' width='50' height='50' /></a></div>");
+                    str.Append(" <div class='l50_s' style='width: 68px'><a href='../User/uMain.aspx?uId=" + dr["uId"].ToString() + "' title='" + HttpUtility.HtmlEncode(dr["realName"].ToString()) + "'><img src='" + userPath + dr["uImgMin"].ToString() + "' width='50' height='50' /></a></div>");
                     string t = dr["uMood"].ToString();
 
                     if (t.Length > 7)
@@ -70,8 +70,8 @@ namespace study.Assist
                     //填充名字和个性心情
                     str.Append("</div>");//关闭头像层
                     str.Append("<div class='l' style='width: 9em;'>");
-                    str.Append("<p><span class='hy_dl'></span><a href='../User/uMain.aspx?uId=" + dr["uId"].ToString() + "' >" + dr["realName"].ToString() + "</a></p>");
-                    str.Append("<p style='padding-top: 2px;' title=" + t + ">" + t + "</p>");
+                    str.Append("<p><span class='hy_dl'></span><a href='../User/uMain.aspx?uId=" + dr["uId"].ToString() + "' >" + HttpUtility.HtmlEncode(dr["realName"].ToString()) + "</a></p>");
+                    str.Append("<p style='padding-top: 2px;' title='" + HttpUtility.HtmlEncode(t) + "'>" + HttpUtility.HtmlEncode(t) + "</p>");
                     //填充联系信息
                     str.Append("<p><a href='../Message/mWriter.aspx?uId=" + dr["uId"].ToString() + "&uName=" + HttpUtility.UrlEncode(dr["realName"].ToString()) + "'  title='发送消息' >发送消息</a><span class='cd'></p><p style='padding-top: 3px;'></p>");
                     #endregion

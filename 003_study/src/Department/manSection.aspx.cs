@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using System.Web.UI.HtmlControls;
 using studyBLL;
 using studyBLL.command;
@@ -27,9 +28,9 @@ namespace study.Department
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            if (IsPostBack) return;
-
             if (UserRoleId != 3) Response.Redirect("../Initial/myHome.aspx");
+
+            if (IsPostBack) return;
 
             if (Request.QueryString["page"] != null)
             {
@@ -76,7 +77,7 @@ namespace study.Department
                     sb.Append("<tr class='booklistTr'>");
                     sb.Append("<td style='width: 8%;' class='booklistTd'>" + i + "</td>\n");
 
-                    sb.Append("<td style='width: 60%;' class='booklistTd'>" + rows1["sName"].ToString() + "</td>\n");
+                    sb.Append("<td style='width: 60%;' class='booklistTd'>" + HttpUtility.HtmlEncode(rows1["sName"].ToString()) + "</td>\n");
 
                     //操作
                     sb.Append("<td style='width: 32%;' class='booklistTd'><a href='addSection.aspx?sId=" + sId + "'>编辑</a> | <a href='###' onclick=deleSection_ById(" + sId + ") >删除</a></td>\n");

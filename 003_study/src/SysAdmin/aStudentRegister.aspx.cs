@@ -19,9 +19,9 @@ namespace study.SysAdmin
         private static int rid = 1;//默认1是学生角色
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (IsPostBack) return;
             if (UserRoleId != (int)Role.TeacherAssistant)
                 Response.Redirect("../Initial/myHome.aspx");
+            if (IsPostBack) return;
             getSection(UserCompanyId);
             
             //获取修改用户信息
@@ -47,7 +47,7 @@ namespace study.SysAdmin
             stu.InnerHtml = "学生修改";
             stuImage.Style.Value = "background: url(../images/background/stuModify.gif) no-repeat;";
 
-            DataTable dt = z_userinfo.getUserInfoByUid(uid).Tables[0];
+            DataTable dt = z_userinfo.getUserInfoByUid(uid, UserCompanyId).Tables[0];
             for (int j = 0; j < dt.Rows.Count; j++)
             {
                 uName.Value = dt.Rows[j]["uName"].ToString();
@@ -117,7 +117,7 @@ namespace study.SysAdmin
             if (strBtMsg.Equals("修改"))
             {
                 int uid = int.Parse(Request.QueryString["uid"].ToString().Trim());
-                int count2 = z_userinfo.updateUserInfo(uname, upwd, urealname, usex, uage, uphone, uid, sid, sname);
+                int count2 = z_userinfo.updateUserInfo(uname, upwd, urealname, usex, uage, uphone, uid, sid, sname, UserCompanyId);
                 if(count2>0)
                 {
                     bgMsgs.Value = "更改成功！";

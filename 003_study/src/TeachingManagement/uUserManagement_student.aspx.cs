@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Data;
+using System.Web;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Text.RegularExpressions;
@@ -24,9 +25,9 @@ namespace study.TeachingManagement
         static int rid = 1;
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (UserRoleId != 3) Response.Redirect("../Initial/myHome.aspx");
             if (!IsPostBack) 
             {
-                if (UserRoleId != 3) Response.Redirect("../Initial/myHome.aspx");
                 //绑定部门
                 getSection(UserCompanyId);
                 if (!string.IsNullOrEmpty(Request.QueryString["page"]))
@@ -48,8 +49,9 @@ namespace study.TeachingManagement
                         string uid = Request["uId"];
                         if (Regex.IsMatch(uid, @"\d+"))
                         { 
-                            int res = z_userinfo.DeleteRec(int.Parse(uid));
-                            bgMsgs.Value = "删除成功";
+                            int res = z_userinfo.DeleteRec(int.Parse(uid), UserCompanyId);
+                            if (res > 0) bgMsgs.Value = "删除成功";
+                            builder = ShowRegisterTeacher("");  //显示删除后的学生
                         }
                     }
                 }
@@ -81,11 +83,11 @@ namespace study.TeachingManagement
                 {
                     sb.Append("<tr class='booklistTr'>");
                     sb.Append("<td style='width:8%; _width:8%;' class='booklistTd'>" + (i + 1) + "</td>");
-                    sb.Append("<td style='width:15%;' class='booklistTd'>" + dt.Rows[i]["uName"] + "</td>");
-                    sb.Append("<td style='width:15%;' class='booklistTd'>" + dt.Rows[i]["uRealName"] + "</td>");
-                    sb.Append("<td style='width:8%;' class='booklistTd'>" + dt.Rows[i]["uSex"] + "</td>");
-                    sb.Append("<td style='width:14%;' class='booklistTd'>" + dt.Rows[i]["sName"] + "</td>");
-                    sb.Append("<td style='width:12%;' class='booklistTd'>" + dt.Rows[i]["tRealName"] + "</td>");
+                    sb.Append("<td style='width:15%;' class='booklistTd'>" + HttpUtility.HtmlEncode(dt.Rows[i]["uName"]) + "</td>");
+                    sb.Append("<td style='width:15%;' class='booklistTd'>" + HttpUtility.HtmlEncode(dt.Rows[i]["uRealName"]) + "</td>");
+                    sb.Append("<td style='width:8%;' class='booklistTd'>" + HttpUtility.HtmlEncode(dt.Rows[i]["uSex"]) + "</td>");
+                    sb.Append("<td style='width:14%;' class='booklistTd'>" + HttpUtility.HtmlEncode(dt.Rows[i]["sName"]) + "</td>");
+                    sb.Append("<td style='width:12%;' class='booklistTd'>" + HttpUtility.HtmlEncode(dt.Rows[i]["tRealName"]) + "</td>");
 
                     if (!string.IsNullOrEmpty(dt.Rows[i]["tId"].ToString()))
                     {
@@ -95,7 +97,7 @@ namespace study.TeachingManagement
                     {
                         uid = "";
                     }
-                    sb.Append("<td style='width:12%;' class='booklistTd'><a href='###' onclick=updateKeep(" + dt.Rows[i]["uId"] + ",'" + dt.Rows[i]["uRealName"] + "'" + uid + ")>分配</a></td>");
+                    sb.Append("<td style='width:12%;' class='booklistTd'><a href='###' onclick=\"updateKeep(" + dt.Rows[i]["uId"] + ",'" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(dt.Rows[i]["uRealName"].ToString())) + "'" + uid + ")\">分配</a></td>");
                     sb.Append("<td style='width:15.9%;' class='booklistTd'><a id=\"modify\" href='###' onclick=modifyRec(" + dt.Rows[i]["uId"] + ")>修改</a> | <a href='###' onclick=deleteRec(" + dt.Rows[i]["uId"] + ")>删除</a></td>");
 
                     sb.Append("</tr>");

@@ -65,56 +65,56 @@ namespace study.User
                     }
                     bgImgs.InnerHtml = "<img src='" + pageWeb.userPath + item["uImgMax"].ToString() + "' width='120' height='120' alt='ID:" + uId + "' />";
                     bgMyName.InnerText = item["uRealName"].ToString();
-                    bgmode.InnerHtml = "<br /><img src='../images/main/sy_dt_zj.gif'  align='absmiddle' title='状态'/>" + item["uMood"].ToString();
+                    bgmode.InnerHtml = "<br /><img src='../images/main/sy_dt_zj.gif'  align='absmiddle' title='状态'/>" + HttpUtility.HtmlEncode(item["uMood"].ToString());
                     bgSex.InnerText = item["uSex"].ToString();
                     DateTime dt=DateTime.Parse(item["uAge"].ToString());
                     bgAge.InnerText = dt.ToShortDateString();
                     bgAddress.InnerText = item["udLocation"].ToString();
                     bgloginTime.InnerText = item["uLoginTime"].ToString();
                     sbn.Append("<p class='qm122'><b style='font-size:14px;background-color:#ABBCD7;line-height:20px;'>账户信息</b></p><p class='l w80 tar c6'>用户姓名：</p><p class='gw14'></p>\n");
-                    sbn.Append("<p class='l'>" + item["uRealName"].ToString() + "</p><p class='c'></p>\n");
-                    sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>用户性别：</p><p class='gw14'></p><p class='l'>" + item["uSex"].ToString() + "</p><p class='c'></p></div>\n");
+                    sbn.Append("<p class='l'>" + HttpUtility.HtmlEncode(item["uRealName"].ToString()) + "</p><p class='c'></p>\n");
+                    sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>用户性别：</p><p class='gw14'></p><p class='l'>" + HttpUtility.HtmlEncode(item["uSex"].ToString()) + "</p><p class='c'></p></div>\n");
                     sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>出生日期：</p><p class='gw14'><p class='l'>" + dt.ToShortDateString() + "</p><p class='c'></p></div>\n");
                     sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>注册时间：</p><p class='gw14'><p class='l'>" + item["uDateTime"].ToString() + "</p><p class='c'></p></div>\n");
                     sbn.Append("<div style='line-height:20px;'><p class='l w80 tar c6'></p><p class='gw14'></p><p class='l'></p><p class='c'></p>");
                     sbn.Append("<div style='display: block;line-height:20px;'><p class='qm122'><b style='font-size:14px;background-color:#ABBCD7;'>基本信息</b></p>\n");
                     if (!string.IsNullOrEmpty(item["udLocation"].ToString()))
                     {
-                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>居住城市：</p><p class='gw14'></p><p class='l'>" + item["udLocation"].ToString() + "</p><p class='c'></p></div>\n");
+                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>居住城市：</p><p class='gw14'></p><p class='l'>" + HttpUtility.HtmlEncode(item["udLocation"].ToString()) + "</p><p class='c'></p></div>\n");
                     }
                     if (!string.IsNullOrEmpty(item["udAddress"].ToString()))
                     {
-                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>用户家乡：</p><p class='gw14'></p><p class='l'>" + item["udAddress"].ToString() + "</p><p class='c'></p></div>\n");
+                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>用户家乡：</p><p class='gw14'></p><p class='l'>" + HttpUtility.HtmlEncode(item["udAddress"].ToString()) + "</p><p class='c'></p></div>\n");
                     }
                     if (!string.IsNullOrEmpty(item["udSchool"].ToString()))
                     {
-                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>用户学历：</p><p class='gw14'></p><p class='l'>" + item["udSchool"].ToString() + "</p><p class='c'></p></div>\n");
+                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>用户学历：</p><p class='gw14'></p><p class='l'>" + HttpUtility.HtmlEncode(item["udSchool"].ToString()) + "</p><p class='c'></p></div>\n");
                     }
                     sbn.Append("<div style='line-height:20px;'><p class='l w80 tar c6'></p><p class='gw14'></p><p class='l'></p><p class='c'></p>");
 
                     sbn.Append("<div style='display: block;line-height:20px;'><p class=''><b style='font-size:14px;background-color:#ABBCD7;'>联系方式</b></p>\n");
                     if (!item["udQQ"].ToString().Equals(""))
                     {
-                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>用户Q Q：</p><p class='gw14'></p><p class='l'>" + item["udQQ"].ToString() + "</p><p class='c'></p></div>\n");
+                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>用户Q Q：</p><p class='gw14'></p><p class='l'>" + HttpUtility.HtmlEncode(item["udQQ"].ToString()) + "</p><p class='c'></p></div>\n");
                     }
                     if (!item["uPhone"].ToString().Equals(""))
                     {
-                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>用户电话：</p><p class='gw14'></p><p class='l'>" + item["uPhone"].ToString() + "</p><p class='c'></p></div>\n");
+                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>用户电话：</p><p class='gw14'></p><p class='l'>" + HttpUtility.HtmlEncode(item["uPhone"].ToString()) + "</p><p class='c'></p></div>\n");
                     }
                     sbn.Append("<div style='line-height:20px;'><p class='l w80 tar c6'></p><p class='gw14'></p><p class='l'></p><p class='c'></p>");
 
                     sbn.Append("<div style='display: block;line-height:20px;'><p class=''><b style='font-size:14px;background-color:#ABBCD7;'>个性设置</b></p>\n");
                     if (!item["udHobby"].ToString().Equals(""))
                     {
-                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>兴趣爱好：</p><p class='gw14'></p><p class='l'>" + item["udHobby"].ToString() + "</p><p class='c'></p></div>\n");
+                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>兴趣爱好：</p><p class='gw14'></p><p class='l'>" + HttpUtility.HtmlEncode(item["udHobby"].ToString()) + "</p><p class='c'></p></div>\n");
                     }
                     if (!item["udHotto"].ToString().Equals(""))
                     {
-                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>座右铭 ：</p><p class='gw14'></p><p class='l'>" + item["udHotto"].ToString() + "</p><p class='c'></p></div>\n");
+                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>座右铭 ：</p><p class='gw14'></p><p class='l'>" + HttpUtility.HtmlEncode(item["udHotto"].ToString()) + "</p><p class='c'></p></div>\n");
                     }
                     if (!item["udAssess"].ToString().Equals(""))
                     {
-                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>自我评价：</p><p class='gw14'></p><p class='l'>" + item["udAssess"].ToString() + "</p><p class='c'></p></div>\n");
+                        sbn.Append("<div style='display: block;line-height:20px;'><p class='l w80 tar c6'>自我评价：</p><p class='gw14'></p><p class='l'>" + HttpUtility.HtmlEncode(item["udAssess"].ToString()) + "</p><p class='c'></p></div>\n");
                     }
                     sbn.Append(" </div>");
                 }

@@ -32,11 +32,11 @@ namespace study.User
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (UserRoleId != 3)
+                Response.Redirect("../Initial/myHome.aspx");
             if (Page.IsPostBack) return;
 
             getSection(UserCompanyId);
-            if (UserRoleId != 3)
-                Response.Redirect("../Initial/myHome.aspx");
 
             if (Request.QueryString["uid"] != null)
             {
@@ -86,7 +86,7 @@ namespace study.User
             uName.Disabled = true;
             tea.InnerHtml = "老师修改";
             teaImage.Style.Value="background: url(../images/background/teaModify.gif) no-repeat;";
-            DataSet ds = z_userinfo.getUserInfoByUid(uid);
+            DataSet ds = z_userinfo.getUserInfoByUid(uid, UserCompanyId);
             DataTable dt = ds.Tables[0];
             foreach (DataRow row in dt.Rows)
             {
@@ -139,7 +139,7 @@ namespace study.User
             if (uSubmit.Value.ToString().Trim().Equals("修改"))
             {
                 int uid = int.Parse(Request.QueryString["uid"].ToString());
-                int count = z_userinfo.updateUserInfo(uName1, uPwd1, uRealName1, uSex, uAge1, uPhone1, uid, sId, sectionName);
+                int count = z_userinfo.updateUserInfo(uName1, uPwd1, uRealName1, uSex, uAge1, uPhone1, uid, sId, sectionName, UserCompanyId);
                 if (count > 0)
                 {
                     bgMsgs.Value = "更新成功!";

@@ -12,7 +12,7 @@ namespace study.User
         private string toFilePath = userPath;  //存储路径根地址
         public StringBuilder str; //方法中使用
 
-        private static string fileName = "";
+        private string fileName = "";
         private static int rid;//临时性的，如果修改后注册用户为3个角色（学生，老师，班主任），这个标识就有用了
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -54,6 +54,8 @@ namespace study.User
             {
                 stuDetailFolder[0] = stuDetailFolder[0] + "\\";
             }
+            string[] uploaded = Directory.GetFiles(stuDetailFolder[0], "*.csv");  //该用户上传、尚未导入的文件
+            if (uploaded.Length > 0) fileName = Path.GetFileName(uploaded[0]);
 
             //3.判断是否有文件正在上传,解析，保存
             if (Request.Files.Count > 0)
@@ -211,7 +213,7 @@ namespace study.User
                     string[] note = eachLine.Split(',');
                     for (int i = 0; i < note.Length; i++)
                     {
-                        str.Append("<dd style='width: 110px;'>" + note[i] + "</dd>");
+                        str.Append("<dd style='width: 110px;'>" + System.Web.HttpUtility.HtmlEncode(note[i]) + "</dd>");
                     }
                 }
                 sr.Close();

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Web;
 using System.Data;
 using studyBLL;
 using studyBLL.command;
@@ -15,14 +16,13 @@ namespace study.User
         static int rid = 2;  //讲师表示
         protected void Page_Load(object sender, EventArgs e)
         {
+            //不是领导层身份则返回主页！
+            if (UserRoleId != 3)
+            {
+                Response.Redirect("../Initial/myHome.aspx");
+            }
             if (!IsPostBack)
             {
-                //不是领导层身份则返回主页！
-                if (UserRoleId != 3)
-                {
-                    Response.Redirect("../Initial/myHome.aspx");
-                }
-
                 getSection(this.UserCompanyId);  //查询部门
                 //获取“分页显示”跳转过来的带有分页号的Url
                 if (!string.IsNullOrEmpty(Request.QueryString["page"]))
@@ -46,10 +46,11 @@ namespace study.User
                         string delIds = Request["uId"];
                         if (System.Text.RegularExpressions.Regex.IsMatch(delIds, @"\d+"))
                         {
-                            int bs = z_userinfo.DeleteRec(int.Parse(delIds));
+                            int bs = z_userinfo.DeleteRec(int.Parse(delIds), UserCompanyId);
                             //删除FTP
-                            ServU.deleFtp(int.Parse(delIds));
-                            bgMsgs.Value = "删除成功";
+                            if (bs > 0) ServU.deleFtp(int.Parse(delIds));
+                            if (bs > 0) bgMsgs.Value = "删除成功";
+                            builder = ShowRegisterTeacher(" or us.rid=4");  //显示删除后的讲师
                         };
                     };
                 }   
@@ -82,11 +83,11 @@ namespace study.User
                 {
                     builder.Append("<tr class='booklistTr'>");
                     builder.Append("<td style='width:8%; _width:8.0%;' class='booklistTd'>"+(i+1)+"</td>");
-                    builder.Append("<td style='width:15%;' class='booklistTd'>"+dt.Rows[i]["uName"]+"</td>");
-                    builder.Append("<td style='width:15%;' class='booklistTd'>"+dt.Rows[i]["uRealName"]+"</td>");
-                    builder.Append("<td style='width:8%;' class='booklistTd'>"+dt.Rows[i]["uSex"]+"</td>");
+                    builder.Append("<td style='width:15%;' class='booklistTd'>"+HttpUtility.HtmlEncode(dt.Rows[i]["uName"])+"</td>");
+                    builder.Append("<td style='width:15%;' class='booklistTd'>"+HttpUtility.HtmlEncode(dt.Rows[i]["uRealName"])+"</td>");
+                    builder.Append("<td style='width:8%;' class='booklistTd'>"+HttpUtility.HtmlEncode(dt.Rows[i]["uSex"])+"</td>");
                     builder.Append("<td style='width:12%;' class='booklistTd'>"+converString(dt.Rows[i]["rId"].ToString())+"</td>");
-                    builder.Append("<td style='width:14%;' class='booklistTd'>"+dt.Rows[i]["sName"]+"</td>");
+                    builder.Append("<td style='width:14%;' class='booklistTd'>"+HttpUtility.HtmlEncode(dt.Rows[i]["sName"])+"</td>");
                     builder.Append("<td style='width:12%;' class='booklistTd' ><a href='###' onclick='updateKeep_stu("+dt.Rows[i]["uId"]+")'>分配</a></td>");
                     builder.Append("<td style='width:16%;' class='booklistTd' ><a id='modify' href='###' onclick=modifyRec("+dt.Rows[i]["uId"]+")>修改</a> | <a href='###' onclick=deleteRec("+dt.Rows[i]["uId"]+")>删除</a></td>");
                     builder.Append("</tr>");
