@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Text;
+using System.Web;
 using studyBLL.command;
 using studyDAT;
 
@@ -46,16 +47,17 @@ namespace studyBLL
         }
 
         /// <summary>删除课程, with its courseware, assignments, recommendation, applications and comments.</summary>
-        public static int deleteCourse(int cId)
+        public static int deleteCourse(int cId, int companyId)
         {
+            if (DbHelper.ScalarInt("select count(*) from z_course where cId=@0 and companyId=@1", cId, companyId) == 0) return 0;
             return DbHelper.Execute("delete from z_courseWare where cId=@0; delete from z_courseAssign where cId=@0; delete from z_courseRecommend where cId=@0; "
                 + "delete from z_courseApply where cId=@0; delete from z_courseComment where cId=@0; delete from z_course where cId=@0", cId);
         }
 
         /// <summary>关闭 (<paramref name="type"/> 1) or 开启 (0) a course: a closed one leaves the users' lists.</summary>
-        public static int showCourse(int cId, int type)
+        public static int showCourse(int cId, int type, int companyId)
         {
-            return DbHelper.Execute("update z_course set cClose=@1 where cId=@0", cId, type);
+            return DbHelper.Execute("update z_course set cClose=@1 where cId=@0 and companyId=@2", cId, type, companyId);
         }
 
         /// <summary>the course's row (cName, uId, uRealName, cType, cStartTime, cEndTime, cComment, ...).</summary>
@@ -81,9 +83,9 @@ namespace studyBLL
                 bool closed = dr["cClose"].ToString().Equals("1");
                 sb.Append("<tr class='booklistTr'>");
                 sb.Append("<td style='width: 6%;' class='booklistTd'>" + i + "</td>\n");
-                sb.Append("<td style='width: 24%;' class='booklistTd'><a href='cWList.aspx?cId=" + cId + "'>" + dr["cName"] + "</a></td>\n");
+                sb.Append("<td style='width: 24%;' class='booklistTd'><a href='cWList.aspx?cId=" + cId + "'>" + HttpUtility.HtmlEncode(dr["cName"].ToString()) + "</a></td>\n");
                 sb.Append("<td style='width: 10%;' class='booklistTd'>" + (dr["cType"].ToString().Equals("2") ? "实时课堂" : "课件点播") + "</td>\n");
-                sb.Append("<td style='width: 10%;' class='booklistTd'>" + dr["uRealName"] + "</td>\n");
+                sb.Append("<td style='width: 10%;' class='booklistTd'>" + HttpUtility.HtmlEncode(dr["uRealName"].ToString()) + "</td>\n");
                 sb.Append("<td style='width: 12%;' class='booklistTd'>" + util.GetStandardDate(dr["cStartTime"].ToString()) + "</td>\n");
                 sb.Append("<td style='width: 12%;' class='booklistTd'>" + util.GetStandardDate(dr["cEndTime"].ToString()) + "</td>\n");
                 sb.Append("<td style='width: 26%;' class='booklistTd'><a href='cAddCourse.aspx?cId=" + cId + "'>编辑</a> | <a href='cAssign.aspx?cId=" + cId + "'>分配</a> | "
@@ -121,8 +123,8 @@ namespace studyBLL
             {
                 sb.Append("<tr class='booklistTr'>");
                 sb.Append("<td style='width: 8%;' class='booklistTd'>" + i + "</td>\n");
-                sb.Append("<td style='width: 44%;' class='booklistTd'><a href='cWList.aspx?cId=" + dr["cId"] + "'>" + dr["cName"] + "</a></td>\n");
-                sb.Append("<td style='width: 16%;' class='booklistTd'>" + dr["uRealName"] + "</td>\n");
+                sb.Append("<td style='width: 44%;' class='booklistTd'><a href='cWList.aspx?cId=" + dr["cId"] + "'>" + HttpUtility.HtmlEncode(dr["cName"].ToString()) + "</a></td>\n");
+                sb.Append("<td style='width: 16%;' class='booklistTd'>" + HttpUtility.HtmlEncode(dr["uRealName"].ToString()) + "</td>\n");
                 sb.Append("<td style='width: 16%;' class='booklistTd'>" + util.GetStandardDate(dr["cStartTime"].ToString()) + "</td>\n");
                 sb.Append("<td style='width: 16%;' class='booklistTd'>" + util.GetStandardDate(dr["cEndTime"].ToString()) + "</td>\n");
                 sb.Append("</tr>");
@@ -154,9 +156,9 @@ namespace studyBLL
         }
 
         /// <summary>删除分配</summary>
-        public static int deleteCourseAssign(int aId)
+        public static int deleteCourseAssign(int aId, int companyId)
         {
-            return DbHelper.Execute("delete from z_courseAssign where aId=@0", aId);
+            return DbHelper.Execute("delete from z_courseAssign where aId=@0 and cId in (select cId from z_course where companyId=@1)", aId, companyId);
         }
 
         /// <summary>table 0 a page of the users assigned to the course (aId, uName, uRealName, uSex), table 1 all of them.</summary>
@@ -179,7 +181,7 @@ namespace studyBLL
         /// <summary>推荐课程 (once).</summary>
         public static int tuCourse(int cId, int companyId)
         {
-            return DbHelper.Execute("insert into z_courseRecommend (cId, companyId, crDateTime) select @0, @1, @2 where not exists (select 1 from z_courseRecommend where cId=@0)",
+            return DbHelper.Execute("insert into z_courseRecommend (cId, companyId, crDateTime) select @0, @1, @2 where exists (select 1 from z_course where cId=@0 and companyId=@1) and not exists (select 1 from z_courseRecommend where cId=@0)",
                 cId, companyId, DateTime.Now);
         }
 
@@ -191,9 +193,9 @@ namespace studyBLL
         }
 
         /// <summary>取消推荐</summary>
-        public static int deleteRecom(int crId, int cId)
+        public static int deleteRecom(int crId, int cId, int companyId)
         {
-            return DbHelper.Execute("delete from z_courseRecommend where crId=@0 and cId=@1", crId, cId);
+            return DbHelper.Execute("delete from z_courseRecommend where crId=@0 and cId=@1 and companyId=@2", crId, cId, companyId);
         }
 
         /// <summary>the company's open recommended courses that the user is not assigned to.</summary>
@@ -249,9 +251,9 @@ namespace studyBLL
         }
 
         /// <summary>删除课件</summary>
-        public static int deleCourseWare(int cwId, int cId)
+        public static int deleCourseWare(int cwId, int cId, int companyId)
         {
-            return DbHelper.Execute("delete from z_courseWare where cwId=@0 and cId=@1", cwId, cId);
+            return DbHelper.Execute("delete from z_courseWare where cwId=@0 and cId=@1 and cId in (select cId from z_course where companyId=@2)", cwId, cId, companyId);
         }
 
         /// <summary>table 0 the course, table 1 its comments (ccId, uId, uRealName, uImgMin, ccContent, ccDateTime), newest first.</summary>
@@ -269,9 +271,9 @@ namespace studyBLL
         }
 
         /// <summary>删除评论</summary>
-        public static int deleteCourseComment(int ccId)
+        public static int deleteCourseComment(int ccId, int companyId)
         {
-            return DbHelper.Execute("delete from z_courseComment where ccId=@0", ccId);
+            return DbHelper.Execute("delete from z_courseComment where ccId=@0 and companyId=@1", ccId, companyId);
         }
 
         /// <summary>最新课程: the newest open courses the user is assigned to or teaches (cId, cName, uId, uRealName, cStartTime, cEndTime).</summary>

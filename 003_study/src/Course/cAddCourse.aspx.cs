@@ -46,7 +46,7 @@ namespace study.Course
                 foreach (DataRow dr in dt.Rows)
                 {
                     sb.Append("<div style='float: left; margin-left: 10px; margin-bottom: 10px;'>");
-                    sb.Append("<input id='bgCheck" + i + "' type='radio' value=" + dr["uId"].ToString() + " name='bgCheck' />" + dr["uRealName"].ToString());
+                    sb.Append("<input id='bgCheck" + i + "' type='radio' value=" + dr["uId"].ToString() + " name='bgCheck' />" + Server.HtmlEncode(dr["uRealName"].ToString()));
                     sb.Append(" </div>");
                     i++;
                 }

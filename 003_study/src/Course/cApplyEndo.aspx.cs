@@ -117,15 +117,15 @@ namespace study.Course
 
                     sbTable.Append("<tr class='booklistTr'>");
                     sbTable.Append("<td style='width: 8%;' class='booklistTd'>" + rank + "</td>\n");
-                    sbTable.Append("<td style='width: 25%;' class='booklistTd'><a href='cWList.aspx?cId=" + dr["cId"].ToString() + "'>" + dr["cName"].ToString() + "</a></td>\n");
-                    sbTable.Append("<td style='width: 10%;' class='booklistTd'><a href='../User/uMain.aspx?uId=" + dr["uId"].ToString() + "'>" + dr["uRealName"].ToString() + "</a></td>\n");
+                    sbTable.Append("<td style='width: 25%;' class='booklistTd'><a href='cWList.aspx?cId=" + dr["cId"].ToString() + "'>" + HttpUtility.HtmlEncode(dr["cName"].ToString()) + "</a></td>\n");
+                    sbTable.Append("<td style='width: 10%;' class='booklistTd'><a href='../User/uMain.aspx?uId=" + dr["uId"].ToString() + "'>" + HttpUtility.HtmlEncode(dr["uRealName"].ToString()) + "</a></td>\n");
                     sbTable.Append("<td style='width: 15%;' class='booklistTd'>" + studyBLL.command.util.GetStandardDate(dr["aDateTime"].ToString()) + "</td>\n");
                     string strTitle = dr["aComment"].ToString();
                     if (strTitle.Length > 14)
                     {
                         strTitle = strTitle.Substring(0, 12) + "…";
                     }
-                    sbTable.Append("<td style='width: 27%;' title=" + dr["aComment"].ToString() + "  class='booklistTd'>" + strTitle + "</td>");////申请说明
+                    sbTable.Append("<td style='width: 27%;' title='" + HttpUtility.HtmlEncode(dr["aComment"].ToString()) + "'  class='booklistTd'>" + HttpUtility.HtmlEncode(strTitle) + "</td>");////申请说明
                     string strcName = HttpUtility.UrlEncode(dr["cName"].ToString());///课程名称 编码
                     string struName = HttpUtility.UrlEncode(dr["uRealName"].ToString());///发出申请的人 编码
                     sbTable.Append("<td style='width: 15%;' class='booklistTd'><a href='###' onclick=applyPass(" + dr["cId"].ToString() + ",'" + strcName + "'," + dr["uId"].ToString() + ",'" + struName + "'," + dr["aId"].ToString() + ")>批准</a>┊<a href='###' onclick=applyNo(" + dr["cId"].ToString() + ",'" + strcName + "'," + dr["uId"].ToString() + ",'" + struName + "'," + dr["aId"].ToString() + ")>回绝</a></td>");

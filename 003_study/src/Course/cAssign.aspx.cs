@@ -46,7 +46,7 @@ namespace study.Course {
         /// </summary>
         /// <param name="caId"></param>
         private void deleAssign(int caId,int cId) {
-            int result = studyBLL.z_course.deleteCourseAssign(caId);
+            int result = studyBLL.z_course.deleteCourseAssign(caId, UserCompanyId);
             if (result > 0) {
                 this.bgMsgs.Value = "此权限值成功删除";
                 this.bgCIds.Value = cId.ToString();
@@ -57,9 +57,9 @@ namespace study.Course {
             DataTable dt = getCourseInfos(cId);//缓存
             foreach (DataRow dr in dt.Rows) {
                 this.bgCourseInfo.InnerHtml = "<a href='cWList.aspx?cId=" + cId + "'>" +
-                    dr["cName"].ToString() + "</a>";
+                    HttpUtility.HtmlEncode(dr["cName"].ToString()) + "</a>";
                 this.bgTeach.InnerHtml = "<a href='/User/uMain.aspx?uId=" + dr["uId"].ToString() + "'>" 
-                    + dr["uRealName"].ToString() + "</a>";
+                    + HttpUtility.HtmlEncode(dr["uRealName"].ToString()) + "</a>";
                 this.bgEndDate.InnerText = dr["cEndTime"].ToString();
                 this.bgCount.InnerText = dr["counts"].ToString();
                 this.bgCourseName.Value = dr["cName"].ToString();
@@ -80,7 +80,7 @@ namespace study.Course {
                     builder.Append("<tr class='booklistTr'>");
                     builder.Append("<td style='width: 9.4%;' class='booklistTd'>" + intNo + "</td>");
                     builder.Append("<td style='width: 30%;' class='booklistTd'>" + dr["uName"].ToString() + "</td>");
-                    builder.Append("<td style='width: 30%;' class='booklistTd'>" + dr["uRealName"].ToString() + "</td>");
+                    builder.Append("<td style='width: 30%;' class='booklistTd'>" + HttpUtility.HtmlEncode(dr["uRealName"].ToString()) + "</td>");
                     builder.Append("<td style='width: 15%;' class='booklistTd'>" + dr["uSex"].ToString() + "</td>");
                     builder.Append("<td style='width: 15%;' class='booklistTd'>"+
                         "<a href='###' onclick='deleAssign(" + dr["aId"].ToString() + ","+cId+")'>删除</a>"+
@@ -92,7 +92,7 @@ namespace study.Course {
                 //已分配课程的
                 foreach (DataRow dr in dtByStu.Rows) {
                     builderBystudent.Append("<div style='float: left; margin-left: 10px; margin-bottom: 10px;'>");
-                    builderBystudent.Append(dr["uRealName"].ToString());
+                    builderBystudent.Append(HttpUtility.HtmlEncode(dr["uRealName"].ToString()));
                     builderBystudent.Append("</div>");
                 }
                 
@@ -159,7 +159,7 @@ namespace study.Course {
                 int intcount = 1;
                 foreach (DataRow dr in dt.Rows) {
                     str.Append("<div style='float: left; margin-left: 10px; margin-bottom: 10px;'>");
-                    str.Append("<input id='bgCheck" + intcount + "' type='checkbox' value=" + dr["uId"].ToString() + " name='bgCheck'/>" + dr["uRealName"].ToString());
+                    str.Append("<input id='bgCheck" + intcount + "' type='checkbox' value=" + dr["uId"].ToString() + " name='bgCheck'/>" + HttpUtility.HtmlEncode(dr["uRealName"].ToString()));
                     str.Append(" </div>");
                     intcount++;
                 }

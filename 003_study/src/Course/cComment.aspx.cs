@@ -33,7 +33,7 @@ namespace study.Course
         {
             if (!IsPostBack)
             {
-                if (Request.QueryString["de"] != null)
+                if (Request.QueryString["de"] != null && UserRoleId != 1)
                 {
                     int mId = int.Parse(util.getRequestValue("mId"));
                     int cId = int.Parse(util.getRequestValue("cId"));
@@ -51,7 +51,7 @@ namespace study.Course
         //删除课件评论
         private void deleteComment(int mId, int cId)
         {
-            int rs = z_course.deleteCourseComment(mId);
+            int rs = z_course.deleteCourseComment(mId, UserCompanyId);
             if (rs > 0)
             {
                 //移除缓存中的课件评论
@@ -81,7 +81,7 @@ namespace study.Course
                 builder.Append("<div class='comments_list' id='comment'>\n" +
                                 "<ul id='comment_ul'>\n" +
                                     "<li id='comment_740_li'><div class='avatar48'><a href='/User/uMain.aspx?uId=" + row["uid"].ToString() + "'>");
-                builder.Append("<img src='" + pageWeb.userPath + row["uImgMin"].ToString() + "'  alt='" + row["uRealName"].ToString() + "' class='avatar' /></a></div>\n");
+                builder.Append("<img src='" + pageWeb.userPath + row["uImgMin"].ToString() + "'  alt='" + HttpUtility.HtmlEncode(row["uRealName"].ToString()) + "' class='avatar' /></a></div>\n");
                 builder.Append("<div class='title'><div class='r_option'>\n");
                 builder.Append("<a href='#6' >回复</a>");
                 if (UserRoleId != 1)//判断权限
@@ -89,7 +89,7 @@ namespace study.Course
                     builder.Append("&nbsp;&nbsp;&nbsp;<a href='cComment.aspx?mId=" + row["ccId"].ToString() + "&de=1&cId=" + cId + "'>删除</a>");
                 }
                 builder.Append("</div>\n"
-                    + "<a href='/User/uMain.aspx?uId=" + row["uid"].ToString() + "' id='author_740'>" + row["uRealName"].ToString() + "</a> <span class='time'>" + util.GetStandardDateTime(row["ccDateTime"].ToString()) + "</span>\n"
+                    + "<a href='/User/uMain.aspx?uId=" + row["uid"].ToString() + "' id='author_740'>" + HttpUtility.HtmlEncode(row["uRealName"].ToString()) + "</a> <span class='time'>" + util.GetStandardDateTime(row["ccDateTime"].ToString()) + "</span>\n"
                     + " </div>"
                     + "<div class='detail' id='comment_740'>" + row["ccContent"].ToString() + "</div>\n"
                     + "</li>\n"
@@ -113,7 +113,7 @@ namespace study.Course
                 this.rihtTitle.InnerHtml = "<a  href='cList.aspx?ctype=" + type + "'>" + title + "</a>&nbsp;&gt;&gt;&nbsp;" +
                     "<a  href='cWList.aspx?cId=" + cId + "'>学习课件</a>";
                 this.bgCName.InnerText = row["cName"].ToString();
-                this.bgTech.InnerHtml = "<a href='/User/uMain.aspx?uId=" + row["uId"] + "'>" + row["uRealName"].ToString() + "</a>";
+                this.bgTech.InnerHtml = "<a href='/User/uMain.aspx?uId=" + row["uId"] + "'>" + HttpUtility.HtmlEncode(row["uRealName"].ToString()) + "</a>";
                 this.bgContent.InnerText = row["cComment"].ToString();
             }
         }

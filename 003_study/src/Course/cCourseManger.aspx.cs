@@ -19,10 +19,6 @@ namespace study.Course {
 
             if (UserRoleId == 1) Response.Redirect("../Initial/myHome.aspx");
             if (Request.QueryString["page"] != null) pageIndex = int.Parse(util.getRequestValue("page"));
-
-            if (UserRoleId == 2) getCourserByTechId(this.UId, pageIndex, pageSize, ref rows,"");
-
-            if (UserRoleId == 3) getCourseByCompanyId(this.UserCompanyId, pageIndex, pageSize, ref rows,"");
             
             if (Request.QueryString["delete"] != null) {
                 int cId = int.Parse(util.getRequestValue("cId"));
@@ -40,7 +36,9 @@ namespace study.Course {
                 showCourse(cId, i);
             }
 
-            
+            if (UserRoleId == 2) getCourserByTechId(this.UId, pageIndex, pageSize, ref rows,"");
+
+            if (UserRoleId == 3) getCourseByCompanyId(this.UserCompanyId, pageIndex, pageSize, ref rows,"");
         }
 
         /// <summary>
@@ -94,7 +92,7 @@ namespace study.Course {
         /// </summary>
         /// <param name="cId"></param>
         private void deleteCourse(int cId) {
-            int result = studyBLL.z_course.deleteCourse(cId);
+            int result = studyBLL.z_course.deleteCourse(cId, UserCompanyId);
             if (result > 0) {
                 this.bgMsgs.Value = "删除课程成功";
             }
@@ -106,7 +104,7 @@ namespace study.Course {
         /// <param name="cId"></param>
         /// <param name="type"></param>
         private void showCourse(int cId, int type ) {
-            int result = studyBLL.z_course.showCourse(cId, type);
+            int result = studyBLL.z_course.showCourse(cId, type, UserCompanyId);
             string msgs = "课程已开启成功";
             if (result>0) {
                 if (type==1) msgs = "课程已关闭成功";

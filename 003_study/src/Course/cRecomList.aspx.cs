@@ -48,8 +48,8 @@ namespace study.Course
                     string str = "实时课堂";
                     if (item["cType"].ToString().Equals("1")) str = "课件点播";
                     sbn.Append("<dd style='width: 7.3%; _width:7.0%;'>" + i + "</dd>\n");
-                    sbn.Append("<dd style='width: 30%;'><a href='###' onclick=applyLook(" + item["cId"].ToString() + ")>" + item["cName"].ToString() + "</a></dd>\n");
-                    sbn.Append("<dd style='width: 10%;'>" + item["uRealName"].ToString() + "</dd>\n");
+                    sbn.Append("<dd style='width: 30%;'><a href='###' onclick=applyLook(" + item["cId"].ToString() + ")>" + HttpUtility.HtmlEncode(item["cName"].ToString()) + "</a></dd>\n");
+                    sbn.Append("<dd style='width: 10%;'>" + HttpUtility.HtmlEncode(item["uRealName"].ToString()) + "</dd>\n");
                     sbn.Append("<dd style='width: 15%;'>" + str + "</dd>\n");
                     sbn.Append("<dd style='width: 15%;'>" + util.GetStandardDate(item["cStartTime"].ToString()) + "</dd>");
                     string courseName = HttpUtility.UrlEncode(item["cName"].ToString());

@@ -21,7 +21,6 @@ namespace study.Course
         {
             if (UserRoleId == 1 || UserRoleId == 2) Response.Redirect("../Initial/myHome.aspx");
             if (Request.QueryString["page"] != null) pageIndex = int.Parse(util.getRequestValue("page"));
-            getRecom(UserCompanyId, pageIndex, pageSize, ref rows);
 
             if (Request.QueryString["crId"] != null)
             {
@@ -29,11 +28,12 @@ namespace study.Course
                 int cId = int.Parse(util.getRequestValue("cId"));
                 deleteRecom(crId, cId);
             }
+            getRecom(UserCompanyId, pageIndex, pageSize, ref rows);
         }
 
         private void deleteRecom(int crId, int cId)
         {
-            int i = z_course.deleteRecom(crId, cId);
+            int i = z_course.deleteRecom(crId, cId, UserCompanyId);
             if (i > 0) bgMsgs.Value = "该课程已成功取消推荐";
         }
 
@@ -50,7 +50,7 @@ namespace study.Course
                 {
                     cstr.Append("<tr class='booklistTr'>");
                     cstr.Append("<td style='width: 8%;' class='booklistTd'>" + i + "</td>\n");
-                    cstr.Append("<td style='width: 80%;' class='booklistTd'><a href='cWList.aspx?cId=" + dr["cId"].ToString() + "'>" + dr["cName"].ToString() + "</a></td>\n");
+                    cstr.Append("<td style='width: 80%;' class='booklistTd'><a href='cWList.aspx?cId=" + dr["cId"].ToString() + "'>" + HttpUtility.HtmlEncode(dr["cName"].ToString()) + "</a></td>\n");
 
                     cstr.Append("<td style='width: 12%;' class='booklistTd'><a href='cRecommend.aspx?crId=" + dr["crId"].ToString() + "&cId=" + dr["cId"].ToString() + "'>取消推荐</a></td>");
                     i++;

@@ -17,7 +17,7 @@ namespace study.Course
         {
             if (IsPostBack)
                 return;
-            if (Request.QueryString["cwId"] != null)
+            if (Request.QueryString["cwId"] != null && UserRoleId != 1)
             {
                //课件删除
                 int cwId = int.Parse(util.getRequestValue("cwId"));
@@ -77,7 +77,7 @@ namespace study.Course
                     else if (UserName.Equals("t1000"))
                         strConfId = "688891389";
                     //模拟点击学习此课程
-                    sb.Append("<td style='width: 17%;' class='booklistTd'><a href='###' onclick=startconf('" + strConfId + "','" + UserRealName + "','" + educlassUIDList + "','')>进入</a></td>\n");
+                    sb.Append("<td style='width: 17%;' class='booklistTd'><a href='###' onclick=\"startconf('" + strConfId + "','" + Server.HtmlEncode(System.Web.HttpUtility.JavaScriptStringEncode(UserRealName)) + "','" + educlassUIDList + "','')\">进入</a></td>\n");
                     sb.Append("</tr>");
                 }
                 strText = sb.ToString();
@@ -102,7 +102,7 @@ namespace study.Course
                 {
                     sb.Append("<tr class='booklistTr'>");
                     sb.Append("<td style='width: 8%;' class='booklistTd'>" + num + "</td>\n");
-                    sb.Append("<td style='width: 45%;' class='booklistTd'>" + row["cwName"].ToString() + "</td>\n");
+                    sb.Append("<td style='width: 45%;' class='booklistTd'>" + Server.HtmlEncode(row["cwName"].ToString()) + "</td>\n");
                     sb.Append("<td style='width: 15%;' class='booklistTd'>" + util.GetStandardDate(row["cwStartTime"].ToString()) + "</td>\n");
                     sb.Append("<td style='width: 15%;' class='booklistTd'>" + util.GetStandardDate(row["cwEndtime"].ToString()) + "</td>");
                     //操作
@@ -155,7 +155,7 @@ namespace study.Course
                rihtTitle.InnerHtml = "<a  href='cList.aspx?ctype=" + type + "'>" + typeName + "</a>";
                bgCName.InnerText = row["cName"].ToString();//课程名称
                //返回课程的老师和课程的内容
-               bgTech.InnerHtml = "<a href='/User/uMain.aspx?uId=" + row["uId"] + "'>" + row["uRealName"].ToString() + "</a>";
+               bgTech.InnerHtml = "<a href='/User/uMain.aspx?uId=" + row["uId"] + "'>" + Server.HtmlEncode(row["uRealName"].ToString()) + "</a>";
                bgContent.InnerText = row["cComment"].ToString();//课程内容
                int cId = util.toInt(util.getRequestValue("cId"));
                //添加学习记录
@@ -206,10 +206,12 @@ namespace study.Course
         /// <param name="wId"></param>
         private void deleWare(int wId ,int cId)
         {
-            int value = z_course.deleCourseWare(wId, cId);
+            int value = z_course.deleCourseWare(wId, cId, UserCompanyId);
             if (value>0)
+            {
                 bgCId.Value = cId.ToString();
-            bgMsgs.Value = "删除课件成功";
+                bgMsgs.Value = "删除课件成功";
+            }
         }
 
     }

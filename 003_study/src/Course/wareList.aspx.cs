@@ -61,6 +61,7 @@ namespace study.Course
                             util.decompression(dirPath, name, FileName);
                             string[] s = name.Split('.');
                             name = s[0].ToString();
+                            if (Array.Exists(fsinfos, f => f is DirectoryInfo && f.Name == name)) continue;//同名文件夹已在列表中
                         }
 
                         #endregion
@@ -69,7 +70,8 @@ namespace study.Course
                         {
                             showName = name.Substring(0, 10) + "…";
                         }
-                        sb.Append("<div style='float:left;width:108px;text-align:center; margin-left:5px'><img src='../images/winrar.jpg' style='cursor: hand; height: 75px; width: 107px;' alt='" + name + "' onclick=divClick(this,'" + name + "')" + "  ondblclick=gotoFolder(this,'" + name + "')" + "  align='middle'/><br/>" + showName + "</div>");
+                        string jsName = HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(name));
+                        sb.Append("<div style='float:left;width:108px;text-align:center; margin-left:5px'><img src='../images/winrar.jpg' style='cursor: hand; height: 75px; width: 107px;' alt='" + HttpUtility.HtmlEncode(name) + "' onclick=\"divClick(this,'" + jsName + "')\"" + "  ondblclick=\"gotoFolder(this,'" + jsName + "')\"" + "  align='middle'/><br/>" + HttpUtility.HtmlEncode(showName) + "</div>");
                     }
                     sb.Append("<div class='c'></div>");
                     strText = sb.ToString();
