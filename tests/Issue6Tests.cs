@@ -87,6 +87,9 @@ namespace Tests
             // an administrator of another company changes nothing
             Browser x = site.SignIn(site.AddUser("i6c_admin2", 3, company("i6courses2")));
             foreach (string flag in new[] { "sw=1", "tu=1", "delete=1" }) x.Get("/Course/cCourseManger.aspx?" + flag + "&cId=" + db);
+            x.Post("/Course/cAddCourse.aspx?cId=" + db, x.Get("/Course/cAddCourse.aspx?cId=" + db).Body, new Dictionary<string, string> {
+                { "bgCName", "i6x" }, { "bgFriend", "老师" }, { "txt_userids", teacher.ToString() }, { "bgStart", "2024-03-01" }, { "bgEnd", "2024-07-01" }, { "bgSubmit", "修改" } });
+            Assert.Equal(db, courseId("i6数据库原理"));
             Assert.Equal(0, DbHelper.ScalarInt("select count(*) from z_courseRecommend where cId=@0", db));
             Assert.Equal(0, DbHelper.ScalarInt("select cClose from z_course where cId=@0", db));
 

@@ -39,11 +39,11 @@ namespace studyBLL
                 companyId, cName, cType, uId, uRealName, cImg, toDate(cStartTime), toDate(cEndTime), cDown, cComment, DateTime.Now);
         }
 
-        /// <summary>修改课程</summary>
-        public static int updateCourse(int cId, string cName, int uId, string uRealName, string cImg, string cStartTime, string cEndTime, int cDown, string cComment)
+        /// <summary>修改课程 of the company <paramref name="companyId"/></summary>
+        public static int updateCourse(int cId, string cName, int uId, string uRealName, string cImg, string cStartTime, string cEndTime, int cDown, string cComment, int companyId)
         {
-            return DbHelper.Execute("update z_course set cName=@1, uId=@2, uRealName=@3, cImg=@4, cStartTime=@5, cEndTime=@6, cDown=@7, cComment=@8 where cId=@0",
-                cId, cName, uId, uRealName, cImg, toDate(cStartTime), toDate(cEndTime), cDown, cComment);
+            return DbHelper.Execute("update z_course set cName=@1, uId=@2, uRealName=@3, cImg=@4, cStartTime=@5, cEndTime=@6, cDown=@7, cComment=@8 where cId=@0 and companyId=@9",
+                cId, cName, uId, uRealName, cImg, toDate(cStartTime), toDate(cEndTime), cDown, cComment, companyId);
         }
 
         /// <summary>删除课程, with its courseware, assignments, recommendation, applications and comments.</summary>

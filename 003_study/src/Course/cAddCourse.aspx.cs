@@ -96,7 +96,7 @@ namespace study.Course
                 {
                     //课程的编号
                     int cId = int.Parse(util.getRequestValue("cId"));
-                    itemId = z_course.updateCourse(cId, cName, int.Parse(uId), uReal, "", cStart, cEnd, 1, cComment);
+                    itemId = z_course.updateCourse(cId, cName, int.Parse(uId), uReal, "", cStart, cEnd, 1, cComment, UserCompanyId);
                     if (itemId > 0)
                     {
                         z_cache.RemoveObject(mCacheKey);
