@@ -38,9 +38,6 @@ namespace study.TeachingManagement
                         indexPage = int.Parse(page);
                     }
                 }
-                builder = ShowRegisterTeacher("");
-                if (rows > sizePage) showdata.showPage(rows, indexPage, sizePage, "uUserManagement_student.aspx","");
-
                 //删除操作
                 if (!string.IsNullOrEmpty(Request["type"]) && !string.IsNullOrEmpty(Request["uId"]))
                 {
@@ -51,10 +48,11 @@ namespace study.TeachingManagement
                         { 
                             int res = z_userinfo.DeleteRec(int.Parse(uid), UserCompanyId);
                             if (res > 0) bgMsgs.Value = "删除成功";
-                            builder = ShowRegisterTeacher("");  //显示删除后的学生
                         }
                     }
                 }
+                builder = ShowRegisterTeacher("");
+                if (rows > sizePage) showdata.showPage(rows, indexPage, sizePage, "uUserManagement_student.aspx","");
             }
         }
         //绑定部门

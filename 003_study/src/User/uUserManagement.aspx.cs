@@ -33,11 +33,6 @@ namespace study.User
                         indexPage = int.Parse(pages);
                     }
                 }
-                builder = ShowRegisterTeacher(" or us.rid=4");  //显示全部讲师
-
-                if (rows > sizePage)
-                    showdata.showPage(rows, indexPage, sizePage, "uUserManagement.aspx", "");
-
                 //-------------------------------------讲师注册部分的----------------------------------
                 if (!string.IsNullOrEmpty(Request["type"]) && !string.IsNullOrEmpty(Request["uId"]))
                 {
@@ -47,13 +42,20 @@ namespace study.User
                         if (System.Text.RegularExpressions.Regex.IsMatch(delIds, @"\d+"))
                         {
                             int bs = z_userinfo.DeleteRec(int.Parse(delIds), UserCompanyId);
-                            //删除FTP
-                            if (bs > 0) ServU.deleFtp(int.Parse(delIds));
-                            if (bs > 0) bgMsgs.Value = "删除成功";
-                            builder = ShowRegisterTeacher(" or us.rid=4");  //显示删除后的讲师
+                            if (bs > 0)
+                            {
+                                //删除FTP
+                                ServU.deleFtp(int.Parse(delIds));
+                                bgMsgs.Value = "删除成功";
+                            }
                         };
                     };
                 }   
+
+                builder = ShowRegisterTeacher(" or us.rid=4");  //显示全部讲师
+
+                if (rows > sizePage)
+                    showdata.showPage(rows, indexPage, sizePage, "uUserManagement.aspx", "");
             }
         }
         #region 获取各个部门
