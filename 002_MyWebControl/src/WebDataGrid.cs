@@ -87,8 +87,7 @@ namespace MyWebControl
 					// chkAll.ClientID is emitted without quotes, so the browser resolves it as the
 					// header checkbox element itself, while this.ID goes in as a string used for
 					// name matching.
-					string[] strsScriptHOOK = {"CheckThis(this,",chkAll.ClientID,",'",this.ID,"');"};
-					SCRIPT_HOOKS = String.Concat(strsScriptHOOK);
+					SCRIPT_HOOKS = "CheckThis(this," + chkAll.ClientID + ",'" + this.ID + "');";
 					chkAll.Attributes.Add("onclick", SCRIPT_HOOK);
 				}
 			}
@@ -120,7 +119,7 @@ namespace MyWebControl
 			{
 				if(value.Length>0)
 				{
-					m_strOutColor = (string)value;
+					m_strOutColor = value;
 				}
 			}
 		}
@@ -140,7 +139,7 @@ namespace MyWebControl
 			{
 				if(value.Length>0)
 				{
-					m_strOverColor = (string)value;
+					m_strOverColor = value;
 				}
 			}
 		}
