@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using studyBLL.command;
 using studyDAT;
 
 namespace studyBLL
@@ -27,11 +28,11 @@ namespace studyBLL
         /// </summary>
         public static DataSet getMyStudent_Teacher(int uId, int role)
         {
-            if (role == 1)
+            if (role == (int)Role.Student)
                 return DbHelper.Query("select tId, tRealName from z_student_teacher where uId=@0 order by stId desc limit 10", uId);
-            if (role == 2)
+            if (role == (int)Role.Teacher)
                 return DbHelper.Query("select uId, uRealName from z_student_teacher where tId=@0 order by stId desc limit 10", uId);
-            if (role == 3)
+            if (role == (int)Role.TeacherAssistant)
                 return DbHelper.Query("select uId, uRealName from z_userinfo where cId=@0 and rId=1 order by uId desc limit 10", uId);
             return null;
         }

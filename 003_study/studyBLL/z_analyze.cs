@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using studyBLL.command;
 using studyDAT;
 
 namespace studyBLL
@@ -26,10 +27,10 @@ namespace studyBLL
         /// </summary>
         public static DataSet getAnalyze_ByUid(int uid, int role, int companyId)
         {
-            string course = role == 1
+            string course = role == (int)Role.Student
                 ? "select count(*) as course from z_courseAssign a join z_course c on c.cId=a.cId where a.uId=@0 and c.companyId=@1"
                 : "select count(*) as course from z_course where uId=@0 and companyId=@1";
-            string exam = role == 1
+            string exam = role == (int)Role.Student
                 ? "select count(*) as exam from z_studyRecord where uId=@0 and companyId=@1 and stType=3"
                 : "select count(distinct sr.cId) as exam from z_studyRecord sr join z_course c on c.cId=sr.cId where c.uId=@0 and sr.companyId=@1 and sr.stType=3";
             return DbHelper.Query(course + "; " + exam + "; "

@@ -139,7 +139,7 @@ namespace studyBLL
         /// </summary>
         public static int checkRegisterCount(int companyId, int rid)
         {
-            int limit = DbHelper.ScalarInt("select " + (rid == 2 ? "cRigeTeach" : "cRigeStudent") + " from z_compayinfo where cId=@0", companyId);
+            int limit = DbHelper.ScalarInt("select " + (rid == (int)Role.Teacher ? "cRigeTeach" : "cRigeStudent") + " from z_compayinfo where cId=@0", companyId);
             int count = DbHelper.ScalarInt("select count(*) from z_userinfo where cId=@0 and rId=@1", companyId, rid);
             return count < limit ? 1 : 0;
         }

@@ -29,7 +29,7 @@ namespace study.Analyze
 			}
 			string where = "";
 			//非管理员只查询本人信息
-			if( UserRoleId!=3 )  where = " and uId="+UId;
+			if( UserRoleId!=(int)Role.TeacherAssistant )  where = " and uId="+UId;
 			getUserInfos(pageIndex, pageSize, ref rows,UserCompanyId,where);
 		}
 		//获取用户信息
@@ -71,7 +71,7 @@ namespace study.Analyze
 			if (string.IsNullOrEmpty(scan_name))  return;
 			string where = "";
 			//非管理员
-			if( UserRoleId!=3 )  where = " and uId="+UId;
+			if( UserRoleId!=(int)Role.TeacherAssistant )  where = " and uId="+UId;
 			where += " and uRealName like '%" + scan_name + "%'";
 			getUserInfos(pageIndex, pageSize, ref rows,UserCompanyId,where);
 			

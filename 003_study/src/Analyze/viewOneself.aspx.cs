@@ -48,7 +48,7 @@ namespace study.Analyze
             DataSet ds = z_analyze.getAnalyze_ByUid(uid, role, companyId);
             if (ds != null)
             {
-                if (role != 1)
+                if (role != (int)Role.Student)
                 {
                     bgExamTitle.InnerHtml = "开设考试";
                     bgCourTitle.InnerHtml = "开设课程";

@@ -24,7 +24,7 @@ namespace study.Answer
                 bgMyUid.Value = UId.ToString();//用户编号
                 string aId = util.MD5Decrypt(Request.QueryString["a"].ToString(), SystemKeys);
                 int AId = util.toInt(aId);
-                if (UserRoleId == 1)//如果不为老师  (学生进入聊天室则需要锁定的图片)
+                if (UserRoleId == (int)Role.Student)//如果不为老师  (学生进入聊天室则需要锁定的图片)
                     bgIsLock.Visible = false;
                 inserUser(AId, UId, UserRealName, UserCompanyId);
             }
@@ -68,7 +68,7 @@ namespace study.Answer
                 string aId = util.MD5Decrypt(Request["lockAid"].ToString(), SystemKeys);
                 int AId = util.toInt(aId);
                 int lockType = util.toInt(Request.QueryString["isLock"].ToString());//0 解锁 非0 锁定
-                string strr = UserRoleId == 1 ? "no" : isLock(AId, lockType, UserCompanyId);//学生不能锁定
+                string strr = UserRoleId == (int)Role.Student ? "no" : isLock(AId, lockType, UserCompanyId);//学生不能锁定
                 Response.Write(strr);
                 Response.Flush();
                 Response.Clear();

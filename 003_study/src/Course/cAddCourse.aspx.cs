@@ -11,13 +11,13 @@ namespace study.Course
         {
 
             if (IsPostBack) return;
-            if (UserRoleId == 1) Response.Redirect("../Initial/myHome.aspx");
-            if (UserRoleId == 2)
+            if (UserRoleId == (int)Role.Student) Response.Redirect("../Initial/myHome.aspx");
+            if (UserRoleId == (int)Role.Teacher)
             {
                 bgFriend.Value = UserRealName;
                 txt_userids.Value = UId.ToString();
             }
-            if (UserRoleId == 3)
+            if (UserRoleId == (int)Role.TeacherAssistant)
             {
                 bgsssssssdrre.Visible = true;
                 getAllTechar(UserCompanyId);
@@ -85,7 +85,7 @@ namespace study.Course
 
                         z_cache.RemoveObject(mCacheKey);
                         z_course.setCourseAssign(itemId, cName, UId, UserRealName);//增加课程
-                        if (UserRoleId == 3) z_course.setCourseAssign(itemId, cName, int.Parse(uId), uReal);//增加课程
+                        if (UserRoleId == (int)Role.TeacherAssistant) z_course.setCourseAssign(itemId, cName, int.Parse(uId), uReal);//增加课程
 
 
                         bgMsgs.Value = "课程增加成功";

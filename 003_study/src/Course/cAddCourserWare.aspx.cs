@@ -26,7 +26,7 @@ namespace study.Course
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            if (UserRoleId == 1) Response.Redirect("../Initial/myHome.aspx");
+            if (UserRoleId == (int)Role.Student) Response.Redirect("../Initial/myHome.aspx");
 
             if (!IsPostBack)
             {

@@ -7,6 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
+using studyBLL.command;
 
 namespace study.Course
 {
@@ -20,7 +21,7 @@ namespace study.Course
         protected void Page_Load(object sender, EventArgs e)
         {
             ///////////进入页面权限判断
-            if (UserRoleId == 1)
+            if (UserRoleId == (int)Role.Student)
             {
                 Response.Redirect("../Initial/myHome.aspx");
             }

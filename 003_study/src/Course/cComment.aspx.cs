@@ -33,7 +33,7 @@ namespace study.Course
         {
             if (!IsPostBack)
             {
-                if (Request.QueryString["de"] != null && UserRoleId != 1)
+                if (Request.QueryString["de"] != null && UserRoleId != (int)Role.Student)
                 {
                     int mId = int.Parse(util.getRequestValue("mId"));
                     int cId = int.Parse(util.getRequestValue("cId"));
@@ -84,7 +84,7 @@ namespace study.Course
                 builder.Append("<img src='" + pageWeb.userPath + row["uImgMin"].ToString() + "'  alt='" + HttpUtility.HtmlEncode(row["uRealName"].ToString()) + "' class='avatar' /></a></div>\n");
                 builder.Append("<div class='title'><div class='r_option'>\n");
                 builder.Append("<a href='#6' >回复</a>");
-                if (UserRoleId != 1)//判断权限
+                if (UserRoleId != (int)Role.Student)//判断权限
                 {
                     builder.Append("&nbsp;&nbsp;&nbsp;<a href='cComment.aspx?mId=" + row["ccId"].ToString() + "&de=1&cId=" + cId + "'>删除</a>");
                 }

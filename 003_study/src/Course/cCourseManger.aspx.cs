@@ -17,7 +17,7 @@ namespace study.Course {
         protected void Page_Load(object sender, EventArgs e) {
             if (IsPostBack) return;
 
-            if (UserRoleId == 1) Response.Redirect("../Initial/myHome.aspx");
+            if (UserRoleId == (int)Role.Student) Response.Redirect("../Initial/myHome.aspx");
             if (Request.QueryString["page"] != null) pageIndex = int.Parse(util.getRequestValue("page"));
             
             if (Request.QueryString["delete"] != null) {
@@ -36,9 +36,9 @@ namespace study.Course {
                 showCourse(cId, i);
             }
 
-            if (UserRoleId == 2) getCourserByTechId(this.UId, pageIndex, pageSize, ref rows,"");
+            if (UserRoleId == (int)Role.Teacher) getCourserByTechId(this.UId, pageIndex, pageSize, ref rows,"");
 
-            if (UserRoleId == 3) getCourseByCompanyId(this.UserCompanyId, pageIndex, pageSize, ref rows,"");
+            if (UserRoleId == (int)Role.TeacherAssistant) getCourseByCompanyId(this.UserCompanyId, pageIndex, pageSize, ref rows,"");
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace study.Course {
         /// <param name="rows"></param>
         /// <param name="where"></param>
         private void getCourserByTechId(int uId, int indexPage, int sizePage, ref int rows,string where) {
-            if (UserRoleId!=2) return;
+            if (UserRoleId!=(int)Role.Teacher) return;
             strText = studyBLL.z_course.getCourseByTechId(uId, pageIndex, pageSize, ref rows, where);           
             if (rows > sizePage)
                 this.pages.showPage(rows, indexPage, sizePage, "cCourseManger.aspx", where);
@@ -65,7 +65,7 @@ namespace study.Course {
         /// <param name="rows"></param>
         /// <param name="where"></param>
         private void getCourseByCompanyId(int cId, int indexPage, int sizePage, ref int rows, string where) {
-            if (UserRoleId != 3) return;
+            if (UserRoleId != (int)Role.TeacherAssistant) return;
             strText = studyBLL.z_course.getCourseByCompanyId(cId,indexPage,sizePage, ref rows, where);
             if (rows > sizePage)
                 this.pages.showPage(rows, indexPage, sizePage, "cCourseManger.aspx", where);
@@ -82,9 +82,9 @@ namespace study.Course {
             if (!type.Equals("0")) swhere = " and cType=" + type;
             if (!string.IsNullOrEmpty(cName)) swhere = swhere + " and cName like '%" + cName + "%'";//==所有匹配模糊查询
 
-            if (UserRoleId == 2) getCourserByTechId(this.UId, pageIndex, pageSize, ref rows,swhere);
+            if (UserRoleId == (int)Role.Teacher) getCourserByTechId(this.UId, pageIndex, pageSize, ref rows,swhere);
 
-            if (UserRoleId == 3) getCourseByCompanyId(this.UserCompanyId, pageIndex, pageSize, ref rows,swhere);
+            if (UserRoleId == (int)Role.TeacherAssistant) getCourseByCompanyId(this.UserCompanyId, pageIndex, pageSize, ref rows,swhere);
         }
 
         /// <summary>

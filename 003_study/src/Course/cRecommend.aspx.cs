@@ -19,7 +19,7 @@ namespace study.Course
         public string strText = "";
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (UserRoleId == 1 || UserRoleId == 2) Response.Redirect("../Initial/myHome.aspx");
+            if (UserRoleId == (int)Role.Student || UserRoleId == (int)Role.Teacher) Response.Redirect("../Initial/myHome.aspx");
             if (Request.QueryString["page"] != null) pageIndex = int.Parse(util.getRequestValue("page"));
 
             if (Request.QueryString["crId"] != null)

@@ -17,7 +17,7 @@ namespace study.Course
         {
             if (IsPostBack)
                 return;
-            if (Request.QueryString["cwId"] != null && UserRoleId != 1)
+            if (Request.QueryString["cwId"] != null && UserRoleId != (int)Role.Student)
             {
                //课件删除
                 int cwId = int.Parse(util.getRequestValue("cwId"));
@@ -107,7 +107,7 @@ namespace study.Course
                     sb.Append("<td style='width: 15%;' class='booklistTd'>" + util.GetStandardDate(row["cwEndtime"].ToString()) + "</td>");
                     //操作
                     string clickEdit = "";
-                    if (UserRoleId != 1)
+                    if (UserRoleId != (int)Role.Student)
                     {
                         clickEdit = "<a href='cAddCourserWare.aspx?cwId="+row["cwId"]+"&u=1&cId=" + row["cId"] + "' title='点击编辑此课件'>编辑</a> | " +
                             "<a href='###' onclick='deleteCourseWare(" + row["cwId"] + "," + row["cId"] + ")' title='点击删除此课件'>删除</a> | ";
@@ -171,7 +171,7 @@ namespace study.Course
         /// <param name="type"></param>
         private void addStudyRecode(int cId, string cName, int type)
         {
-            if (UserRoleId != 3)
+            if (UserRoleId != (int)Role.TeacherAssistant)
                 z_studyRecord.add_Record(cId, cName, type, UId, UserRealName, UserRoleId, UserCompanyId);
         }
 
@@ -184,7 +184,7 @@ namespace study.Course
 
             if (type.Equals("1"))
             {
-                if (UserRoleId == 1)//学生显示
+                if (UserRoleId == (int)Role.Student)//学生显示
                     bgButtons.InnerHtml = "<input id='Button1' title='与同学跟老师一块交流对本课程的学习' type='button' value='学习交流' onclick=sendTab('cComment.aspx?cId=" + cId + "') "
                         + " class='rb1'/>";
                 else//老师显示

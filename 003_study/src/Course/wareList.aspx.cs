@@ -17,7 +17,7 @@ namespace study.Course
         {
             //获取课件列表
 
-            if (UserRoleId == 1) Response.Redirect("../Initial/myHome.aspx");
+            if (UserRoleId == (int)Role.Student) Response.Redirect("../Initial/myHome.aspx");
             getUserWare(UId);
         }
         /// <summary>

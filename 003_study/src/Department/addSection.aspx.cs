@@ -19,7 +19,7 @@ namespace study.Department
 			if (IsPostBack)
 				return;
 
-			if( UserRoleId!=3 )  Response.Redirect( "../Initial/myHome.aspx" );
+			if( UserRoleId!=(int)Role.TeacherAssistant )  Response.Redirect( "../Initial/myHome.aspx" );
 
 			//修改
 			if (Request.QueryString["sId"] != null)

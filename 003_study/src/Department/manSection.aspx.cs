@@ -28,7 +28,7 @@ namespace study.Department
 
         protected void Page_Load(object sender, System.EventArgs e)
         {
-            if (UserRoleId != 3) Response.Redirect("../Initial/myHome.aspx");
+            if (UserRoleId != (int)Role.TeacherAssistant) Response.Redirect("../Initial/myHome.aspx");
 
             if (IsPostBack) return;
 

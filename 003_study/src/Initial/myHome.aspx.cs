@@ -96,12 +96,12 @@ namespace study.Initial
         //获取导师 或 学员
         private void getStudent_Teacher(int uId, int role)
         {
-            if (role == 1)
+            if (role == (int)Role.Student)
                 this.img1.Src = "../images/background/myteacher.gif";
             this.bgRightList.Style.Value = "";
-            if (role == 2)
+            if (role == (int)Role.Teacher)
                 this.img1.Src = "../images/background/mystudent.gif";
-            if (role == 3)
+            if (role == (int)Role.TeacherAssistant)
             {
                 this.img1.Src = "../images/background/newstudent.gif";
                 uId = this.UserCompanyId;
@@ -113,21 +113,21 @@ namespace study.Initial
             dt = data.Tables[0];
             if (dt.Rows.Count > 0)
             {
-                if (role == 1)
+                if (role == (int)Role.Student)
                 {
                     foreach (DataRow row in dt.Rows)
                     {
                         builder.Append("<li><a href='../User/uMain.aspx?uId=" + row["tId"].ToString() + "'>" + row["tRealName"].ToString() + "</a></li>");
                     }
                 }
-                if (role == 2)
+                if (role == (int)Role.Teacher)
                 {
                     foreach (DataRow row in dt.Rows)
                     {
                         builder.Append("<li><a href='../User/uMain.aspx?uId=" + row["uId"].ToString() + "'>" + row["uRealName"].ToString() + "</a></li>");
                     }
                 }
-                if (role == 3)
+                if (role == (int)Role.TeacherAssistant)
                 {
                     foreach (DataRow row in dt.Rows)
                     {

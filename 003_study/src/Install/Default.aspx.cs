@@ -140,7 +140,7 @@ namespace study.Install
                 else
                 {
                     int executes = z_userinfo.updatePwd(UId, passNew);
-                    if (UserRoleId != 1)//修改ftp服务器上的权限
+                    if (UserRoleId != (int)Role.Student)//修改ftp服务器上的权限
                         ServU.updatePwd(UserName, passOld, passNew);
                     if (executes > 0)
                     {

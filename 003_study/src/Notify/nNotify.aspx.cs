@@ -31,7 +31,7 @@ namespace study.Notify
         protected void Page_Load(object sender, EventArgs e)
         {
             //判断角色的合理性
-            if (UserRoleId != 3)
+            if (UserRoleId != (int)Role.TeacherAssistant)
                 Response.Redirect("../Initial/myHome.aspx");
             if (!IsPostBack)
             {

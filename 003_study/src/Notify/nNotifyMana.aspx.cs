@@ -17,7 +17,7 @@ namespace study.Notify
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Request.QueryString["page"] != null) pageIndex = int.Parse(util.getRequestValue("page"));
-            if(this.UserRoleId==3)
+            if(this.UserRoleId==(int)Role.TeacherAssistant)
             {
                 bgButtons.Visible = true;
             }
@@ -26,7 +26,7 @@ namespace study.Notify
 
             if(rows>pageSize)
                 showdata.showPage(rows, pageIndex, pageSize, "nNotifyMana.aspx","");
-            if(this.UserRoleId==3) DeleteRec();
+            if(this.UserRoleId==(int)Role.TeacherAssistant) DeleteRec();
         }
 
         #region 显示通知公告
@@ -43,7 +43,7 @@ namespace study.Notify
                     builder.Append("<td style='width:45%;' class='booklistTd'>" + System.Web.HttpUtility.HtmlEncode(studyBLL.command.util.trim(dt.Rows[i]["nTitle"].ToString(), 30)) + "</td> ");
                     builder.Append("<td style='width:15%;' class='booklistTd'><a href='/User/uMain.aspx?uId="+dt.Rows[i]["uId"].ToString()+"'>" + System.Web.HttpUtility.HtmlEncode(dt.Rows[i]["uRealName"].ToString()) + "</a></td>");
                     builder.Append("<td style='width:15%;' class='booklistTd'>" + studyBLL.command.util.GetStandardDate(dt.Rows[i]["nDateTime"].ToString()) + "</td>");
-                    if (this.UserRoleId == 3)
+                    if (this.UserRoleId == (int)Role.TeacherAssistant)
                         builder.Append("<td style='width:17%;' class='booklistTd' ><a href='nShowNotify.aspx?nId=" + dt.Rows[i]["nId"].ToString()
                                         + "'>查看</a> | <a href='###' onclick='modifyRec(" + dt.Rows[i]["nId"].ToString() + ")'>修改</a> | <a href='###' onclick='deleteRec(" + dt.Rows[i]["nId"] + ")'>删除</a></td>");
                     else

@@ -37,13 +37,13 @@ namespace study.Program
                 pageIndex = Int32.Parse(util.getRequestValue("page"));
             }
 
-            if(Request.QueryString["pId"]!=null && UserRoleId==3)
+            if(Request.QueryString["pId"]!=null && UserRoleId==(int)Role.TeacherAssistant)
             {
                 int pId=util.toInt(util.getRequestValue("pId"));
                 delePlan(pId,UserCompanyId);
             }
             string where = "";
-            if(UserRoleId!=3)
+            if(UserRoleId!=(int)Role.TeacherAssistant)
                 where=" and uId="+UId+" or pStutas=2";
             getPlan(pageIndex, pageSize, ref rows, UserCompanyId,where);
         }
@@ -72,7 +72,7 @@ namespace study.Program
                     strb.Append("<dd style='width: 12%;'><a href='/User/uMain.aspx?uId=" + row["pExam_uId"].ToString() + "'>" + HttpUtility.HtmlEncode(row["pExam_uReal"].ToString()) + "</a></dd>\n");
                     strb.Append("<dd style='width: 13%;'>" + util.format(row["pExam_Date"].ToString(),"d") + "</dd>\n");
                     string message = "<a href='###' onclick=veiwMarkPlan("+pId+",0)>查看</a> | 编辑 | 删除";
-                    if (UserRoleId == 3)
+                    if (UserRoleId == (int)Role.TeacherAssistant)
                     {
                         if(row["pStutas"].ToString().Equals("0"))
                             message="<a href='###' onclick=veiwMarkPlan("+pId+",0)>查看</a> | <a href='add_plan.aspx?pId="+pId+"'>编辑</a> | <a href='###' onclick=deleProgram_id("+pId+")>删除</a>";
@@ -115,7 +115,7 @@ namespace study.Program
             if (string.IsNullOrEmpty(keyword))
                 return;
             string where = " and pName like '%" + keyword + "%'";
-            if (UserRoleId != 3)
+            if (UserRoleId != (int)Role.TeacherAssistant)
                 where += " and (uId=" + UId + " or pStutas=2)";
             getPlan(pageIndex, pageSize, ref rows, UserCompanyId,where);
         }

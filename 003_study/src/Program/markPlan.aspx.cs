@@ -31,7 +31,7 @@ namespace study.Program
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Page.IsPostBack) return;
-            if (UserRoleId == 1)
+            if (UserRoleId == (int)Role.Student)
                 Response.Redirect("../Initial/myHome.aspx");
             if (Request.QueryString["page"] != null)
             {
@@ -84,7 +84,7 @@ namespace study.Program
             if (string.IsNullOrEmpty(keyword))
                 return;
              string where = " and pName like '%" + keyword + "%'";
-             if (UserRoleId != 3)
+             if (UserRoleId != (int)Role.TeacherAssistant)
                  where += " and pStutas=0";
             getPlan(pageIndex, pageSize, ref rows, UserCompanyId, where);
         }

@@ -46,7 +46,7 @@ namespace study.Program {
         }
 
         protected void Button1_ServerClick(object sender, EventArgs e) {
-            if (UserRoleId == 1) return;
+            if (UserRoleId == (int)Role.Student) return;
             int state=1;
             if (this.Radio2.Checked) state = 2;
             string comment = this.bgComment.Value.ToString();

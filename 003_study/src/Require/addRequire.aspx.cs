@@ -44,7 +44,7 @@ namespace study.Require
             
             if (bgSubmit.Text.ToString().Equals("修改"))
             {
-                if (UserRoleId != 3) return;
+                if (UserRoleId != (int)Role.TeacherAssistant) return;
                 int rId = util.toInt(util.getRequestValue("rId"));
                 int i = z_require.updateRequire(name, context, rId, UserCompanyId);
                 if (i > 0)

@@ -16,7 +16,7 @@ namespace study.Require
         {
             if (!IsPostBack)
             {
-                if (UserRoleId == 1) Response.Redirect("../Initial/myHome.aspx");
+                if (UserRoleId == (int)Role.Student) Response.Redirect("../Initial/myHome.aspx");
                 if (Request.QueryString["page"] != null)
                 {
                     pageIndex = int.Parse(util.getRequestValue("page"));
@@ -72,7 +72,7 @@ namespace study.Require
             if (string.IsNullOrEmpty(sear)) return;
 
             string whereStr = " and rName like '%" + sear + "%'";
-            if (UserRoleId != 3) whereStr += " and rStutas=0";
+            if (UserRoleId != (int)Role.TeacherAssistant) whereStr += " and rStutas=0";
                 getRequire(pageIndex, pageSize,ref rows,this.UserCompanyId,whereStr);
         }
         #endregion

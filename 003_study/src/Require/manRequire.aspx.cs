@@ -37,14 +37,14 @@ namespace study.Require
             {
                 pageIndex = int.Parse(util.getRequestValue("page"));
             }
-            if (Request.QueryString["rId"] !=null && UserRoleId == 3)
+            if (Request.QueryString["rId"] !=null && UserRoleId == (int)Role.TeacherAssistant)
             {
                 rId = util.toInt(util.getRequestValue("rId"));
                 deleReuird(rId, UserCompanyId);
                 
             }
             strWhere = "";
-            if (UserRoleId != 3) strWhere = " and uId=" + UId;
+            if (UserRoleId != (int)Role.TeacherAssistant) strWhere = " and uId=" + UId;
             getRequire(pageIndex, pageSize, ref rows, UserCompanyId,strWhere);
         }
 
@@ -74,7 +74,7 @@ namespace study.Require
                     sbn.Append("<dd style='width: 12%;'><a href='/User/uMain.aspx?uId=" + item["rExam_uId"].ToString() + "'>" + HttpUtility.HtmlEncode(item["rExam_Real"].ToString()) + "</a></dd>\n");
                     sbn.Append("<dd style='width: 13%;'>" + util.format(item["rExam_Time"].ToString(), "d") + "</dd>\n");
                     string str = "<a href='###' onclick=veiwRequireExam(" + rId + ",0)>查看</a> | 编辑 | 删除";
-                    if (UserRoleId == 3)
+                    if (UserRoleId == (int)Role.TeacherAssistant)
                     {
                         
                         if (item["rStutas"].ToString().Equals("0"))
@@ -113,7 +113,7 @@ namespace study.Require
             string where = util.protectString(bgName.Value.ToString());
             if (string.IsNullOrEmpty(where)) return;
             where = " and rName like '%" + where+ "%'";
-            if (UserRoleId != 3) where =where+ " and uId=" + UId;
+            if (UserRoleId != (int)Role.TeacherAssistant) where =where+ " and uId=" + UId;
             getRequire(pageIndex, pageSize, ref rows, UserCompanyId, where);
         }
 }

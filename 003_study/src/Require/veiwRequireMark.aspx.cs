@@ -46,7 +46,7 @@ namespace study.Require
         }
         protected void Button1_ServerClick(object sender, EventArgs e)
         {
-            if (UserRoleId == 1) return;
+            if (UserRoleId == (int)Role.Student) return;
             int stutas = 1;
             if (Radio2.Checked) stutas = 2;
 

@@ -31,13 +31,13 @@ namespace study.Share
                 }
                 getShare(pageIndex, pageSize, ref rows, UserCompanyId, "");
 
-                if (Request.QueryString["sId"] != null && UserRoleId == 3)
+                if (Request.QueryString["sId"] != null && UserRoleId == (int)Role.TeacherAssistant)
                 {
                     int sId = util.toInt(util.getRequestValue("sId"));
                     deleShareById(UserCompanyId,sId);
                 }
 
-                if (UserRoleId == 3)
+                if (UserRoleId == (int)Role.TeacherAssistant)
                 {
                     Button2.Visible = true;
                 }
@@ -76,7 +76,7 @@ namespace study.Share
                     cstr.Append("<td style='width: 10%;' class='booklistTd'>" + dr["sCount"].ToString() + "</td>\n");
                     cstr.Append("<td style='width: 15%;' class='booklistTd'>" + dr["sDateTime"].ToString() + "</td>\n");
 
-                    if (UserRoleId == 3)
+                    if (UserRoleId == (int)Role.TeacherAssistant)
                     {
                         cstr.Append("<td style='width: 10%;' class='booklistTd'><a href='###' onclick='deleShare(" + dr["sId"].ToString() + ")'>删除</a>&nbsp;┊&nbsp;<a href='sDown.aspx?sId=" + dr["sId"].ToString() + "'>下载</a></td>\n");
                     }

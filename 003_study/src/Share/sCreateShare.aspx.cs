@@ -21,7 +21,7 @@ namespace study.Share
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Page.IsPostBack) return;
-            if (UserRoleId != 3) 
+            if (UserRoleId != (int)Role.TeacherAssistant) 
             {
                 Response.Write("<script>new parent.dialog().reset();</script>");
             }
@@ -48,7 +48,7 @@ namespace study.Share
 
         protected void bgSubmit_Click(object sender, EventArgs e)
         {
-            if (UserRoleId != 3) return;
+            if (UserRoleId != (int)Role.TeacherAssistant) return;
             string strName = bgName.Value.ToString().Trim();
 
             if(string.IsNullOrEmpty(strName)) util.alert(this, "资料名称不能为空");

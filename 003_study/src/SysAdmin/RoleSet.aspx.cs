@@ -30,8 +30,8 @@ namespace study.SysAdmin
                     
                 }
             }
-            if(rid==2) title="老师权限设定";
-            if (rid == 3) title = "管理员权限设定";
+            if(rid==(int)Role.Teacher) title="老师权限设定";
+            if (rid == (int)Role.TeacherAssistant) title = "管理员权限设定";
             
             bgTitle.InnerText = title;
             #region "判断操作状态"

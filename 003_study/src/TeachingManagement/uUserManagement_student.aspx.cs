@@ -25,7 +25,7 @@ namespace study.TeachingManagement
         static int rid = 1;
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (UserRoleId != 3) Response.Redirect("../Initial/myHome.aspx");
+            if (UserRoleId != (int)Role.TeacherAssistant) Response.Redirect("../Initial/myHome.aspx");
             if (!IsPostBack) 
             {
                 //绑定部门

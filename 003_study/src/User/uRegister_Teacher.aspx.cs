@@ -32,7 +32,7 @@ namespace study.User
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (UserRoleId != 3)
+            if (UserRoleId != (int)Role.TeacherAssistant)
                 Response.Redirect("../Initial/myHome.aspx");
             if (Page.IsPostBack) return;
 
@@ -155,7 +155,7 @@ namespace study.User
                     strMsg = "";
                     if (z_userinfo.Insert(roleId,uName1, uPwd1, uRealName1, uSex, uAge1, uPhone1, "", UserCompanyId, sId, sectionName, regDate))
                     {
-                        if (roleId == 2)
+                        if (roleId == (int)Role.Teacher)
                         {
                             #region 开户
                             string uId = z_userinfo.getUserId(uName1, uPwdOk1);

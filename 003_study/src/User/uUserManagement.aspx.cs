@@ -17,7 +17,7 @@ namespace study.User
         protected void Page_Load(object sender, EventArgs e)
         {
             //不是领导层身份则返回主页！
-            if (UserRoleId != 3)
+            if (UserRoleId != (int)Role.TeacherAssistant)
             {
                 Response.Redirect("../Initial/myHome.aspx");
             }

@@ -24,7 +24,7 @@ namespace study.Vote
             }
 
             //删除投票活动
-            if ((Request.QueryString["vId"]) != null && UserRoleId == 3)
+            if ((Request.QueryString["vId"]) != null && UserRoleId == (int)Role.TeacherAssistant)
             {
                 int vId = util.toInt(util.getRequestValue("vId"));
                 deleVoteById(UserCompanyId, vId);
@@ -67,7 +67,7 @@ namespace study.Vote
                 sb.Append("<td style='width: 10%;' class='booklistTd'>" + dr["rows"].ToString() + " 次</td>\n");
                 sb.Append("<td style='width: 15%;' class='booklistTd'>" + util.format(dr["vStartTime"].ToString(), "d") + "</td>\n");
                 string dele = "";
-                if (UserRoleId == 3) dele = " | <a href='###' onclick='deleVote(" + dr["vId"].ToString() + ")'>删除</a>";
+                if (UserRoleId == (int)Role.TeacherAssistant) dele = " | <a href='###' onclick='deleVote(" + dr["vId"].ToString() + ")'>删除</a>";
                 sb.Append("<td style='width: 10%;' class='booklistTd'><a href='vShow.aspx?vId=" + dr["vId"].ToString() + "'>投票</a>" + dele + "</td>\n");
 
                 i++;

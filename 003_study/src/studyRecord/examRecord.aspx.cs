@@ -38,7 +38,7 @@ namespace study.studyRecord
             //人员类型 管理员
             string where = " and sr.stType=3 and sr.uId=" + UId;
 
-            if (UserRoleId == 3) where = " and sr.stType=3";
+            if (UserRoleId == (int)Role.TeacherAssistant) where = " and sr.stType=3";
        
             getUserInfo_Record(pageIndex, pageSize, ref rows, UserCompanyId, where);
         }
@@ -102,7 +102,7 @@ namespace study.studyRecord
 
             string where = " and sr.uReal like '%" + scanValue + "%' and sr.stType=3 and sr.uId=" + UId;
 
-            if (UserRoleId == 3) where = " and sr.uReal like '%" + scanValue + "%' and sr.stType=3";
+            if (UserRoleId == (int)Role.TeacherAssistant) where = " and sr.uReal like '%" + scanValue + "%' and sr.stType=3";
 
             getUserInfo_Record(pageIndex, pageSize, ref rows, UserCompanyId, where);
         }

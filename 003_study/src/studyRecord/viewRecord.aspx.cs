@@ -33,10 +33,10 @@ namespace study.studyRecord
 			//查询指定用户的学习记录
 			if( Request.QueryString["t"] != null )  {
 				uId =util.toInt( Request.QueryString["u"].ToString() );
-				if( UserRoleId!=3 )  uId=UId;//非管理员只查看本人记录
+				if( UserRoleId!=(int)Role.TeacherAssistant )  uId=UId;//非管理员只查看本人记录
 			}
 			//删除记录
-			if( Request.QueryString["srId"] != null && UserRoleId==3 ) {
+			if( Request.QueryString["srId"] != null && UserRoleId==(int)Role.TeacherAssistant ) {
 				int srid = util.toInt( Request.QueryString["srId"].ToString() );
 				int usId = util.toInt( Request.QueryString["useId"].ToString() );
 				deleRecord( srid,UserCompanyId,usId);
@@ -70,7 +70,7 @@ namespace study.studyRecord
 					strBuilder.Append("<td style='width: 15%;' class='booklistTd'><a href='/User/uMain.aspx?uId=" + row["uId"]+ "'>" + HttpUtility.HtmlEncode(Convert.ToString(row["uReal"])) + "</a></td>\n");
 					string del = "<a href='###' onclick='deleStudyRecode("+row["stId"]+","+row["uId"]+")'>删除</a>";
 					//不是管理员
-					if( UserRoleId!=3 ) del="<a href='###' onclick='deleStudyRecode_no()'>删除</a>";
+					if( UserRoleId!=(int)Role.TeacherAssistant ) del="<a href='###' onclick='deleStudyRecode_no()'>删除</a>";
 					strBuilder.Append("<td style='width: 12%;' class='booklistTd'>" +del + "</td>\n");
 
 					i++;
@@ -94,7 +94,7 @@ namespace study.studyRecord
 			//查询指定用户的学习记录
 			if( Request.QueryString["t"] != null )  {
 				uId =util.toInt( Request.QueryString["u"].ToString() );
-				if( UserRoleId!=3 )  uId=UId;//非管理员只查看本人记录
+				if( UserRoleId!=(int)Role.TeacherAssistant )  uId=UId;//非管理员只查看本人记录
 			}
 			string where = " and cName like '%"+scan_name+"%' and uId="+uId+ " and stType!=3";
 			getRecord( pageIndex, pageSize, ref rows,UserCompanyId,where,uId );

@@ -34,10 +34,10 @@ namespace study.studyRecord
                 if (Request.QueryString["t"] != null)
                 {
                     uId =util.toInt(Request.QueryString["u"].ToString());
-                    if (UserRoleId != 3) uId = UId;//非管理员只查看本人记录
+                    if (UserRoleId != (int)Role.TeacherAssistant) uId = UId;//非管理员只查看本人记录
                 }
                 //删除操作
-                if (Request.QueryString["srId"] != null && UserRoleId == 3)
+                if (Request.QueryString["srId"] != null && UserRoleId == (int)Role.TeacherAssistant)
                 {
                     int srId = util.toInt(Request.QueryString["srId"].ToString());
                     int useId = util.toInt(Request.QueryString["useId"].ToString());
@@ -73,7 +73,7 @@ namespace study.studyRecord
                     sb.Append("<td style='width: 19%;' class='booklistTd'>" + item["stTime"].ToString() + "</td>\n");
                     sb.Append("<td style='width: 15%;' class='booklistTd'><a href='/User/uMain.aspx?uId=" + item["uId"].ToString() + "'>" + HttpUtility.HtmlEncode(item["uReal"].ToString()) + "</a></td>\n");
                     string str = "<a href='###' onclick='deleStudyRecode_Exam(" + item["stId"].ToString() + "," + item["uId"].ToString() + ")'>删除</a>";
-                    if (UserRoleId != 3) str = "<a href='###' onclick='deleStudyRecode_no()'>删除</a>";
+                    if (UserRoleId != (int)Role.TeacherAssistant) str = "<a href='###' onclick='deleStudyRecode_no()'>删除</a>";
                     sb.Append("<td style='width: 12%;' class='booklistTd'>" + str + "</td>\n");
                     i++;
                     sb.Append("</tr>");
@@ -98,7 +98,7 @@ namespace study.studyRecord
             if (Request.QueryString["t"] != null)
             {
                 uId = util.toInt(Request.QueryString["u"].ToString());
-                if (UserRoleId != 3) uId = UId;//非管理员只查看本人记录
+                if (UserRoleId != (int)Role.TeacherAssistant) uId = UId;//非管理员只查看本人记录
             }
             string where = " and cName like '%" + findItem + "%' and uId=" + uId + " and stType=3";
             getRecord(pageIndex, pageSize, out rows, UserCompanyId, where, uId);
