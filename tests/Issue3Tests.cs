@@ -212,10 +212,10 @@ namespace Tests
             foreach (string name in new[] { "i3page_a", "i3page_b", "i3page_c" })
                 z_compayinfo.addCompany(name, "", "", "", "", 1, 1, Guid.NewGuid().ToString(), DateTime.Now.ToString());
             int rows;
-            var first = z_compayinfo.getCourseRecommend(0, 2, out rows, " and cName like 'i3page_%'").Tables[0];
+            var first = z_compayinfo.getCompanyList(0, 2, out rows, " and cName like 'i3page_%'").Tables[0];
             Assert.Equal(3, rows);
             Assert.Equal(new[] { "i3page_c", "i3page_b" }, first.Rows.Cast<System.Data.DataRow>().Select(r => (string)r["cName"]));
-            var second = z_compayinfo.getCourseRecommend(1, 2, out rows, " and cName like 'i3page_%'").Tables[0];
+            var second = z_compayinfo.getCompanyList(1, 2, out rows, " and cName like 'i3page_%'").Tables[0];
             Assert.Equal("i3page_a", second.Rows[0]["cName"]);
             Assert.Equal(DateTime.Today, DateTime.Parse(second.Rows[0]["cDate"].ToString()).Date);
         }

@@ -29,7 +29,7 @@ namespace studyBLL
         }
 
         /// <summary>公司列表: one page (from 0) of the companies, newest first, with cDate their registration time; <paramref name="where"/> is SQL added to the condition.</summary>
-        public static DataSet getCourseRecommend(int index, int size, out int rows, string where)
+        public static DataSet getCompanyList(int index, int size, out int rows, string where)
         {
             return DbHelper.Page("select cId, cName, cLinkMan, cEmail, cDateTime as cDate from z_compayinfo where 1=1" + where, "cId desc", index, size, out rows).DataSet;
         }

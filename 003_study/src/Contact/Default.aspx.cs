@@ -160,14 +160,14 @@ namespace study.Contact
             StringBuilder str = new StringBuilder();
             if (!string.IsNullOrEmpty(strName))
             {
-                DataSet dt = z_contact.getContactByName(strName,uId);
+                DataSet ds = z_contact.getContactByName(strName,uId);
                 
-                if (dt.Tables[0].Rows.Count > 0)
+                if (ds.Tables[0].Rows.Count > 0)
                 {
                     int i = 1;
-                    foreach (DataTable dts in dt.Tables)
+                    foreach (DataTable dt in ds.Tables)
                     {
-                        foreach (DataRow dr in dts.Rows)
+                        foreach (DataRow dr in dt.Rows)
                         {
                             str.Append("<dd style='width: 7.4%;'>" + i + "</dd>\n");
                             str.Append("<dd style='width: 30%;'><a href='javascript:openView(" + dr["cId"].ToString() + ")' >" + HttpUtility.HtmlEncode(dr["cName"].ToString()) + "</a></dd>\n");

@@ -25,7 +25,7 @@
             <p>课程名称：<input type="text" id="bgCName" runat="server" /></p>
             <p>授课老师：<input type="text" id="bgFriend" runat="server" readonly="readonly" />
                 <input type="hidden" id="txt_userids" runat="server" /></p>
-            <div id="bgsssssssdrre" runat="server" visible="false" onclick="pickTeacher(this)"><%= strTeachar %><div style="clear: both"></div></div>
+            <div id="bgTeachers" runat="server" visible="false" onclick="pickTeacher(this)"><%= strTeachar %><div style="clear: both"></div></div>
             <p>课程类型：<select id="bgType" runat="server">
                 <option value="1">课件点播</option>
                 <option value="2">实时课堂</option>

@@ -19,7 +19,7 @@ namespace study.Course
             }
             if (UserRoleId == (int)Role.TeacherAssistant)
             {
-                bgsssssssdrre.Visible = true;
+                bgTeachers.Visible = true;
                 getAllTechar(UserCompanyId);
             }
             if (Request.QueryString["cId"] != null)

@@ -9,7 +9,7 @@ namespace study.Course
         protected global::System.Web.UI.HtmlControls.HtmlInputText bgCName;
         protected global::System.Web.UI.HtmlControls.HtmlInputText bgFriend;
         protected global::System.Web.UI.HtmlControls.HtmlInputHidden txt_userids;
-        protected global::System.Web.UI.HtmlControls.HtmlGenericControl bgsssssssdrre;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl bgTeachers;
         protected global::System.Web.UI.HtmlControls.HtmlSelect bgType;
         protected global::System.Web.UI.HtmlControls.HtmlInputText bgStart;
         protected global::System.Web.UI.HtmlControls.HtmlInputText bgEnd;

@@ -124,12 +124,12 @@ namespace study.Course
         {
             DataTable dt = z_course.getCourseWareByWid(cwId).Tables[0];
 
-            foreach (DataRow rows in dt.Rows)
+            foreach (DataRow row in dt.Rows)
             {
-                bgCName.Value=rows["cwName"].ToString();
-                bgStart.Value = util.GetStandardDate(rows["cwStartTime"].ToString());
-                bgEnd.Value = util.GetStandardDate(rows["cwEndtime"].ToString());
-                bgUrl.Value = rows["cwUrl"].ToString();
+                bgCName.Value=row["cwName"].ToString();
+                bgStart.Value = util.GetStandardDate(row["cwStartTime"].ToString());
+                bgEnd.Value = util.GetStandardDate(row["cwEndtime"].ToString());
+                bgUrl.Value = row["cwUrl"].ToString();
             }
         }
 

@@ -138,9 +138,9 @@ namespace study.Course {
         }
 
         protected void Button1_ServerClick(object sender, EventArgs e) {
-            string cName = this.bgName.Value.ToString().Trim();
+            string name = this.bgName.Value.ToString().Trim();
             int type = int.Parse(this.bgType.Value.ToString());
-            getUserInfo(cName, type);
+            getUserInfo(name, type);
             if (Request.QueryString["cId"] != null) {
                 c_Id = int.Parse(util.getRequestValue("cId"));
             }

@@ -59,14 +59,14 @@ namespace study.Course {
         /// <summary>
         /// 获取课程通过机构ID
         /// </summary>
-        /// <param name="cId"></param>
+        /// <param name="companyId"></param>
         /// <param name="indexPage"></param>
         /// <param name="sizePage"></param>
         /// <param name="rows"></param>
         /// <param name="where"></param>
-        private void getCourseByCompanyId(int cId, int indexPage, int sizePage, ref int rows, string where) {
+        private void getCourseByCompanyId(int companyId, int indexPage, int sizePage, ref int rows, string where) {
             if (UserRoleId != (int)Role.TeacherAssistant) return;
-            strText = studyBLL.z_course.getCourseByCompanyId(cId,indexPage,sizePage, ref rows, where);
+            strText = studyBLL.z_course.getCourseByCompanyId(companyId,indexPage,sizePage, ref rows, where);
             if (rows > sizePage)
                 this.pages.showPage(rows, indexPage, sizePage, "cCourseManger.aspx", where);
         }

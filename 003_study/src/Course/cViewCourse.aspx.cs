@@ -14,8 +14,8 @@ namespace study.Course
             {
                 string wid = util.MD5Decrypt(Request.QueryString["c"].ToString(), SystemKeys);
 
-                int cid = util.toInt(wid);
-                getWare(cid);
+                int cwId = util.toInt(wid);
+                getWare(cwId);
             }
         }
         private void getWare(int wid)

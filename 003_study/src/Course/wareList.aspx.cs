@@ -47,7 +47,7 @@ namespace study.Course
                 }
                 else
                 {
-                    string FileName = "";
+                    string toFolder = "";
                     for (int i = 0; i < fsinfos.Length; i++)
                     {
                         string name = fsinfos[i].Name.ToString();
@@ -57,8 +57,8 @@ namespace study.Course
                         if (fsinfos[i].Extension.Contains(".zip") || fsinfos[i].Extension.Contains(".ZIP"))//zip压缩包
 
                         {
-                            FileName = dirPath + name.Substring(0, name.IndexOf(".")) + "\\";
-                            util.decompression(dirPath, name, FileName);
+                            toFolder = dirPath + name.Substring(0, name.IndexOf(".")) + "\\";
+                            util.decompression(dirPath, name, toFolder);
                             string[] s = name.Split('.');
                             name = s[0].ToString();
                             if (Array.Exists(fsinfos, f => f is DirectoryInfo && f.Name == name)) continue;//同名文件夹已在列表中

@@ -70,14 +70,14 @@ namespace study.Department
             {
                 int i = 1;
 
-                foreach (DataRow rows1 in dt.Rows)
+                foreach (DataRow row in dt.Rows)
                 {
-                    string sId = rows1["sId"].ToString();
+                    string sId = row["sId"].ToString();
 
                     sb.Append("<tr class='booklistTr'>");
                     sb.Append("<td style='width: 8%;' class='booklistTd'>" + i + "</td>\n");
 
-                    sb.Append("<td style='width: 60%;' class='booklistTd'>" + HttpUtility.HtmlEncode(rows1["sName"].ToString()) + "</td>\n");
+                    sb.Append("<td style='width: 60%;' class='booklistTd'>" + HttpUtility.HtmlEncode(row["sName"].ToString()) + "</td>\n");
 
                     //操作
                     sb.Append("<td style='width: 32%;' class='booklistTd'><a href='addSection.aspx?sId=" + sId + "'>编辑</a> | <a href='###' onclick=deleSection_ById(" + sId + ") >删除</a></td>\n");
@@ -105,11 +105,11 @@ namespace study.Department
         //按钮查询事件
         protected void Button1_ServerClick(object sender, EventArgs e)
         {
-            string value1 = util.protectString(bgScan.Value.ToString().Trim());
+            string keyword = util.protectString(bgScan.Value.ToString().Trim());
 
-            if (string.IsNullOrEmpty(value1)) return;
+            if (string.IsNullOrEmpty(keyword)) return;
 
-            string where = " and sName like '%" + value1 + "%'";
+            string where = " and sName like '%" + keyword + "%'";
 
             getSection(pageIndex, pageSize, ref rows, UserCompanyId, where);
         }

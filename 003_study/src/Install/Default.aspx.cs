@@ -48,20 +48,20 @@ namespace study.Install
         private string[] menus = { "基本资料", "个人信息", "修改密码", "头像设置" };
         private void getInfo(int uId, int maxType, int minType)
         {
-            string getType = "";
-            for (int maxs = 0; maxs < menus.Length - 1; maxs++)
+            string menuHtml = "";
+            for (int i = 0; i < menus.Length - 1; i++)
             {
-                if (maxs == minType)
+                if (i == minType)
                 {
-                    getType += menus[maxs].ToString() + "&nbsp;┊&nbsp;";
-                    bgTitle.InnerText = menus[maxs].ToString();
-                    Title = menus[maxs].ToString() + " - " + systeTitle;
+                    menuHtml += menus[i].ToString() + "&nbsp;┊&nbsp;";
+                    bgTitle.InnerText = menus[i].ToString();
+                    Title = menus[i].ToString() + " - " + systeTitle;
                 }
                 else
-                    getType += "<a href='Default.aspx?minId=" + maxs + "'>" + menus[maxs].ToString() + "</a>&nbsp;┊&nbsp;";
+                    menuHtml += "<a href='Default.aspx?minId=" + i + "'>" + menus[i].ToString() + "</a>&nbsp;┊&nbsp;";
             }
-            getType += ("<a href='iLogo.aspx'>头像相片</a>");
-            minMeun.InnerHtml = getType;
+            menuHtml += ("<a href='iLogo.aspx'>头像相片</a>");
+            minMeun.InnerHtml = menuHtml;
             switch (minType)
             {
                 case 0: getUserJiben();

@@ -64,14 +64,14 @@ namespace study.Install
                 //判断头像连接是否为public默认头像,是则更新数据库
                 if (strUrl.Substring(0, index).ToString().Equals("public"))
                 {
-                    cookies.Values["uImgMax"] = util.MD5Encrypt(UImg1, my);
-                    cookies.Values["uImgMin"] = util.MD5Encrypt(UImg2, my);//将文件存入一个Cookies里
+                    cookies.Values["uImgMax"] = util.MD5Encrypt(UImg1, SystemKeys);
+                    cookies.Values["uImgMin"] = util.MD5Encrypt(UImg2, SystemKeys);//将文件存入一个Cookies里
                     z_userinfo.updateUserImg(UId, UImg1, UImg2);
                 }
                 else
                 {
-                    cookies.Values["uImgMax"] = util.MD5Encrypt(UImg1, my);
-                    cookies.Values["uImgMin"] = util.MD5Encrypt(UImg2, my);
+                    cookies.Values["uImgMax"] = util.MD5Encrypt(UImg1, SystemKeys);
+                    cookies.Values["uImgMin"] = util.MD5Encrypt(UImg2, SystemKeys);
                 }
                 Response.Cookies.Add(cookies);
                
@@ -117,13 +117,13 @@ namespace study.Install
         {
             int txt_newWidth = Int32.Parse(txt_width.Text);
             int txt_newHeight = Int32.Parse(txt_height.Text);
-            int txt_top_newWidth = Int32.Parse(txt_top.Text);
-            int txt_left_newWidth = Int32.Parse(txt_left.Text);
+            int txt_newTop = Int32.Parse(txt_top.Text);
+            int txt_newLeft = Int32.Parse(txt_left.Text);
             int txt_imgWidth = Int32.Parse(txt_DropWidth.Text);
             int txt_imgHeight = Int32.Parse(txt_DropHeight.Text); ;
             path = userPath + UId + "/";
             updateImg1();
-            string UserImage = studyBLL.command.CutPhotoHelp.SaveCutPic(Server.MapPath(ImageIcon.ImageUrl), Server.MapPath(path), 0, 0, txt_imgWidth, txt_imgHeight, txt_left_newWidth, txt_top_newWidth, txt_newWidth, txt_newHeight, UId + "max");
+            string UserImage = studyBLL.command.CutPhotoHelp.SaveCutPic(Server.MapPath(ImageIcon.ImageUrl), Server.MapPath(path), 0, 0, txt_imgWidth, txt_imgHeight, txt_newLeft, txt_newTop, txt_newWidth, txt_newHeight, UId + "max");
             deleFile();
               //步骤三:
             Page.ClientScript.RegisterStartupScript(typeof(iLogo),"step3", "<script type='text/javascript'>Step3();</script>");
@@ -155,7 +155,6 @@ namespace study.Install
         private string path = "";
         private string strPath = "";
         private string imgName;
-        private string my = pageWeb.SystemKeys;
         private string UImg1 = "";
         private string UImg2 = "";
     }

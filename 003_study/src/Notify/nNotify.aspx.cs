@@ -48,8 +48,7 @@ namespace study.Notify
                 this.bgTitle.InnerText = "修改通告";
                 this.submit.Text = "修改";
                 this.bgNotify.Style.Value = "background: url(../images/background/nUpdateNotify.gif) no-repeat;";
-                System.Collections.Specialized.NameValueCollection coll;
-                coll = (System.Collections.Specialized.NameValueCollection)Request.QueryString;
+                System.Collections.Specialized.NameValueCollection coll = Request.QueryString;
                 String[] arr = coll.AllKeys;
                 for (int i = 0; i < arr.Length; i++)
                 {

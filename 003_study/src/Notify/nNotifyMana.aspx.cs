@@ -79,10 +79,10 @@ namespace study.Notify
                         string delIds = Request["uId"].ToString();
                         if (System.Text.RegularExpressions.Regex.IsMatch(delIds, @"\d+"))
                         {
-                            bool dr = z_notify.DeleteRec(int.Parse(delIds), this.UserCompanyId);
-                            if (dr)
+                            bool deleted = z_notify.DeleteRec(int.Parse(delIds), this.UserCompanyId);
+                            if (deleted)
                             {
-                                Response.Write(dr);
+                                Response.Write(deleted);
                                 Response.Flush();
                                 Response.End();        //和Response.Write联用保证返回值单一
                             }

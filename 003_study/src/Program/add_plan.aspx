@@ -36,7 +36,7 @@
         <p>培训讲师：<input type="text" id="bgFriend" runat="server" readonly="readonly" />
             <input type="hidden" id="txt_userids" runat="server" />
             <a href="###" onclick="selectTeacher()">选择</a></p>
-        <div id="bgDiv" runat="server"><span id="bgsssssssdrre" runat="server">本公司讲师：</span></div>
+        <div id="bgDiv" runat="server"><span id="bgTeachers" runat="server">本公司讲师：</span></div>
         <div onclick="pickTeacher(event.target)"><%= strTeachar %></div>
         <p style="clear:both">参加人数：<input type="text" id="bgJoin" runat="server" /> 人
             费用：<input type="text" id="bgCost" runat="server" /> 元</p>

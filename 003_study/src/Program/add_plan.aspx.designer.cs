@@ -26,7 +26,7 @@ namespace study.Program
         protected System.Web.UI.HtmlControls.HtmlInputHidden txt_userids;
 
 
-        protected System.Web.UI.HtmlControls.HtmlGenericControl bgsssssssdrre;
+        protected System.Web.UI.HtmlControls.HtmlGenericControl bgTeachers;
 
 
         protected System.Web.UI.HtmlControls.HtmlSelect bgType;

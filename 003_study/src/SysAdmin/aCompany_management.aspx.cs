@@ -41,7 +41,7 @@ namespace study.SysAdmin
         private void getCompany()
         {
             builder = new StringBuilder();
-            DataTable dtAll = z_compayinfo.getCourseRecommend(indexPage, sizePage, out rows, whereStr).Tables[0];
+            DataTable dtAll = z_compayinfo.getCompanyList(indexPage, sizePage, out rows, whereStr).Tables[0];
             for (int i = 0; i < dtAll.Rows.Count; i++)
             {
                 builder.Append("<dd style='width:7.2%;'>" + (i + 1) + "</dd>");

@@ -72,18 +72,18 @@ namespace study.SysAdmin
             if (dt.Rows.Count > 0)
             {
                 int i = 1;
-                foreach (DataRow rows in dt.Rows)
+                foreach (DataRow row in dt.Rows)
                 {
-                    string pwd = util.MD5Decrypt(rows["uPwd"].ToString(), pageWeb.SystemKeys);
+                    string pwd = util.MD5Decrypt(row["uPwd"].ToString(), pageWeb.SystemKeys);
 
                     sb.Append("<dd style='width:7.2%;'>"+i+"</dd>");
-                    sb.Append("<dd style='width:23%;'>" + HttpUtility.HtmlEncode(rows["uName"].ToString()) + "</dd>");
+                    sb.Append("<dd style='width:23%;'>" + HttpUtility.HtmlEncode(row["uName"].ToString()) + "</dd>");
                     sb.Append("<dd style='width:10%;'>" + HttpUtility.HtmlEncode(pwd) + "</dd>");
-                    sb.Append("<dd style='width:17%;'>" + HttpUtility.HtmlEncode(rows["uRealName"].ToString()) + "</dd>");
-                    sb.Append("<dd style='width:8%;'>" + rows["uSex"].ToString() + "</dd>");
-                    sb.Append("<dd style='width:12%;'>" + util.GetStandardDate(rows["uDateTime"].ToString()) + "</dd>");
+                    sb.Append("<dd style='width:17%;'>" + HttpUtility.HtmlEncode(row["uRealName"].ToString()) + "</dd>");
+                    sb.Append("<dd style='width:8%;'>" + row["uSex"].ToString() + "</dd>");
+                    sb.Append("<dd style='width:12%;'>" + util.GetStandardDate(row["uDateTime"].ToString()) + "</dd>");
 
-                    sb.Append("<dd style='width:21.9%;'><a href='aRegis_companyAdmin.aspx?uId="+rows["uId"].ToString()+"&cId="+cId+"'>修改</a> | <a href='###' onclick=deleteAdmin("+rows["uId"].ToString() +","+cId+")>删除</a></dd>");    
+                    sb.Append("<dd style='width:21.9%;'><a href='aRegis_companyAdmin.aspx?uId="+row["uId"].ToString()+"&cId="+cId+"'>修改</a> | <a href='###' onclick=deleteAdmin("+row["uId"].ToString() +","+cId+")>删除</a></dd>");    
 
                     i++;
                 }

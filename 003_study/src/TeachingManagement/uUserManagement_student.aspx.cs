@@ -51,7 +51,7 @@ namespace study.TeachingManagement
                         }
                     }
                 }
-                builder = ShowRegisterTeacher("");
+                builder = ShowRegisterStudent("");
                 if (rows > sizePage) showdata.showPage(rows, indexPage, sizePage, "uUserManagement_student.aspx","");
             }
         }
@@ -70,7 +70,7 @@ namespace study.TeachingManagement
             }
         }
         //获取注册学生信息
-        private StringBuilder ShowRegisterTeacher(string whereStr)
+        private StringBuilder ShowRegisterStudent(string whereStr)
         {
             StringBuilder sb = new StringBuilder();
             DataTable dt = z_userinfo.GetAllRegisterUser(sizePage, ref rows, indexPage,UserCompanyId,rid,whereStr);
@@ -118,23 +118,23 @@ namespace study.TeachingManagement
             int sid = util.toInt(bgSection.Value.ToString());
             if (int.Parse(mode) == 0)
             {
-                builder = ShowRegisterTeacher("");
+                builder = ShowRegisterStudent("");
             }
             else if (int.Parse(mode) == 1)
             {
                 if (!string.IsNullOrEmpty(findMeg.Value)) whereStr=" and us.uName like'%" + util.protectString(findMeg.Value) + "%'";
-                builder = ShowRegisterTeacher(whereStr);
+                builder = ShowRegisterStudent(whereStr);
             }
             else if (int.Parse(mode) == 2)
             {
                 if (!string.IsNullOrEmpty(findMeg.Value)) whereStr=" and us.uRealName like'%" + util.protectString(findMeg.Value) + "%'";
                 
-                builder = ShowRegisterTeacher(whereStr);
+                builder = ShowRegisterStudent(whereStr);
             }
             else if (sid != 0)
             {
                 whereStr = " and us.sId=" + sid;
-                builder = ShowRegisterTeacher(whereStr);
+                builder = ShowRegisterStudent(whereStr);
             }
         }
        

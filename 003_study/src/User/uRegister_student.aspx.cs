@@ -64,7 +64,7 @@ namespace study.User
                 string fileExtension = Path.GetExtension(Request.Files[0].FileName).ToLower();//取出扩展名
                 if (!File.Exists(stuDetailFolder[0] + fileName))
                 {
-                    if (util.isImageFile(fileExtension))
+                    if (util.isCsvFile(fileExtension))
                     {
                         fileName = GetImgName() + fileExtension;
                     }
@@ -202,10 +202,10 @@ namespace study.User
         }
 
         //显示上传用户的信息
-        private StringBuilder ShowFileMeg(string meg)
+        private StringBuilder ShowFileMeg(string filePath)
         {
             StringBuilder str = new StringBuilder();
-            using (StreamReader sr = new StreamReader(meg, System.Text.Encoding.Default))
+            using (StreamReader sr = new StreamReader(filePath, System.Text.Encoding.Default))
             {
                 while (sr.Peek() > 0)
                 {

@@ -117,18 +117,18 @@ namespace study.User
         #region 按条件查询
         protected void but_submit_Click(object sender, EventArgs e)
         {
-            string keyWord = findMode.Value;
+            string mode = findMode.Value;
             string whereStr = "";
-            if(int.Parse(keyWord)==0)
+            if(int.Parse(mode)==0)
             {
                 builder = ShowRegisterTeacher("");
             }
-            else if (int.Parse(keyWord) == 1)
+            else if (int.Parse(mode) == 1)
             {
                 whereStr = " or us.rid=4) and (us.uName like'%" + util.protectString(findMeg.Value) + "%'";
                 builder = ShowRegisterTeacher(whereStr);
             }
-            else if (int.Parse(keyWord) == 2)
+            else if (int.Parse(mode) == 2)
             {
                 whereStr = " or us.rid=4) and (us.uRealName like'%" + util.protectString(findMeg.Value) + "%'";
                 builder = ShowRegisterTeacher(whereStr);

@@ -26,7 +26,7 @@ namespace study.Vote
 
 
             if (string.IsNullOrEmpty(strTopic)) return;
-            int type1 = int.Parse(type.Value.ToString());
+            int maxCount = int.Parse(type.Value.ToString());
             string[] strArr = new string[]
             {
                 answer1.Value.ToString().Trim(),
@@ -41,8 +41,8 @@ namespace study.Vote
                 answer10.Value.ToString().Trim()
             };
 
-            if (type1 > 1) multi = 2;
-            int result = studyBLL.z_Vote.addVote(strTopic, System.DateTime.Now.ToString(), timeEnd, type1, multi, this.UId, this.UserCompanyId, strIntro);
+            if (maxCount > 1) multi = 2;
+            int result = studyBLL.z_Vote.addVote(strTopic, System.DateTime.Now.ToString(), timeEnd, maxCount, multi, this.UId, this.UserCompanyId, strIntro);
             if (result > 0)
             {
                 for (int i = 0; i < strArr.Length; i++)

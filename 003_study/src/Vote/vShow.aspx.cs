@@ -80,7 +80,7 @@ namespace study.Vote
                 foreach (DataRow row in count.Rows)
                 {
                     if (totalCount > 0) 
-                        number = double.Parse(row["rows"].ToString()) / (double)totalCount * 155;
+                        number = double.Parse(row["rows"].ToString()) / totalCount * 155;
                     if (number >= 155)
                         number = 155;
                     if (index > 1)
@@ -93,7 +93,7 @@ namespace study.Vote
                     strb.Append("<div id='length" + index + "' class='l vbg" + index + "' style='width: 0px;'></div>");
                     strb.Append("<div class='l' style='margin-top: 0 !important; margin-top: 2px;'><img src='../images/vote/v" + index + "b.gif'></div>");
                     strb.Append("</div></div><div class='w65 l' style='width: 120px;text-align:left'>");
-                    float n = float.Parse(row["rows"].ToString()) / (float)totalCount * 100;
+                    float n = float.Parse(row["rows"].ToString()) / totalCount * 100;
                     string nstr = conventTrim(util.trim(n.ToString(), 3));
                     if (nstr.Equals(System.Globalization.NumberFormatInfo.CurrentInfo.NaNSymbol))
                         nstr = "0";

@@ -39,12 +39,12 @@ namespace study.keep
         {
             DataTable dt = z_keep.getKeepById(kId, UId).Tables[0];
 
-            foreach (DataRow rows in dt.Rows)
+            foreach (DataRow row in dt.Rows)
             {
-                bgTitle.Text = rows["kTitle"].ToString();
-                bgWeb.Text = rows["kUrl"].ToString();
+                bgTitle.Text = row["kTitle"].ToString();
+                bgWeb.Text = row["kUrl"].ToString();
 
-                DropDownList1.SelectedValue = rows["kType"].ToString();
+                DropDownList1.SelectedValue = row["kType"].ToString();
             }
 
         }

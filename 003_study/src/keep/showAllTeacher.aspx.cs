@@ -46,7 +46,7 @@ namespace study.keep
 							bool success=false;
 							if(z_student_teacher.IsSameRec(int.Parse(stuUid))){
 								if( z_student_teacher.DeleteRec(int.Parse(stuUid))) {
-									success =	success = z_student_teacher.Add(int.Parse(stuUid), stuName, int.Parse(tUid), tName);
+									success = z_student_teacher.Add(int.Parse(stuUid), stuName, int.Parse(tUid), tName);
 								}
 							} else {
 								success = z_student_teacher.Add(int.Parse(stuUid), stuName, int.Parse(tUid), tName);

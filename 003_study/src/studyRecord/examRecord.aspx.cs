@@ -55,20 +55,20 @@ namespace study.studyRecord
             {
                 int i = 1;
 
-                foreach (DataRow rows1 in dt.Rows)
+                foreach (DataRow row in dt.Rows)
                 {
-                    string uId = rows1["uId"].ToString();
+                    string uId = row["uId"].ToString();
 
                     sb.Append("<tr class='booklistTr'>");
                     sb.Append("<td style='width: 8%;_width:8.0%;' class='booklistTd'>" + i + "</td>\n");
                     
-                    sb.Append("<td style='width: 20%;' class='booklistTd'><a href='/User/uMain.aspx?uId="+uId+"'>" + HttpUtility.HtmlEncode(rows1["uReal"].ToString()) + "</a></td>\n");
+                    sb.Append("<td style='width: 20%;' class='booklistTd'><a href='/User/uMain.aspx?uId="+uId+"'>" + HttpUtility.HtmlEncode(row["uReal"].ToString()) + "</a></td>\n");
 
-                    sb.Append("<td style='width: 15%;' class='booklistTd'>" + rows1["uSex"].ToString() + "</td>\n");
+                    sb.Append("<td style='width: 15%;' class='booklistTd'>" + row["uSex"].ToString() + "</td>\n");
                
-                    sb.Append("<td style='width: 19%;' class='booklistTd'>" + util.format(rows1["uAge"].ToString(),"d") + "</td>\n");
+                    sb.Append("<td style='width: 19%;' class='booklistTd'>" + util.format(row["uAge"].ToString(),"d") + "</td>\n");
                         
-                    sb.Append("<td style='width: 24%;' class='booklistTd'>" + rows1["uLoginTime"].ToString() + "</td>\n");
+                    sb.Append("<td style='width: 24%;' class='booklistTd'>" + row["uLoginTime"].ToString() + "</td>\n");
 
                     sb.Append("<td style='width: 13%;' class='booklistTd'><a href='viewRecord_Exam.aspx?t=1&u=" + uId + "'>查看记录</a></td>\n");
 

@@ -146,7 +146,7 @@ namespace studyBLL.command
         /// 文件类型检查: whether an uploaded file with the extension <paramref name="extension"/> (".csv", lower case)
         /// may be taken. Its one caller, the students' import (User/uRegister_student), reads CSV files.
         /// </summary>
-        public static bool isImageFile(string extension)
+        public static bool isCsvFile(string extension)
         {
             return extension == ".csv";
         }
