@@ -196,7 +196,7 @@ create table z_ftp (
   fListable integer
 );
 
--- issue 5: messages, friends, contacts and bookmarks
+-- messages, friends, contacts and bookmarks
 -- a message is known to the pages by its rowid (mView.aspx?mId=, mSendBox.aspx?mId=); send_del above marks it
 -- deleted from the sender's outbox only. 短消息回复:
 create table z_message_back (
@@ -266,7 +266,7 @@ create table z_keep (
   kDate datetime
 );
 
--- issue 8: 答疑室 (question rooms): the room (aType 0 open, else locked), its messages (amType 0 public,
+-- 答疑室 (question rooms): the room (aType 0 open, else locked), its messages (amType 0 public,
 -- 1 private: only the sender and the receiver see it) and the users in it (auOnline 1 while in the room;
 -- auLastAmId the last message the user has been sent)
 create table z_answers (
@@ -300,7 +300,7 @@ create table z_answers_user (
   auLastAmId integer default 0
 );
 
--- issue 7: notices, training plans, requirements, shared files, votes
+-- notices, training plans, requirements, shared files, votes
 -- 通告
 create table z_notify (
   nId integer primary key autoincrement,
@@ -383,7 +383,7 @@ create table z_Vote_user (
   vDateTime datetime
 );
 
--- issue 4: departments and teacher–student links
+-- departments and teacher–student links
 -- 部门 of a company; users keep a copy of the name (z_userinfo.sName)
 create table z_section (
   sId integer primary key autoincrement,
@@ -401,7 +401,7 @@ create table z_student_teacher (
 -- Assist/Default.aspx (我的老师/学生) serves students and teachers only
 delete from z_menusRole where mId=116 and rId in (3, 4);
 
--- issue 6: courses (cType 1 课件点播, 2 实时课堂; cDown 1 courseware may be downloaded; cClose 1 closed),
+-- courses (cType 1 课件点播, 2 实时课堂; cDown 1 courseware may be downloaded; cClose 1 closed),
 -- the users each is assigned to, recommendations, applications, courseware and comments
 create table z_course (
   cId integer primary key autoincrement,
