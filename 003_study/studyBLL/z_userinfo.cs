@@ -14,7 +14,7 @@ namespace studyBLL
         /// <summary>获取全部老师: the company's teachers (role 2), uId and uRealName among them.</summary>
         public static DataSet getAllTeacher(int companyId)
         {
-            return GetAllTeaRec(companyId, 2).DataSet;
+            return GetAllTeaRec(companyId, (int)Role.Teacher).DataSet;
         }
 
         /// <summary>修改登录时间</summary>
@@ -154,7 +154,7 @@ namespace studyBLL
             foreach (DataRow dr in table.Rows)
             {
                 string name = dr["uName"].ToString().Trim();
-                if (!Insert(1, name, util.MD5Encrypt(dr["uPwd"].ToString().Trim(), pageWeb.SystemKeys), dr["uRealName"].ToString().Trim(),
+                if (!Insert((int)Role.Student, name, util.MD5Encrypt(dr["uPwd"].ToString().Trim(), pageWeb.SystemKeys), dr["uRealName"].ToString().Trim(),
                     dr["uSex"].ToString().Trim(), dr["uAge"].ToString().Trim(), dr["uPhone"].ToString().Trim(), "", companyId, 0, "", date))
                     taken += (taken == "" ? "" : ",") + name;
             }

@@ -40,7 +40,7 @@ namespace study.Public
             }
             if (type.Equals("u"))
             {
-                dt = z_userinfo.GetAllTeaRec(companyId,1);
+                dt = z_userinfo.GetAllTeaRec(companyId,(int)Role.Student);
             }
             if (type.Equals("a"))
             {

@@ -65,7 +65,7 @@ namespace study.SysAdmin
         //获取用户信息
         private void getUserInfo(int cId) 
         {
-            DataTable dt = z_compayinfo.getCompanyByAdmin(cId, 3).Tables[0];
+            DataTable dt = z_compayinfo.getCompanyByAdmin(cId, (int)Role.TeacherAssistant).Tables[0];
 
             StringBuilder sb = new StringBuilder();
 

@@ -141,7 +141,7 @@ namespace study.SysAdmin
                     string date = DateTime.Now.ToString();
                     //将密码文本加密
                     pwdOk = util.MD5Encrypt(pwd, pageWeb.SystemKeys);
-                    bool flag = z_userinfo.Insert(3, uName, pwdOk,rName, rSex, rAge, rPhone, "", cid, date);
+                    bool flag = z_userinfo.Insert((int)Role.TeacherAssistant, uName, pwdOk,rName, rSex, rAge, rPhone, "", cid, date);
                     if (flag)
                     {
                        string userId = z_userinfo.getUserId(uName,pwd);

@@ -16,7 +16,7 @@ namespace study.SysAdmin
         private const string strNameValue = "dkfjie4578sdfd92df15";
         private string strBtMsg = "确定";
         private string strMsg = "注册学生的人数已达到上限，请联系运营商。";
-        private static int rid = 1;//默认1是学生角色
+        private static int rid = (int)Role.Student;//默认1是学生角色
         protected void Page_Load(object sender, EventArgs e)
         {
             if (UserRoleId != (int)Role.TeacherAssistant)
@@ -126,7 +126,7 @@ namespace study.SysAdmin
             else
             {
 
-                int count = z_userinfo.checkRegisterCount(UserCompanyId, 1);
+                int count = z_userinfo.checkRegisterCount(UserCompanyId, (int)Role.Student);
                 if (count == 1)
                 {
                     if (z_userinfo.Insert(rid, uname, upwd, urealname, usex, uage, uphone,"", UserCompanyId, sid, sname, rtime))

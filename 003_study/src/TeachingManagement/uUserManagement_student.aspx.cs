@@ -22,7 +22,7 @@ namespace study.TeachingManagement
 
         int indexPage = 0, sizePage = 10,rows;
         public StringBuilder builder;
-        static int rid = 1;
+        static int rid = (int)Role.Student;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (UserRoleId != (int)Role.TeacherAssistant) Response.Redirect("../Initial/myHome.aspx");

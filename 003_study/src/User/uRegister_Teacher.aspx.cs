@@ -149,7 +149,7 @@ namespace study.User
             {
                 //----------------判断注册老师数量-------------------------
 
-                int index = z_userinfo.checkRegisterCount(UserCompanyId, 2);
+                int index = z_userinfo.checkRegisterCount(UserCompanyId, (int)Role.Teacher);
                 if (index == 1)
                 {
                     strMsg = "";

@@ -13,7 +13,7 @@ namespace study.User
         int rows;
         private int indexPage = 0;
         int sizePage = 10;
-        static int rid = 2;  //讲师表示
+        static int rid = (int)Role.Teacher;  //讲师表示
         protected void Page_Load(object sender, EventArgs e)
         {
             //不是领导层身份则返回主页！

@@ -17,7 +17,7 @@ namespace study.keep
 		int uid;
 		int utid;
 		string realName;
-		private int rid=2;
+		private int rid=(int)Role.Teacher;
 		public StringBuilder builder;
 		protected void Page_Load(object sender, EventArgs e)
 		{
